@@ -1,0 +1,13 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+using ElroRia.RiftWorlds.GeneralUtilities.MathHelper;
+using System;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.HeroDrop
+{
+    /// <summary>
+    /// Payload is the drop position and an Int64 value.
+    /// </summary>
+    public class HeroDragEndedSignal : Signal<RVector2, Int64>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.HeroDrop
+{
+    /// <summary>
+    /// Parameterless signal that resets hero selection.
+    /// </summary>
+    public class SelectionResetSignal : Signal
+    {
+    }
+}

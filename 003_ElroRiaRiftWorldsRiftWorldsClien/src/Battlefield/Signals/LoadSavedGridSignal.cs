@@ -1,0 +1,7 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals
+{
+    public class LoadSavedGridSignal : Signal
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Waves
+{
+    /// <summary>
+    /// Signal for preparing next wave
+    /// </summary>
+    public class PrepareForWaveSignal : Signal
+    {
+    }
+}

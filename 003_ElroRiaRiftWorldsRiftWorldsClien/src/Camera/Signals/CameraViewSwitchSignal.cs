@@ -1,0 +1,12 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Camera.Helpers;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Camera.Signals
+{
+    /// <summary>
+    /// A signal notifying about a change of the camera set.
+    /// </summary>
+    public class CameraViewSwitchSignal : Signal<CameraSet>
+    {
+    }
+}

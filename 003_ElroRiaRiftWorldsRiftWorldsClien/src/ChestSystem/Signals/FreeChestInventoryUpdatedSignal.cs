@@ -1,0 +1,12 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Models;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Signals
+{
+    /// <summary>
+    /// Carries the refreshed free chest inventory to listeners.
+    /// </summary>
+    public class FreeChestInventoryUpdatedSignal : Signal<FreeChestInventory>
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using ElroRia.RiftWorlds.Communication.Signals;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.HeroProgression.Server.Signals
+{
+    /// <summary>
+    /// Carries the target hero id and the food hero ids.
+    /// </summary>
+    internal class EvolveHeroRequestSignal : Signal<long, List<long>>
+    {
+
+    }
+}

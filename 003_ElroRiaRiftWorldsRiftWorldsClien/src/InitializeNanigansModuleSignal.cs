@@ -1,0 +1,7 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient
+{
+	public class InitializeNanigansModuleSignal : Signal
+	{ }
+}

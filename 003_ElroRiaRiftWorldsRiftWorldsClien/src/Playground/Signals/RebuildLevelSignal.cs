@@ -1,0 +1,14 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Playground.Signals
+{
+	/// <summary>
+	/// Parameterless signal raised without a payload.
+	/// </summary>
+	public class RebuildLevelSignal : Signal
+	{
+		public RebuildLevelSignal ()
+		{
+		}
+	}
+}

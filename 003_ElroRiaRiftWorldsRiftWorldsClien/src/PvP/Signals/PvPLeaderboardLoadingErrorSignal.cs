@@ -1,0 +1,7 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+namespace ElroRia.RiftWorlds.RiftWorldsClient.PvP.Signals
+{
+    public class PvpLeaderboardLoadingErrorSignal : Signal
+    {
+    }
+}

@@ -1,0 +1,6 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.PvP.Signals
+{
+    public class PvPMatchmakingNotEnoughEnergyErrorSignal : Signal { }
+}

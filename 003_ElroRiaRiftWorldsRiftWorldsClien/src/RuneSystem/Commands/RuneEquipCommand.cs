@@ -1,0 +1,17 @@
+namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Commands
+{
+    using Communication.Commands;
+    using Communication.Manage;
+    using Signals.Server;
+
+    /// <summary>
+    /// Forwards the hero id and rune id for equipping to the server request signal.
+    /// </summary>
+    class RuneEquipCommand : Command<long, int>
+    {
+        public override void Execute(long heroId, int runeId)
+        {
+            SignalRegistry<long, int>.Get<RuneEquipRequestSignal>().Dispatch(heroId, runeId);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums
+{
+    /// <summary>
+    /// Stored as a byte; Team1 is 0 and so is also the default.
+    /// </summary>
+    public enum Teams : byte
+    {
+        Team1 = 0,
+        Team2 = 1
+    }
+}

@@ -1,0 +1,6 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Time.Signals
+{
+	public class LateUpdateSignal : Signal { }
+}

@@ -1,0 +1,12 @@
+namespace ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Enums
+{
+    /// <summary>
+    /// Tone of a message box; Positive is the default (0).
+    /// </summary>
+    public enum MessageBoxAppearances
+    {
+        Positive,
+        Neutral,
+        Negative
+    }
+}

@@ -1,0 +1,11 @@
+namespace ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Enums
+{
+    /// <summary>
+    /// Ok is the default (0).
+    /// </summary>
+    public enum MessageBoxResultActionTypes
+    {
+        Ok,
+        Cancel
+    }
+}

@@ -1,0 +1,12 @@
+namespace ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Enums
+{
+    /// <summary>
+    /// TextInput is the only type that returns typed text.
+    /// </summary>
+    public enum MessageBoxTypes
+    {
+        YesNoRequest,
+        OkConfirmation,
+        TextInput
+    }
+}

@@ -1,0 +1,11 @@
+using ElroRia.RiftWorlds.Communication.Signals;
+
+namespace ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals
+{
+	/// <summary>
+	/// Carries no payload.
+	/// </summary>
+	public class CloseModalWindowSignal : Signal
+	{
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+using Assets;
+using System.Collections.Generic;
+
+namespace ElroRia.RiftWorlds.Assets.Scripts.Config
+{
+  /// <summary>
+  /// A concrete non-generic subclass, so that Unity can serialize this table.
+  /// </summary>
+  [Serializable]
+  public class InnerHeroAttributeProgressionLookup : SerializableDictionary<int, float>
+  {
+    public InnerHeroAttributeProgressionLookup(Dictionary<int, float> dictionary) : base(dictionary) {}
+  }
+}
