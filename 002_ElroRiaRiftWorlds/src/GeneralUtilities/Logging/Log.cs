@@ -5,6 +5,7 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Logging
 {
     /// <summary>
     /// Count must stay last: its value sizes the level table, so new categories go before it.
+    /// Holds the names of both former copies and every name callers use.
     /// </summary>
     public enum LogCategory : byte
     {
@@ -26,6 +27,116 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Logging
         SCS,
         SCT,
         User,
+        General,
+        Networking,
+        Database,
+        Content,
+        UI,
+        Balancing,
+        Skills,
+        Time,
+        Tracking,
+        Cheat,
+        Payments,
+        Unity,
+        Tutorial,
+        CoreLoop,
+        Migration,
+        SceneLoad,
+        ACCOUNT,
+        ADVERTISING,
+        API,
+        APPLICATION,
+        ARCHITECTURE,
+        AnimationLog,
+        Application,
+        ApplicationFlow,
+        BALANCING,
+        BI_DATA,
+        BUSINESS,
+        Battle,
+        CheatMenu,
+        Client,
+        Command,
+        Config,
+        ContentDownload,
+        ContentGate,
+        Core,
+        Crafting,
+        DEFAULT_RW,
+        Data,
+        DataCenter,
+        Default,
+        EconomyBehavior,
+        Energy,
+        Fight,
+        Framework,
+        GENERAL,
+        GENERAL_LOG,
+        GENERAL_UTILITIES,
+        Gacha,
+        GameConfiguration,
+        GameData,
+        GameLogic,
+        GamePlay,
+        Gameplay,
+        HitLog,
+        IngameCurrency,
+        Init,
+        InitializationSystem,
+        Local,
+        MODEL,
+        MODELS,
+        Model,
+        NETWORK,
+        NETWORKING,
+        NONE,
+        Network,
+        News,
+        Objects,
+        PAYMENTS,
+        PLAYER,
+        PLAYGROUND,
+        PVE,
+        PVP,
+        Persistence,
+        Player,
+        PlayerData,
+        Popup,
+        Prime,
+        PvE,
+        QA,
+        Quest,
+        Rewards,
+        Rune,
+        Runtime,
+        SCREENS,
+        SERVER,
+        SERVICES,
+        SOCIAL,
+        Server,
+        ServerSync,
+        Service,
+        ServiceLayer,
+        Services,
+        Shop,
+        SkillSystem,
+        Startup,
+        System,
+        Teams,
+        UIBattle,
+        UICommunication,
+        UNITY,
+        Ui,
+        Ultimate,
+        Uncategorized,
+        Unknown,
+        VersionCheck,
+        Window,
+        gameData,
+        primeEvent,
+        HeroProgression,
+        Last,
         Count
     };
 
@@ -141,6 +252,58 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Logging
                     OnFullError(category, level, message);
                 }
             }
+        }
+
+        // The forms below are the ones callers use besides (category, int level, message): a level
+        // given as an enum member, no level (level 0), the calling object as context, and Trace.
+        public static void Info<TLevel>(LogCategory category, TLevel level, string message) where TLevel : struct, Enum
+        {
+            Info(category, Convert.ToInt32(level), message);
+        }
+
+        public static void Warning<TLevel>(LogCategory category, TLevel level, string message) where TLevel : struct, Enum
+        {
+            Warning(category, Convert.ToInt32(level), message);
+        }
+
+        public static void Error<TLevel>(LogCategory category, TLevel level, string message) where TLevel : struct, Enum
+        {
+            Error(category, Convert.ToInt32(level), message);
+        }
+
+        public static void Info(LogCategory category, string message)
+        {
+            Info(category, 0, message);
+        }
+
+        public static void Warning(LogCategory category, string message)
+        {
+            Warning(category, 0, message);
+        }
+
+        public static void Error(LogCategory category, string message)
+        {
+            Error(category, 0, message);
+        }
+
+        public static void Info(LogCategory category, object context, string message)
+        {
+            Info(category, 0, context.GetType().Name + ": " + message);
+        }
+
+        public static void Warning(LogCategory category, object context, string message)
+        {
+            Warning(category, 0, context.GetType().Name + ": " + message);
+        }
+
+        public static void Error(LogCategory category, object context, string message)
+        {
+            Error(category, 0, context.GetType().Name + ": " + message);
+        }
+
+        public static void Trace(LogCategory category, string message)
+        {
+            Info(category, 5, message);
         }
 
         #endregion

@@ -11,7 +11,7 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Collections.Extensions
 		/// Wraps the dictionary without copying it. The returned object also implements
 		/// IDictionary, so a caller that casts it can still change the data.
 		/// </summary>
-		public static IReadOnlyDictionary<TKeyType, TValueType> ToReadOnly<TKeyType, TValueType>(this IDictionary<TKeyType, TValueType> dictionary)
+		public static api.IReadOnlyDictionary<TKeyType, TValueType> ToReadOnly<TKeyType, TValueType>(this IDictionary<TKeyType, TValueType> dictionary)
 		{
 			return new IteratableDictionary<TKeyType, TValueType>(dictionary);
 		}

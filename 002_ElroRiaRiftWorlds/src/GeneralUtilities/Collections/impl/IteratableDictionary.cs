@@ -10,7 +10,7 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Collections.impl
 	/// Wraps a dictionary and caches one enumerator that is dropped whenever the contents change.
 	/// </summary>
 	public class IteratableDictionary<TKeyType, TValueType> : // using Dictionary because we need index-accessor
-		IReadOnlyDictionary<TKeyType,TValueType>,
+		api.IReadOnlyDictionary<TKeyType,TValueType>,
 		IDictionary<TKeyType,TValueType>
 	{
 		private readonly IDictionary<TKeyType, TValueType> dictionary;
