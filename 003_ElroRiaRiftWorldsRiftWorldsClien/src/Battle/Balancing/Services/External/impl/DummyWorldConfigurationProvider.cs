@@ -4,7 +4,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.GeneralUtilities.Collections.api;
 using ElroRia.RiftWorlds.GeneralUtilities.Collections.Extensions;
-using ElroRia.RiftWorlds.RiftWorldsClient.Time.Services;
+using ElroRia.RiftWorlds.Communication.Services;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Services.External.impl
 {
@@ -12,7 +12,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Services.External
     /// Builds one world configuration for each value of the Worlds enum, with only WorldType set
     /// and all other fields left at their defaults.
     /// </summary>
-    public class DummyWorldConfigurationProvider : ExpirationService, IWorldConfigurationProvider
+    public class DummyWorldConfigurationProvider : ExternalService, IWorldConfigurationProvider
     {
         IReadyOnlyList<WorldConfigurationVO> IWorldConfigurationProvider.GetWorlds()
         {
