@@ -1,0 +1,58 @@
+using System;
+using System.Reflection;
+using ElroRia.RiftWorlds.Communication.Config;
+using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.RiftWorldsClient.Application.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Context;
+using ElroRia.RiftWorlds.RiftWorldsClient.Time.Signals;
+using UnityEngine;
+
+namespace ElroRia.RiftWorlds.General
+{
+	/* Starts the client: creates the context from the game config found at start-up, then drives it each frame */
+    public class GameStartup : MonoBehaviour
+    {
+        private CoreContext context;
+
+        private void Awake()
+        {
+            context = new CoreContext(true, (GameConfig)Activator.CreateInstance(FindGameConfigType()));
+        }
+
+        private void Update()
+        {
+            SignalRegistry.Get<GameUpdateSignal>().Dispatch();
+            SignalRegistry<float, float>.Get<GameDeltaUpdateSignal>().Dispatch(Time.deltaTime, Time.unscaledDeltaTime);
+            SignalRegistry.Get<SystemUpdateSignal>().Dispatch();
+            SignalRegistry<float, float>.Get<SystemDeltaUpdateSignal>().Dispatch(Time.unscaledDeltaTime, Time.unscaledDeltaTime);
+        }
+
+        private void LateUpdate()
+        {
+            SignalRegistry.Get<LateUpdateSignal>().Dispatch();
+        }
+
+        private void OnApplicationPause(bool paused)
+        {
+            SignalRegistry<bool>.Get<ApplicationPauseStateSignal>().Dispatch(paused);
+        }
+
+        /// <summary>
+        /// The game's config is the one concrete GameConfig in the loaded assemblies; nothing names it.
+        /// </summary>
+        private static Type FindGameConfigType()
+        {
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                foreach (Type type in assembly.GetTypes())
+                {
+                    if (!type.IsAbstract && typeof(GameConfig).IsAssignableFrom(type))
+                    {
+                        return type;
+                    }
+                }
+            }
+            throw new GameConfigException("Game config not found!");
+        }
+    }
+}
