@@ -9,5 +9,7 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.ModifiableValues
         Passive,
         Active,
         Ultimate,
+        UltimateSkill,
+        Local,
     }
 }
