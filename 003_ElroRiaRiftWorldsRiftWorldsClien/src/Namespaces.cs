@@ -10,6 +10,7 @@ namespace ElroRia.RiftWorlds.Communication.Balancing { }
 namespace ElroRia.RiftWorlds.Communication.General.api { }
 namespace ElroRia.RiftWorlds.GeneralUtilities.Exceptions { }
 namespace ElroRia.RiftWorlds.GeneralUtilities.Utilities { }
+namespace ElroRia.RiftWorlds.RiftWorldsClient.Account.Commands.Cheats { }
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.BattleLog.Enums { }
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Billing.VOs.BillingCatalog { }
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Common.Balancing.External.api.Provider { }
@@ -26,6 +27,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Gamecenterlink.Commands { }
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Helper { }
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Configuration { }
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Interfaces { }
+namespace ElroRia.RiftWorlds.RiftWorldsClient.NetworkReliability.Signals.Connect { }
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Payments.Balancing.VOs { }
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.Signals.Delta { }
 namespace ElroRia.RiftWorlds.RiftWorldsClient.PvE.Service { }

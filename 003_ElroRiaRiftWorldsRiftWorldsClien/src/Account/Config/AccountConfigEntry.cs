@@ -38,8 +38,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Account.Config
             SignalRegistry<VOs.AccountVO>.Bind(new AuthTokenRequestSignal(), new AuthTokenRequestCommand());
             SignalRegistry.Bind(new AuthChallengeRequestSignal(), new AuthChallengeRequestCommand());
             SignalRegistry<byte[]>.Bind(new InternalLoginRequestSignal(), new InternalLoginRequestCommand());
+#if UNITY_EDITOR || ENABLE_AUTH_TOKEN_CHEATS
             SignalRegistry<VOs.AccountVO>.Bind(new RegisterUserCheatSignal(), new RegisterUserCheatCommand());
             SignalRegistry<VOs.AccountVO>.Bind(new LoginCheatSignal(), new LoginCheatCommand());
+#endif
             // Restarting reuses the same entry point command as the version check, so both paths
             // begin the login the same way.
             SignalRegistry.Bind(new RestartLoginSequenceSignal(), new LoginSequenceEntryPointCommand());

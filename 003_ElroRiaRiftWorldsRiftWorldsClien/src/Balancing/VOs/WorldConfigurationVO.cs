@@ -1,5 +1,6 @@
 using System;
 using Com.Elroria.Riftworlds.Protobuf.Data;
+using Gamedata = Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
 

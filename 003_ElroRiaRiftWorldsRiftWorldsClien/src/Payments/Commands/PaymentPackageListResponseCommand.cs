@@ -9,7 +9,7 @@ using Com.Quabeto.Core.Protocol.Player;
 using ElroRia.RiftWorlds.RiftWorldsClient.Payments.VOs;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Payments.Commands {
-	public class PaymentPackageListResponseCommand : AGameServerMessageCommand<PaymentPackageListResponseMsg> {
+	internal class PaymentPackageListResponseCommand : AGameServerMessageCommand<PaymentPackageListResponseMsg> {
 		public override void HandleResponse()
 		{
 			// The package list is passed on as raw JSON; parsing is left to the signal's

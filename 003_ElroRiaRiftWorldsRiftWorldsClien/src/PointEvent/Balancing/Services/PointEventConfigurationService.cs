@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ElroRia.RiftWorlds.GeneralUtilities.Collections;
-using ElroRia.RiftWorlds.GeneralUtilities.Collections.api;
 using ElroRia.RiftWorlds.GeneralUtilities.Collections.Extensions;
 using ElroRia.RiftWorlds.GeneralUtilities.Logging;
 using ElroRia.RiftWorlds.RiftWorldsClient.Localization.VOs;
@@ -10,6 +9,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Services;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.PointEvent.Balancing.Services
 {
+	using ElroRia.RiftWorlds.GeneralUtilities.Collections.api;
+
 	/// <summary>
 	/// Maps point event config ids to their spreadsheet configuration and localized condition
 	/// lines.

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Com.Elroria.Riftworlds.Protobuf.Data.PvpBattle;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
-using ElroRia.RiftWorlds.GeneralUtilities.Collections.api;
 using ElroRia.RiftWorlds.GeneralUtilities.Collections.Extensions;
 using ElroRia.RiftWorlds.GeneralUtilities.Logging;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvP.Balancing.Services.External.api;
@@ -10,6 +9,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.PvP.Balancing.VOs;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.PvP.Balancing.Services
 {
+    using ElroRia.RiftWorlds.GeneralUtilities.Collections.api;
+
     /// <summary>
     /// The service class providing methods for retrieving balancing particular to the "PvP-Battle" system.
     /// </summary>

@@ -1,5 +1,6 @@
 using System;
 using Com.Elroria.Riftworlds.Protobuf.Data;
+using Rewarddata = Com.Elroria.Riftworlds.Protobuf.Data.Rewarddata;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.VOs

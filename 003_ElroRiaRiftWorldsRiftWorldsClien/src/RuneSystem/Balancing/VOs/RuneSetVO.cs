@@ -1,5 +1,6 @@
 using System;
 using Com.Elroria.Riftworlds.Protobuf.Data;
+using Runeeffectdata = Com.Elroria.Riftworlds.Protobuf.Data.Runeeffectdata;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.VOs;
 

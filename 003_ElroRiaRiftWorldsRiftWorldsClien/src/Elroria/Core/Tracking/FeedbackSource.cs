@@ -1,0 +1,10 @@
+namespace Elroria.Core.Tracking
+{
+    /// <summary>
+    /// Where player feedback was entered.
+    /// </summary>
+    public enum FeedbackSource
+    {
+        External
+    }
+}

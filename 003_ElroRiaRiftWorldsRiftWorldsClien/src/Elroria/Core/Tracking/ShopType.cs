@@ -1,0 +1,11 @@
+namespace Elroria.Core.Tracking
+{
+    /// <summary>
+    /// Which shop a shop event refers to.
+    /// </summary>
+    public enum ShopType
+    {
+        External,
+        Premium
+    }
+}

@@ -1,0 +1,9 @@
+namespace Core.Payment
+{
+    /// <summary>
+    /// Why a purchase failed.
+    /// </summary>
+    public class PaymentErrorVO
+    {
+    }
+}
