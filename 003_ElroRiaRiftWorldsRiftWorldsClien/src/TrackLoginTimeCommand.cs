@@ -26,7 +26,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
             {
                 // Math.Round to one decimal and then the int cast truncates, so 1234.56 becomes
                 // 1234.6 and then 1234.
-                ModelRegistry.Get<LoginStatsModel>().LoginTimeInMs = (int)Math.Round(sessionModel.SessionLength, 1);
+                ModelRegistry.Get<LoginStatsModel>().LoginTimeInMs = (int)Math.Round((double)sessionModel.SessionLength, 1);
                 TrackingEventHelper.TrackMobileLoginTime();
             }
         }

@@ -4,7 +4,9 @@ namespace Core.Net
     {
         NotReachable,
         ReachableViaCarrierDataNetwork,
-        ReachableViaLocalAreaNetwork
+        ReachableViaLocalAreaNetwork,
+        // Names used by code from other versions; an alias keeps the existing value.
+        Modem = ReachableViaCarrierDataNetwork,
     }
 
     /// <summary>

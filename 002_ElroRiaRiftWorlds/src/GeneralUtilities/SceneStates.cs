@@ -70,6 +70,8 @@ namespace ElroRia.RiftWorlds.GeneralUtilities
         PvPRankChange,
         Runes,
         PrimeDayPopup,
-        PrimeTimePopup
+        PrimeTimePopup,
+        // Names used by code from other versions; an alias keeps the existing value.
+        Lobby = BattleSetup,
     }
 }

@@ -12,6 +12,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Platform
         Android,
         iOS,
         Windows32FacebookArcade,
-        Last
+        Last,
+        // Names used by code from other versions; an alias keeps the existing value.
+        Undefined = Unknown,
     }
 }

@@ -8,7 +8,16 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Content
 		Initial,
 		EarlyGame,
 		MidGame,
-		Everything
+		Everything,
+		// Names used by code from other versions; an alias keeps the existing value.
+		INITIAL = Initial,
+		EARLY = EarlyGame,
+		MIDDLE = MidGame,
+		MID = MidGame,
+		EVERYTHING = Everything,
+		Complete = Everything,
+		Required = Everything,
+		Operational = EarlyGame,
 	}
 
 }

@@ -28,6 +28,21 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Helpers
         RewardInbox,
         PointEventLog,
         Credits,
+        WndNews,
+        NextWaveIndicator,
+        WaifuCollection,
+        EquipmentCollection,
+        // Names used by code from other versions; an alias keeps the existing value.
+        PveResult = ResultScreen,
+        PvPResultScreenDialog = ResultScreen,
+        POST_MORTEM = ResultScreen,
+        World = WorldMap,
+        PvEDialog = WorldMap,
+        BattleSelection = BattleSetup,
+        TeamSetupDialog = TeamSetup,
+        TeamLobby = HeroUpgrade,
+        HeroLobby = HeroDetails,
+        ShopDialog = Shop,
     }   
     
 }

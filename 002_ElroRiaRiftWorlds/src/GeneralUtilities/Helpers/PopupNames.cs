@@ -34,6 +34,16 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Helpers
 		HeroEvolvedAnimationPopup = 26,
 		NewsPopup = 27,
 		PointEventRulesPopup = 28,
+		// Names used by code from other versions; an alias keeps the existing value.
+		MessageBox = MessageBoxPopup,
+		POPUP_MESSAGEBOX = MessageBoxPopup,
+		GenericMessageBox = MessageBoxPopup,
+		ConfirmationPopup = MessageBoxPopup,
+		Reward = RewardPopup,
+		Exception = ErrorPopup,
+		PvPMatchmakingStatus = PvPMatchMakingPopup,
+		HeroLevelPopup = HeroUpgradedAnimationPopup,
+		LimitBreakPopup = HeroEvolvedAnimationPopup,
 	}
 	
 }

@@ -30,6 +30,13 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Helpers
 		CreatorsWorldMid,
 		CreatorsWorldBeforeEnd,
 		CreatorsWorldEnd,
-		BattlePlayground
+		BattlePlayground,
+		// Names used by code from other versions; an alias keeps the existing value.
+		InitScreen = InitializationScreen,
+		META = MainMetaLoop,
+		WorldView = MainMetaLoop,
+		PvPPrepScreen = MainMetaLoop,
+		GiantsKeep = MainMetaLoop,
+		Playground = BattlePlayground,
 	}
 }

@@ -52,6 +52,35 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Helpers
 			HasIdColumn = !string.IsNullOrEmpty(idColumnName);
 		}
 
+		/// <summary>
+		/// Takes the worksheet's full url instead of key and id; the spreadsheet name is only
+		/// descriptive. Passes an empty id column, so HasIdColumn is false.
+		/// </summary>
+		public WorksheetAccessData(string worksheetName, WorksheetModes mode, bool hasTypeDefinitionRow, string spreadsheetName, string fileName, string url)
+			: this(worksheetName, mode, hasTypeDefinitionRow, string.Empty, spreadsheetName, fileName, url)
+		{
+		}
+
+		/// <summary>
+		/// The key is the url part after "/d/", the worksheet id the "gid=" value ("0" without one).
+		/// </summary>
+		public WorksheetAccessData(string worksheetName, WorksheetModes mode, bool hasTypeDefinitionRow, string idColumnName, string spreadsheetName, string fileName, string url)
+			: this(worksheetName, GetUrlPart(url, "/d/", "/"), GetUrlPart(url, "gid=", "&") ?? "0", mode, hasTypeDefinitionRow, idColumnName, fileName)
+		{
+		}
+
+		private static string GetUrlPart(string url, string start, string end)
+		{
+			int index = url.IndexOf(start);
+			if (index < 0)
+			{
+				return null;
+			}
+			index += start.Length;
+			int endIndex = url.IndexOf(end, index);
+			return endIndex < 0 ? url.Substring(index) : url.Substring(index, endIndex - index);
+		}
+
 		public string GetUrl()
 		{
 			// The spreadsheet key fills {0} and the worksheet id fills {1}.

@@ -8,6 +8,8 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Helpers
 		Horizontal,
 		Vertical,
 		LookUp_Horizontal,
-		LoopUp_Vertical
+		LoopUp_Vertical,
+		JsonMappingToVO,
+		JsonDictionariesForInty32Keys,
 	}
 }

@@ -1,3 +1,4 @@
+using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.Communication.Model;
 using ElroRia.RiftWorlds.Communication.Signals;

@@ -14,6 +14,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Commands
     internal abstract class BaseChestInventoryUpdateCommand<TInventoryType, TInventoryUpdatedSignalType> : Command 
         where TInventoryUpdatedSignalType : Signal<TInventoryType>
     {
+        protected const int ONE_SECOND_IN_SECONDS = 1;
+        protected const int ONE_MINUTE_IN_SECONDS = 60;
+        protected const int ONE_HOUR_IN_SECONDS = 3600;
+
         private SystemTimedAction updateAction;
 
         /// <summary>

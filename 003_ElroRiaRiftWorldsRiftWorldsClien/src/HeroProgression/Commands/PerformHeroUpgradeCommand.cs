@@ -27,7 +27,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.HeroProgression.Commands
 
 		private void OnMessageBoxResult(MessageBoxResultContext context)
 		{
-			if (context.ResultActionType == Enums.UserActionTypes.YES)
+			if (context.ResultActionType == MessageBoxResultActionTypes.Ok)
 			{
 				var model = ModelRegistry.Get<HeroProgressionModel>();
 			

@@ -12,5 +12,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.LocalNotifications.Enums
         PvPEnergyFull,
         PvEEnergyFull,
         NewStoreItems,
+        // Names used by code from other versions; an alias keeps the existing value.
+        MarketItemsRefreshed = NewStoreItems,
     }
 }

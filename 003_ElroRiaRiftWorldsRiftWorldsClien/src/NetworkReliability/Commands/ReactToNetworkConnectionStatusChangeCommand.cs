@@ -1,4 +1,5 @@
 using ElroRia.RiftWorlds.Communication.Commands;
+using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.GeneralUtilities.Logging;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application.Model;

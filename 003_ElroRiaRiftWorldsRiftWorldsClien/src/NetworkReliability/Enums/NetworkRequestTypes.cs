@@ -7,6 +7,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.NetworkReliability.Enums
     {
         Blocking = 0, 
         NonBlocking,
-        FireAndForget
+        FireAndForget,
+        // Names used by code from other versions; an alias keeps the existing value.
+        BlockingRequest = Blocking,
     }
 }

@@ -10,6 +10,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Enums
         Runes = 3000,
         RuneSets = 4000,
         RuneShapes = 5000,
+        // Names used by code from other versions; an alias keeps the existing value.
+        RunesTotal = Runes,
+        RuneSetId = RuneSets,
+        RuneType = RuneShapes,
     }
 
 }

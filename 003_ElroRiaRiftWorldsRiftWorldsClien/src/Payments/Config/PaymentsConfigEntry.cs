@@ -1,4 +1,5 @@
 using ElroRia.RiftWorlds.Communication.Config;
+using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.Network.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Payments.Balancing.Services;

@@ -63,7 +63,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.Helpers
             }
 
             string errorMessage = string.Empty;
-            if (GetNameValidator().Validate(context.InputText, out errorMessage) == LocalizedUserNameValidator.ValidationResult.Success)
+            if (GetNameValidator().Validate(context.InputText, out errorMessage) == PvP.Enums.ValidationResults.Ok)
             {
                 // Only a locally valid name reaches the server; completion is signalled later
                 // through FinalizeFlow.

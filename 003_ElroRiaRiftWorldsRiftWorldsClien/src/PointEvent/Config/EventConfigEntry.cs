@@ -1,5 +1,6 @@
 using ElroRia.RiftWorlds.Communication.Commands;
 using ElroRia.RiftWorlds.Communication.Config;
+using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.PointEvent.Balancing.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.PointEvent.Commands;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Commands;
 using ElroRia.RiftWorlds.Communication.Manage;
+using Com.Elroria.Riftworlds.Protobuf.Data.Quests;
 using ElroRia.RiftWorlds.RiftWorldsClient.Localization.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Services;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Com.Elroria.Riftworlds.Protobuf;
 using ElroRia.RiftWorlds.Communication.Config;
+using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Commands;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Commands.Deltas;

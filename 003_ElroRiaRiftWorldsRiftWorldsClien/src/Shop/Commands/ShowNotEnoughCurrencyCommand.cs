@@ -63,7 +63,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Shop.Commands
                     new GenericAction<MessageBoxResultContext>((messageBoxResultContext) =>
                     {
                         // Declining closes the popup with no further action.
-                        if (messageBoxResultContext.ResultActionType == MessageBoxResultTypes.Confirmed)
+                        if (messageBoxResultContext.ResultActionType == MessageBoxResultActionTypes.Ok)
                         {
                             CurrencyTypeContext currencyTypeContext = new CurrencyTypeContext(notEnoughCurrencyType);
                             

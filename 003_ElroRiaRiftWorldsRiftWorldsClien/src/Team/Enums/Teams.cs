@@ -6,6 +6,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums
     public enum Teams : byte
     {
         Team1 = 0,
-        Team2 = 1
+        Team2 = 1,
+        // Names used by code from other versions; an alias keeps the existing value.
+        Player = Team1,
+        Enemy = Team2,
     }
 }

@@ -7,6 +7,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Enums
     {
         Positive,
         Neutral,
-        Negative
+        Negative,
+        // Names used by code from other versions; an alias keeps the existing value.
+        Alert = Negative,
     }
 }

@@ -6,6 +6,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Enums
     public enum MessageBoxResultActionTypes
     {
         Ok,
-        Cancel
+        Cancel,
+        // Names used by code from other versions; an alias keeps the existing value.
+        Positive = Ok,
     }
 }

@@ -7,6 +7,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Enums
     {
         YesNoRequest,
         OkConfirmation,
-        TextInput
+        TextInput,
+        // Names used by code from other versions; an alias keeps the existing value.
+        Yes_No = YesNoRequest,
     }
 }

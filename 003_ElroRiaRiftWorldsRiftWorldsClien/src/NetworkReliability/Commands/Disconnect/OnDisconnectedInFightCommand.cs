@@ -1,5 +1,6 @@
 using System;
 using ElroRia.RiftWorlds.Communication.Commands;
+using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.Communication.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application.Enum;

@@ -1,4 +1,5 @@
 using ElroRia.RiftWorlds.Communication.Commands;
+using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Service;

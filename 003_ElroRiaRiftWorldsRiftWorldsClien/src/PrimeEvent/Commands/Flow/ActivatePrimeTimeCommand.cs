@@ -62,7 +62,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PrimeEvent.Commands.Flow
 				SignalRegistry.Get<PaymentsInitializedSignal>().AddListener(OnPricesDataLoaded);
 				// A reload is only requested once the level check stage of initialisation is
 				// complete. Before that stage the command just waits for the payments signal.
-				if (initStateModel.CurrentState >= InitStates.LevelCheckComplete)
+				if (initStateModel.CurrentState >= InitializationStates.LoadingPlayerData)
 				{
 					currentShopInfoReloadAttempt++;
 					// With the limit at 25, the 26th attempt fails here and leaves the counter at

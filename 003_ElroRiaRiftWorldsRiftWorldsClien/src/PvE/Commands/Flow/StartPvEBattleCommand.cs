@@ -2,6 +2,7 @@ using ElroRia.RiftWorlds.Communication.Commands;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.GeneralUtilities.Logging;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Enums;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Signals.Flow;

@@ -1,3 +1,4 @@
+using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.GeneralUtilities.Collections;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Balancing.Entities.api;

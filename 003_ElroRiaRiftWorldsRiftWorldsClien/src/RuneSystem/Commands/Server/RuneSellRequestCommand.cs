@@ -2,6 +2,7 @@ using ElroRia.RiftWorlds.Communication.Commands;
 using Com.Elroria.Riftworlds.Protobuf;
 using Com.Elroria.Riftworlds.Protobuf.Entities.Rune;
 using ElroRia.RiftWorlds.RiftWorldsClient.NetworkReliability.Enums;
+using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.Network.MessageHandling.Signals;
 using SilentOrbit.ProtocolBuffers;
