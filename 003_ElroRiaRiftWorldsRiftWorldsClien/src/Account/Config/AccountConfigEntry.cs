@@ -4,6 +4,7 @@ using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.Communication.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Commands;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Commands.Cheats;
+using ElroRia.RiftWorlds.RiftWorldsClient.Account.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Signals;

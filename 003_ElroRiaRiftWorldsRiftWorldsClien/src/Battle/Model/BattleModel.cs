@@ -76,6 +76,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model
 
         public int PlayerTeamId { get; internal set; }
 
+        /// <summary>
+        /// Id of the PvE battle selected to be played next (set through SetPvEBattleIdSignal).
+        /// </summary>
+        public int PvEBattleId { get; internal set; }
+
         public long OngoingBattleId { get; internal set; }
 
         public RewardVO Reward { get; internal set; }

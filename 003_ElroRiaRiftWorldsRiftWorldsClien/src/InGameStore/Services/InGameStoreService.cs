@@ -4,6 +4,7 @@ using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.GeneralUtilities;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.InGameStore.Entity;
 using ElroRia.RiftWorlds.RiftWorldsClient.InGameStore.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.InGameStore.VOs;

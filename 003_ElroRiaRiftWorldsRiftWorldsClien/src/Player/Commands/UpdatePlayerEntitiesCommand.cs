@@ -56,16 +56,16 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.Commands
 			// updates.
 			if (proto.CurrencyHard.HasValue)
 			{
-				SignalRegistry<ResourceTypes, int, float>.Get<ResourceUpdatedSignal>().Dispatch(ResourceTypes.HardCurrency, player.CurrencyHard);
+				SignalRegistry<ResourceTypes, int, float>.Get<ResourceUpdatedSignal>().Dispatch(ResourceTypes.HardCurrency, player.CurrencyHard, 0);
 			}
 			if (proto.CurrencySoft.HasValue)
 			{
-				SignalRegistry<ResourceTypes, int, float>.Get<ResourceUpdatedSignal>().Dispatch(ResourceTypes.SoftCurrency, player.CurrencySoft);
+				SignalRegistry<ResourceTypes, int, float>.Get<ResourceUpdatedSignal>().Dispatch(ResourceTypes.SoftCurrency, player.CurrencySoft, 0);
 			}
 			if (proto.PveEnergy != null)
 			{
 				Log.Info(LogCategory.Network, 3, "Player PvE energy delta update: " + player.PveEnergyVO);
-				SignalRegistry<ResourceTypes, int, float>.Get<ResourceUpdatedSignal>().Dispatch(ResourceTypes.EnergyPvE, player.PveEnergyVO.Amount);
+				SignalRegistry<ResourceTypes, int, float>.Get<ResourceUpdatedSignal>().Dispatch(ResourceTypes.EnergyPvE, player.PveEnergyVO.Amount, 0);
 				// Energy changes also reschedule the local notification for when the energy
 				// refills.
 				SignalRegistry.Get<SchedulePvEEnergyLocalNotificationSignal>().Dispatch();
@@ -73,7 +73,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.Commands
 			if (proto.PvpEnergy != null)
 			{
 				Log.Info(LogCategory.Network, 3, "Player PvP energy delta update: " + player.PvpEnergyVO);
-				SignalRegistry<ResourceTypes, int, float>.Get<ResourceUpdatedSignal>().Dispatch(ResourceTypes.EnergyPvP, player.PvpEnergyVO.Amount);
+				SignalRegistry<ResourceTypes, int, float>.Get<ResourceUpdatedSignal>().Dispatch(ResourceTypes.EnergyPvP, player.PvpEnergyVO.Amount, 0);
 				SignalRegistry.Get<SchedulePvPEnergyLocalNotificationSignal>().Dispatch();
 			}
 		}

@@ -154,7 +154,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service
 
 			var upgradeEffects = runeUpgradeConfiguration.RuneUpgradePrimaryEffect;
 			RuneUpgradePrimaryEffectVO selectedUpgradeEffect = null;
-			RuneEffectType primaryEffect = runeToPowerup.PrimaryEffect.EffectType;
+			var primaryEffect = runeToPowerup.PrimaryEffect.EffectType;
 			int currentStars = runeToPowerup.Stars;
 			int currentLevel = runeToPowerup.Level;
 
