@@ -44,7 +44,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Commands
             float damageAfterModifiers = Math.Abs(target.Health - oldHealthValue);
 
             // Heals are always sent as magic damage with no critical hit, whatever HealVO carries.
-            HeroHealthChangedVO healthChangedVo = new HeroHealthChangedVO(healVo.HealerId, target.InGameId, Balancing.Helpers.AttackTypes.Heal, DamageTypes.MagicDamage, damageAfterModifiers, false);
+            HeroHealthChangedVO healthChangedVo = new HeroHealthChangedVO(healVo.HealerId, target.InGameId, global::ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Helpers.AttackTypes.Heal, DamageTypes.MagicDamage, damageAfterModifiers, false);
 
             Communication.Manage.SignalRegistry<HeroHealthChangedVO>.Get<HeroHealthChangedSignal>().Dispatch(healthChangedVo);
         }

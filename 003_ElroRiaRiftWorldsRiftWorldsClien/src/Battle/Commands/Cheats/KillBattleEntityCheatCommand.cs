@@ -22,7 +22,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Commands.Cheats
             {
                 AttackerId = inGameId,
                 TargetId = inGameId,
-                AttackType = Balancing.Helpers.AttackTypes.Skill,
+                AttackType = global::ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Helpers.AttackTypes.Skill,
                 DamageType = Helpers.DamageTypes.MagicDamage,
                 DamageAmount = 100000f,
                 CriticalHit = true,

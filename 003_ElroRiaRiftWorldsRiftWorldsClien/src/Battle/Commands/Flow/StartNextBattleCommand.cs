@@ -21,7 +21,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Commands.Flow
 
 			PvEConfigurationService balancingPvE = ServiceRegistry.Get<PvEConfigurationService>();
 
-			Balancing.VOs.BattleConfigurationVO nextBattle = balancingPvE.GetNextBattleConfiguration();
+			global::ElroRia.RiftWorlds.RiftWorldsClient.Balancing.VOs.BattleConfigurationVO nextBattle = balancingPvE.GetNextBattleConfiguration();
 			// When there is no next battle, the player returns to the lobby and no battle starts.
 			if (nextBattle == null)
 			{

@@ -22,7 +22,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Commands.Flow
 			int battleId = ModelRegistry.Get<BattleModel>().PvEBattleId;
 
 			// Looks up the battle before the current one; null means there is no earlier battle.
-			Balancing.VOs.BattleConfigurationVO previousBattle = ServiceRegistry.Get<PvEConfigurationService>().GetPreviousBattleById(battleId);
+			global::ElroRia.RiftWorlds.RiftWorldsClient.Balancing.VOs.BattleConfigurationVO previousBattle = ServiceRegistry.Get<PvEConfigurationService>().GetPreviousBattleById(battleId);
 			if (previousBattle != null)
 			{
 				SignalRegistry<int>.Get<SetPvEBattleIdSignal>().Dispatch(previousBattle.Id);

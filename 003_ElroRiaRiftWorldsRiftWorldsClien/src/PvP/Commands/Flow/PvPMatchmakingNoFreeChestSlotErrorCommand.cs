@@ -43,7 +43,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvP.Commands.Flow
                     MessageBoxAppearances.Neutral,
                     "pvp_matchmaking_start_without_free_chest_slot_title",
                     "pvp_matchmaking_start_without_free_chest_slot_message",
-                    new Helpers.GenericAction<MessageBoxResultContext>((MessageBoxResultContext messageBoxResultContext) =>
+                    new global::ElroRia.RiftWorlds.RiftWorldsClient.Helpers.GenericAction<MessageBoxResultContext>((MessageBoxResultContext messageBoxResultContext) =>
                     {
                         // Only an explicit Accept starts matchmaking; any other result takes the
                         // else branch.

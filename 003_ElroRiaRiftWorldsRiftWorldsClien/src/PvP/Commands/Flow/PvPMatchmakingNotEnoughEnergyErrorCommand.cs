@@ -47,7 +47,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvP.Commands.Flow
                     MessageBoxAppearances.Neutral,
                     "popup_error",
                     localizationProvider.Text("pvp_matchmaking_pay_with_hc",hardCurrencyCost),
-                    new Helpers.GenericAction<MessageBoxResultContext>((MessageBoxResultContext messageBoxResultContext) =>
+                    new global::ElroRia.RiftWorlds.RiftWorldsClient.Helpers.GenericAction<MessageBoxResultContext>((MessageBoxResultContext messageBoxResultContext) =>
                     {
                         // Declining does nothing further; no flag or signal changes.
                         if (messageBoxResultContext.ResultActionType == ResultActionTypes.Accept)
