@@ -17,6 +17,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
 using UnityEngine;
+using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Balancing.Services;
 
 /// <summary>
 /// Reward rows for the result screen; ticket and improve rewards jump to the gacha window, and rune

@@ -2,6 +2,7 @@ using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.MetaLoop.Tutorial.Actions;
 using ElroRia.RiftWorlds.RiftWorldsClient;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Grid;
 
 namespace ElroRia.RiftWorlds
 {

@@ -12,6 +12,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvP.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.ResultScreen;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.Services;
 
 namespace ElroRia.RiftWorlds.Assets
 {

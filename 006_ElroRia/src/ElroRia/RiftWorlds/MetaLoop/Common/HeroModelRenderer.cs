@@ -6,6 +6,7 @@ using ElroRia.RiftWorlds.GeneralUtilities.Logging;
 using ElroRia.RiftWorlds.Helpers.Pooling;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.Services;
 
 namespace ElroRia.RiftWorlds.MetaLoop.Common {
     using UnityEngine;

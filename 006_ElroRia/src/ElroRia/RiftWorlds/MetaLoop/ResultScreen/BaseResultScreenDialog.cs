@@ -8,6 +8,7 @@ using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.AnimationSystem.Helpers;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.ResultScreen;
 using ElroRia.RiftWorlds.MetaLoop.WM;
 using ElroRia.RiftWorlds.MetaLoop.ResultScreen;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.VOs;
 
 
 namespace ElroRia.RiftWorlds.MetaLoop.ResultScreen

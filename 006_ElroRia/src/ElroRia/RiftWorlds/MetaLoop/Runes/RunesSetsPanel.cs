@@ -16,6 +16,7 @@ using ElroRia.RiftWorlds.UI;
 using ElroRia.RiftWorlds.UI.Helpers;
 using ElroRia.RiftWorlds.UI.Model.Enums;
 using UnityEngine;
+using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Balancing.Services;
 
 namespace ElroRia.RiftWorlds.MetaLoop.Runes
 {

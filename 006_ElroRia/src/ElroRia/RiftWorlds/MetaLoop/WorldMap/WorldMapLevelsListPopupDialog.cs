@@ -25,6 +25,7 @@ using ElroRia.RiftWorlds.UI;
 using System.Collections.Generic;
 using UnityEngine;
 using Log=ElroRia.RiftWorlds.GeneralUtilities.Logging.Log;
+using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.Services;
 
 namespace ElroRia.RiftWorlds.MetaLoop.Worldmap
 {

@@ -15,7 +15,7 @@ using ElroRia.RiftWorlds.MetaLoop.Helpers;
 using ElroRia.RiftWorlds.MetaLoop.WM;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.VOs;
-using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Server.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Signals.Server;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
@@ -29,6 +29,9 @@ using ElroRia.RiftWorlds.UI;
 using ElroRia.RiftWorlds.UI.Tooltips;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.SkillSystem.Balancing.VOs;
 
 namespace ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes {
     

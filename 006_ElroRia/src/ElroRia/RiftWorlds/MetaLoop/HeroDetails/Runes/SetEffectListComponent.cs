@@ -10,6 +10,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service;
 using ElroRia.RiftWorlds.UI;
 using UnityEngine;
+using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Balancing.Services;
 
 namespace ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes
 {

@@ -7,6 +7,10 @@ using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.VOs;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.GeneralUtilities.Logging;
+using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Balancing.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Balancing.VOs;
 
 namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.ResultScreen
 {
@@ -16,7 +20,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.ResultScreen
   /// </summary>
   public static class RewardHelper
   {
-    public static Reward GetRewardByPossibleReward( PossibleRewardVO possibleReward )
+    public static Reward GetRewardByPossibleReward( PossibleRewardConfigurationVO possibleReward )
     {
          // A missing entry still yields a visible reward of 1 soft currency rather than a null, so
          // callers never see a hole for this case.
@@ -64,7 +68,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.ResultScreen
           RewardConfigurationVO rewardData = ServiceRegistry.Get<RewardConfigurationService>().
               GetRewardById( rewardIds[i] );
 
-            PossibleRewardVO[] possibleRewards = rewardData.PossibleRewards;
+            PossibleRewardConfigurationVO[] possibleRewards = rewardData.PossibleRewards;
             for(int j=0; j < possibleRewards.Length; j++)
             {
                 if( possibleRewards[j].RewardType == ProtoRewardTypes.HeroXp)
@@ -83,7 +87,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.ResultScreen
       {      
         RewardConfigurationVO rewardData = ServiceRegistry.Get<RewardConfigurationService>().
             GetRewardById( rewardIds[i] );
-        PossibleRewardVO[] possibleRewards = rewardData.PossibleRewards;
+        PossibleRewardConfigurationVO[] possibleRewards = rewardData.PossibleRewards;
         
         for(int j=0;j<possibleRewards.Length;j++) 
         {
@@ -205,7 +209,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.ResultScreen
     /// Builds a preview rune from the drop config's minimum values, so the shown rune reflects the
     /// lowest roll for that drop id.
     /// </summary>
-    private static Reward CreateRunePossibleReward( PossibleRewardVO possibleReward )
+    private static Reward CreateRunePossibleReward( PossibleRewardConfigurationVO possibleReward )
     {
       Reward reward = new Reward( RewardTypes.Rune, possibleReward.Min, possibleReward.ItemId );
     

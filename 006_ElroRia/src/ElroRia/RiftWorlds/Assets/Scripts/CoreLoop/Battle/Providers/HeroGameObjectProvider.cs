@@ -217,7 +217,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.Providers
                 }
             }
 
-            var opponentsAlive = ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroes<IBattleEntity>(Teams.PLAYER_TWO);
+            var opponentsAlive = ServiceRegistry.Get<HeroSpawnService>().GetSpawnedHeroes<IBattleHeroEntity>(Teams.PLAYER_TWO);
 
             for (var i = 0; i < opponentsAlive.Count; i++)
             {

@@ -1,4 +1,4 @@
-using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Config;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Enums;
 using UnityEngine;
 

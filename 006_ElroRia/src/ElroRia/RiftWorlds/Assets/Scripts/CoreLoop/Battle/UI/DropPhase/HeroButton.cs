@@ -11,6 +11,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.Services;
 
 namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.UI.DropPhase
 {
@@ -246,7 +247,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.UI.DropPhase
             heroImage.sprite = icon;
         }
 
-        public void SetHeroTypePicture(RiftWorldsClient.Hero.Config.HeroTypes type)
+        public void SetHeroTypePicture(RiftWorldsClient.Hero.Enums.HeroTypes type)
         {
             var sprite = IconProvider.HeroTypesIconProvider.GetAsset(type);
             heroTypeImage.sprite = sprite;

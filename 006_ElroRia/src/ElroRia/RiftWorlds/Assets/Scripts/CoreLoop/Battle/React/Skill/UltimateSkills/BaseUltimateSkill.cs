@@ -12,18 +12,18 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.React.Skill.Ultimate
     [ReactExpose("Skill/")]
     public class BaseUltimateSkill : MonoBehaviour
     {
-        private TeamSkillService skillService;
+        private UltimateSkillService skillService;
 
         protected virtual void Awake()
         {
-            this.skillService = ServiceRegistry.Get<TeamSkillService>();
+            this.skillService = ServiceRegistry.Get<UltimateSkillService>();
         }
 
         public IEnumerator<NodeResult> WaitForUltimateSkillToFinish()
         {
             // Keeps the behaviour tree node running each frame until the team skill has no
             // duration left.
-            while (skillService.GetRemainingSkillDuration() > 0)
+            while (skillService.IsUltimateSkillRunning())
             {
                 yield return NodeResult.Continue;
             }

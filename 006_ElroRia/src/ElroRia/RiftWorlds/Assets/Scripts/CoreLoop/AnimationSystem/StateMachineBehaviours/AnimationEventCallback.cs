@@ -1,0 +1,4 @@
+namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.AnimationSystem.StateMachineBehaviours
+{
+    public delegate void AnimationEventCallback();
+}

@@ -1,0 +1,8 @@
+namespace ElroRia.RiftWorlds.Audio
+{
+    public enum UISounds
+    {
+        Button,
+        Select
+    }
+}

@@ -1,0 +1,8 @@
+namespace ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes
+{
+    public enum RuneOperationType
+    {
+        Equip,
+        Sell
+    }
+}
