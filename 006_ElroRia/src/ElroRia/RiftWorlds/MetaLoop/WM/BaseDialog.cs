@@ -19,7 +19,6 @@ namespace ElroRia.RiftWorlds.MetaLoop.WM
     {
         private readonly Dictionary<DialogComponentTypes, GameObject> sharedComponents = new Dictionary<DialogComponentTypes, GameObject>();
         private bool registered;
-        private bool userInteractionEnabled = true;
 
         public int Id { get; set; }
 
@@ -143,7 +142,6 @@ namespace ElroRia.RiftWorlds.MetaLoop.WM
         /// </summary>
         protected void SetUserInteractionEnabled(bool enabled)
         {
-            userInteractionEnabled = enabled;
             foreach (AbstractButton button in GetComponentsInChildren<AbstractButton>())
             {
                 button.enabled = enabled;
