@@ -23,6 +23,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Commands
 			this.elapsedSinceUpdate += unscaledDelta;
 			if (this.elapsedSinceUpdate >= UpdateFrequency)
 			{
+				this.elapsedSinceUpdate = 0f;
 				ServiceRegistry.Get<RiftWorldsClientService>().OnUpdate(unscaledDelta);
 			}
 		}
