@@ -14,7 +14,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Commands
     /// Base for game server replies: decodes, stops on an error, applies entity deltas, lets the
     /// subclass react, then reports success.
     /// </summary>
-    internal abstract class AGameServerMessageCommand<TProtobuf> : AProtobufServerMessageCommand<TProtobuf> where TProtobuf : SilentOrbit.ProtocolBuffers.IProtoBuf, new()
+    public abstract class AGameServerMessageCommand<TProtobuf> : AProtobufServerMessageCommand<TProtobuf> where TProtobuf : SilentOrbit.ProtocolBuffers.IProtoBuf, new()
     {
         public abstract void HandleResponse();
 

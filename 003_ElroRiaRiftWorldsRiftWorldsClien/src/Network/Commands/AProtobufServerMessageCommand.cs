@@ -6,7 +6,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Commands
     /// Decodes the raw payload into a new message object for each execution, so no state carries
     /// over between replies.
     /// </summary>
-    internal class AProtobufServerMessageCommand<TProtobuf> : Command<int, byte[]> where TProtobuf : SilentOrbit.ProtocolBuffers.IProtoBuf, new()
+    public class AProtobufServerMessageCommand<TProtobuf> : Command<int, byte[]> where TProtobuf : SilentOrbit.ProtocolBuffers.IProtoBuf, new()
     {
         protected TProtobuf MessageObject { get; set; }
 

@@ -30,7 +30,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.NetworkReliability.Commands.Reques
 				Log.Info(LogCategory.Network, 3, "Skipping blocking for request " + request.RequestId);
 				return;
 			}
-			if (request.RequestType == Enums.NetworkRequestTypes.BlockingRequest)
+			if (request.RequestType == Enums.NetworkRequestTypes.Blocking)
 			{
 				networkRequest = request;
 				lockService = ServiceRegistry.Get<InteractionLockService>();
