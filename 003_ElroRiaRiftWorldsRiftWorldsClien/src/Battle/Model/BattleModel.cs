@@ -1,3 +1,4 @@
+using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.Communication.Model;
 using ElroRia.RiftWorlds.Communication.Signals;
@@ -74,6 +75,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model
         public IBattleEntity Battle { get; internal set; }
 
         public int PlayerTeamId { get; internal set; }
+
+        /// <summary>
+        /// Id of the PvE battle selected to be played next (set through SetPvEBattleIdSignal).
+        /// </summary>
+        public int PvEBattleId { get; internal set; }
 
         public long OngoingBattleId { get; internal set; }
 
