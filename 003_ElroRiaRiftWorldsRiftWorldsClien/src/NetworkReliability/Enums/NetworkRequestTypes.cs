@@ -7,8 +7,6 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.NetworkReliability.Enums
     {
         Blocking = 0, 
         NonBlocking,
-        FireAndForget,
-        // Names used by code from other versions; an alias keeps the existing value.
-        BlockingRequest = Blocking,
+        FireAndForget
     }
 }
