@@ -2,5 +2,4 @@
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Utils { }
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.VOs { }
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.DebugServices { }
-namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Provider.Helper { }
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.MessageHandling.Enums { }

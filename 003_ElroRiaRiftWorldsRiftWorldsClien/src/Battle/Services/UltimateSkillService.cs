@@ -257,7 +257,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services
         private bool ActivateUltimateFromTeam(Teams team)
         {
             // Picks the first hero in spawn order whose ultimate is activatable.
-            var heroes = heroSpawnService.HeroesByTeam[(int)team];
+            var heroes = heroSpawnService.HeroesByTeam[(byte)team];
             for (int i = 0; i < heroes.Count; i++)
             {
                 var hero = heroes[i];

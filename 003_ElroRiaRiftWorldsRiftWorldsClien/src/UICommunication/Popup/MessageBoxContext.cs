@@ -22,7 +22,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Popup
         MessageBoxAppearances messageBoxAppearance,
         LocalizableText titleLoca,
         LocalizableText messageLoca,
-        GenericAction<MessageBoxResultContext> onResultAction)
+        GenericAction<MessageBoxResultContext> onResultAction = null)
       : base(false)
     {
       MessageBoxType = messageBoxType;
@@ -40,7 +40,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Popup
         MessageBoxAppearances messageBoxAppearance,
         string titleString,
         string messageString,
-        GenericAction<MessageBoxResultContext> onResultAction)
+        GenericAction<MessageBoxResultContext> onResultAction = null)
       : this(
           messageBoxType,
           messageBoxAppearance,

@@ -40,7 +40,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Waves.Commands
                 // The heal is the hero's calculated health times the wave's healing value, and the
                 // hero heals itself. For example, 200 health with a healing value of 0.25 heals
                 // 50.
-                HealVO heal = damageCalculationService.CreateHeal(myTeam[i], myTeam[i], entity.BaseHealth * waveModel.CurrentWave.HealingValue);
+                HealVO heal = damageCalculationService.CreateHeal(myTeam[i], myTeam[i], entity.BaseHealth * waveModel.CurrentWave.HealingValue, 0);
                 applyHeal.Dispatch(heal);
             }
 

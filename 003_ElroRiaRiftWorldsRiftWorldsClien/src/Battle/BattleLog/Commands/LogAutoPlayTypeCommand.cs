@@ -16,7 +16,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.BattleLog.Commands
 
 			// Switching from auto back to default placement is logged as Mix, so a battle using
 			// both is not recorded as one type.
-			if(battleModel.AutoPlaceType == AutoPlaceTypes.Auto && type == AutoPlaceTypes.Default)
+			if(battleModel.AutoPlaceType == AutoPlaceTypes.Auto && type == AutoPlaceTypes.Manual)
 			{
 				battleModel.AutoPlaceType = AutoPlaceTypes.Mix;
 			}

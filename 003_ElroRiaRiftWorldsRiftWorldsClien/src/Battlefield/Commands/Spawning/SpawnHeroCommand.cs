@@ -70,7 +70,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Commands.Spawning
             // fire signal
             var heroSpawnedSignal = SignalRegistry<InternalList<SpawnZoneVO>>.Get<HeroSpawnedSignal>();
             // The list is wrapped in a new instance for the signal.
-            heroSpawnedSignal.Dispatch(new InternalList<SpawnZoneVO>(filledCells));
+            heroSpawnedSignal.Dispatch(new InternalList<SpawnZoneVO> { filledCells });
 
             var logHeroSpawnedSignal = SignalRegistry<long, Teams, Cell, bool>.Get<LogHeroSpawnedSignal>();
             logHeroSpawnedSignal.Dispatch(heroId, team, filledCells.GetBottomLeftOccupiedCell(), usedAutoPlace);

@@ -21,7 +21,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Commands.Spawning
             var ingameId = ServiceRegistry.Get<HeroSpawnService>().AddWithBalancingId(data.BalancingId, data.StarLevel, data.Level, data.Team);
             var filledCells = ServiceRegistry.Get<BattleFieldGridService>().AddHeroToGrid(data.Zone, ingameId, data.Team);
             var heroSpawnedSignal = SignalRegistry<InternalList<SpawnZoneVO>>.Get<HeroSpawnedSignal>();
-            heroSpawnedSignal.Dispatch(new InternalList<SpawnZoneVO>(filledCells));
+            heroSpawnedSignal.Dispatch(new InternalList<SpawnZoneVO> { filledCells });
         }
     }
 }

@@ -47,7 +47,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvP.Commands.Flow
                     {
                         // Only an explicit Accept starts matchmaking; any other result takes the
                         // else branch.
-                        if (messageBoxResultContext.ResultActionType == ResultActionTypes.Accept)
+                        if (messageBoxResultContext.ResultActionType == MessageBoxResultActionTypes.Ok)
                         {
                             // The flag is set before dispatching, so the matchmaking start can
                             // read it.

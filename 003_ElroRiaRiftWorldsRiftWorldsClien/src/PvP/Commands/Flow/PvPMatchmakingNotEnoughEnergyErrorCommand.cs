@@ -50,7 +50,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvP.Commands.Flow
                     new global::ElroRia.RiftWorlds.RiftWorldsClient.Helpers.GenericAction<MessageBoxResultContext>((MessageBoxResultContext messageBoxResultContext) =>
                     {
                         // Declining does nothing further; no flag or signal changes.
-                        if (messageBoxResultContext.ResultActionType == ResultActionTypes.Accept)
+                        if (messageBoxResultContext.ResultActionType == MessageBoxResultActionTypes.Ok)
                         {
                             // A price tag holding only the premium currency amount, for example a
                             // cost of 5 gives HardCurrencyAmount = 5 and no other currency.
