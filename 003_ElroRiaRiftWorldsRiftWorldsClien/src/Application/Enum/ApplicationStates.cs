@@ -9,8 +9,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Application.Enum {
     Meta = 2,
     Fight = 3,
     Test = 4,
-    Offline = 5,
     // Names used by code from other versions; an alias keeps the existing value.
     None = Unknown,
+    Offline = Unknown,
   }
 }

@@ -16,7 +16,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Helpers.External
         if (persistentDataPath == null)
         {
           // Resolved once and cached; later reads reuse the first value.
-          persistentDataPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+          persistentDataPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create);
 
         }
 

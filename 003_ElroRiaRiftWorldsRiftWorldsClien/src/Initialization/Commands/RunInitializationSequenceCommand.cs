@@ -5,6 +5,7 @@ using ElroRia.RiftWorlds.Communication.Sequence;
 using ElroRia.RiftWorlds.GeneralUtilities.Logging;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application.Enum;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Application.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Signals.Internal;
 using ElroRia.RiftWorlds.RiftWorldsClient.Content.Signals;
@@ -26,6 +27,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Signals.Server;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Signals.Server;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.InteractionLock;
 using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization.Commands
@@ -153,6 +155,12 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Initialization.Commands
 			seq.Add( SignalRegistry.Get<InitializePaymentsSignal>(),						SignalRegistry.Get<PaymentsInitializedSignal>() );
 
 			seq.DoneSignal = SignalRegistry.Get<OnInitializationSequenceCompleteSignal>();
+			// After the first load the client moves on to the home screen, in the meta state.
+			seq.OnSequenceDone = () =>
+			{
+				SignalRegistry<ApplicationStates>.Get<UpdateApplicationStateSignal>().Dispatch( ApplicationStates.Meta );
+				SignalRegistry<SceneNames, UICommunication.WindowManager.TransitionContext>.Get<OpenSceneSignal>().Dispatch( SceneNames.GiantsKeep, new UICommunication.WindowManager.TransitionContext( false ) );
+			};
 
 			var initModel = ModelRegistry.Get<InitializationStateModel>();
 			initModel.InitializationSequence = seq;
