@@ -15,6 +15,19 @@ namespace RiftWorlds.Server
 	{
 		public static int Main(string[] args)
 		{
+			if (Start(args) == null)
+			{
+				return 1;
+			}
+			Thread.Sleep(Timeout.Infinite);
+			return 0;
+		}
+
+		/// <summary>
+		/// Starts the servers on background threads; null when an address is not on loopback.
+		/// </summary>
+		public static State Start(string[] args)
+		{
 			Dictionary<string, string> options = new Dictionary<string, string>();
 			for (int i = 0; i + 1 < args.Length; i += 2)
 			{
@@ -32,7 +45,7 @@ namespace RiftWorlds.Server
 			if (!IPAddress.IsLoopback(gameAddress) || !IsLoopback(authAddress) || !IsLoopback(contentAddress))
 			{
 				Console.Error.WriteLine("The stand-in servers listen on loopback addresses only.");
-				return 1;
+				return null;
 			}
 
 			State state = new State(seedPath, minVersion);
@@ -60,8 +73,10 @@ namespace RiftWorlds.Server
 			Console.WriteLine("  RIFTWORLDS_AUTH_ADDRESS=" + authAddress);
 			Console.WriteLine("  RIFTWORLDS_CONTENT_ADDRESS=" + contentAddress);
 
-			gameServer.Run();
-			return 0;
+			Thread gameThread = new Thread(gameServer.Run);
+			gameThread.IsBackground = true;
+			gameThread.Start();
+			return state;
 		}
 
 		private static string Setting(Dictionary<string, string> options, string option, string variable, string defaultValue)
