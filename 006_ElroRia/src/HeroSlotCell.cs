@@ -119,7 +119,7 @@ public class HeroSlotCell : MonoBehaviour, IElementDragBeginHandler, IElementDra
         HeroVO heroToDrop = heroService.GetCurrentPlayerHero(button.Id);
         // A favorite hero is only accepted by a target cell; dropping it on any other cell does
         // nothing.
-        if (!IsTargetCell && heroToDrop.Favorite.Value)
+        if (!IsTargetCell && heroToDrop.Favorite)
             return;
         
         if (DropItem != null)

@@ -84,12 +84,12 @@ public class RewardListController : ScrollListController<RewardListItem>
     /// </summary>
     public void RegisterCore()
     {
-        SignalRegistry.Get<RuneSellResponseSignal>().AddListener(OnRuneSellSuccess);
+        SignalRegistry<int>.Get<RuneSellResponseSignal>().AddListener(OnRuneSellSuccess);
     }
 
     public void UnRegisterCore()
     {
-        SignalRegistry.Get<RuneSellResponseSignal>().RemoveListener(OnRuneSellSuccess);
+        SignalRegistry<int>.Get<RuneSellResponseSignal>().RemoveListener(OnRuneSellSuccess);
     }
 
     #endregion
@@ -108,7 +108,7 @@ public class RewardListController : ScrollListController<RewardListItem>
             // the result screen.
             SignalRegistry.Get<ClearWindowHistorySignal>().Dispatch();
             SignalRegistry<SceneStates, TransitionContext>.
-                Get<OpenWindowSignal>().Dispatch(SceneStates.GachaWindow);
+                Get<OpenWindowSignal>().Dispatch(SceneStates.GachaWindow, null);
         }
         else if (rewardListItem.RewardItem.RewardType == RewardTypes.Rune)
         {
@@ -133,7 +133,7 @@ public class RewardListController : ScrollListController<RewardListItem>
             .Dispatch(SceneStates.RuneSellModalWindow, runeContext);
     }
 
-    private void OnRuneSellSuccess()
+    private void OnRuneSellSuccess(int runeId)
     {
         Log.Info(LogCategory.Rune, 1, $"OnRuneSellSuccess");  
 

@@ -73,5 +73,14 @@ namespace ElroRia.RiftWorlds.GeneralUtilities
         PrimeTimePopup,
         // Names used by code from other versions; an alias keeps the existing value.
         Lobby = BattleSetup,
+        DailyRewardWindow = QuestLog,
+        HeroesWindow = HeroUpgrade,
+        Adventure = WorldMap,
+        ShopWindow = Shop,
+        GachaWindow = Gacha,
+        HeroStoryPopup = HeroDetailsInfoPopup,
+        RuneInfoDialog = HeroDetailsEquippedRunePopup,
+        RuneServiceConfirmDialog = RuneEquipmentConfirmationPopup,
+        RuneSellModalWindow = RuneEquipmentConfirmationPopup,
     }
 }

@@ -224,6 +224,24 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service
 			);
 		}
 
+		/** Counts the player's collection runes per rune set id; sets without runes have no entry */
+
+		public Dictionary<int, int> GetRuneCounts()
+		{
+			var runeCounts = new Dictionary<int, int>();
+
+			var iterator = this.runeModel.Runes.GetCachedEnumerator();
+			while (iterator.MoveNext())
+			{
+				var setId = iterator.Current.Value.SetId;
+				int count;
+				runeCounts.TryGetValue(setId, out count);
+				runeCounts[setId] = count + 1;
+			}
+
+			return runeCounts;
+		}
+
 		/** Returns the number of currently equipped runes for the given hero */
 
 		public int GetNumberOfEquipedRunes(HeroVO hero)

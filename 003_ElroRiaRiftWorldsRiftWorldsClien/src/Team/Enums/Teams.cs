@@ -10,5 +10,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums
         // Names used by code from other versions; an alias keeps the existing value.
         Player = Team1,
         Enemy = Team2,
+        PLAYER_ONE = Team1,
+        PLAYER_TWO = Team2,
     }
 }

@@ -87,16 +87,16 @@ namespace ElroRia.RiftWorlds.Assets
             {
                 switch (context.OpenWithTab)
                 {
-                    case QuestTypes.DAILY:
+                    case QuestTypes.Daily:
                         selected = 0;
                         break;
-                    case QuestTypes.WEEKLY:
+                    case QuestTypes.Weekly:
                         selected = 1;
                         break;
-                    case QuestTypes.MONTHLY:
+                    case QuestTypes.Monthly:
                         selected = 2;
                         break;
-                    case QuestTypes.EPIC:
+                    case QuestTypes.Epic:
                         selected = 3;
                         break;
                     default:

@@ -42,8 +42,8 @@ namespace ElroRia.RiftWorlds.MetaLoop.HomeScreen
                 HeroVO heroVO = enumerator.Current;
                 // When the collection is shorter than heroIndex + 1 the walk is skipped, as is a
                 // hero without a config id.
-                if (heroVO != null && heroVO.ConfigId.HasValue)
-                    heroId = heroVO.ConfigId.Value;
+                if (heroVO != null && heroVO.ConfigId != 0)
+                    heroId = heroVO.ConfigId;
             }
 
             if (heroId == -1)

@@ -11,7 +11,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Quest
         {
             base.Awake();
             // Set after base.Awake, so base.Awake cannot rely on the quest type yet.
-            questType = QuestTypes.QtDaily;
+            questType = QuestTypes.Daily;
         }
     }
 }

@@ -10,7 +10,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Quest
         protected override void Awake()
         {
             base.Awake();
-            questType = QuestTypes.QtEpic;
+            questType = QuestTypes.Epic;
         }
     }
 }

@@ -96,9 +96,9 @@ namespace ElroRia.RiftWorlds.MetaLoop.Quest
         {
             base.SetButtonLabel(quest);
 
-            // States up to QsMotivation start the quest and later states collect the reward;
+            // States up to Started start the quest and later states collect the reward;
             // OnPressedStart uses the same split.
-            if (quest.Value.State <= QuestStates.QsMotivation)
+            if (quest.Value.State <= QuestStates.Started)
             {
                 this.collectButtonLabel.SetLabel("quests_button_start");
             }
@@ -112,9 +112,9 @@ namespace ElroRia.RiftWorlds.MetaLoop.Quest
         {
             SlideOut();
 
-            if (quest.State <= QuestStates.QsMotivation)
+            if (quest.State <= QuestStates.Started)
             {
-                var timeService = ServiceRegistry.Get<TimeService>();
+                var timeService = ServiceRegistry.Get<TimedActionService>();
                 // Guiding waits for slideTime so the slide out finishes first.
                 timeService.Add(new GameTimedAction(() => ProcessPressStartAction(quest), slideTime, false));
             }

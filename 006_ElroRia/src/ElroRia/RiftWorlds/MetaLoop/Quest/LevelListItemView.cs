@@ -20,14 +20,14 @@ namespace ElroRia.RiftWorlds.MetaLoop.Quest
         public Image[] starsImage;
         
         /// <summary>
-        /// NO_PROGRESS marks a locked level: its overlay shows and the button is disabled.
+        /// Locked marks a locked level: its overlay shows and the button is disabled.
         /// </summary>
         public override void UpdateView(WorldmapLevel level)
         {
             LevelNumberText.SetLabel(level.LevelIndex.ToString());
             LevelNameText.SetLabel(level.LevelNameId);
 
-            if (level.Progress == PvEBattleProgress.NO_PROGRESS)
+            if (level.Progress == PvEBattleProgress.Locked)
             {
                 DisabledImage.gameObject.SetActive(true);
                 Button.SetEnabled(false);
@@ -38,25 +38,25 @@ namespace ElroRia.RiftWorlds.MetaLoop.Quest
                 Button.SetEnabled(true);
             }
 
-            // EASY, NO_PROGRESS and any other value give 0 stars; NIGHTMARE gives 3.
+            // Unlocked, Locked and any other value give 0 stars; WonInTimeWithoutLoss gives 3.
             int stars = 0;
             switch(level.Progress)
             {
-                case PvEBattleProgress.EASY:
+                case PvEBattleProgress.Unlocked:
                     stars = 0;
                     break;
-                case PvEBattleProgress.NORMAL:
+                case PvEBattleProgress.Won:
                     stars = 1;
                     break;
-                case PvEBattleProgress.HARD:
+                case PvEBattleProgress.WonInTime:
                     stars = 2;
                     break;
-                case PvEBattleProgress.NIGHTMARE:
+                case PvEBattleProgress.WonInTimeWithoutLoss:
                     stars = 3;
                     break;                    
             }
 
-            // Star i is shown when stars is at least i + 1, e.g. HARD (2) shows stars 0 and 1.
+            // Star i is shown when stars is at least i + 1, e.g. WonInTime (2) shows stars 0 and 1.
             for (int i = 0; i < starsImage.Length; i++)
             {
                 starsImage[i].gameObject.SetActive(stars >= i + 1);

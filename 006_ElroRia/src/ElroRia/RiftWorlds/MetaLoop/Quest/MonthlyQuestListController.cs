@@ -17,7 +17,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Quest
             base.Awake();
 
             // Set after base.Awake so this value overrides whatever the serialized field held.
-            questType = QuestTypes.MONTHLY;
+            questType = QuestTypes.Monthly;
         }
     }
 }

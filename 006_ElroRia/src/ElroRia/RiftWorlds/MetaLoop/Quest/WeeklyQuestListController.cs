@@ -12,7 +12,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Quest
         {
             base.Awake();
 
-            questType = QuestTypes.WEEKLY;
+            questType = QuestTypes.Weekly;
         }
     }
 }

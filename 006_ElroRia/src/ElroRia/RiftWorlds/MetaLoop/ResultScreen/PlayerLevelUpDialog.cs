@@ -7,7 +7,6 @@ using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
-using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
 using ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.ResultScreen;

@@ -110,8 +110,8 @@ namespace ElroRia.RiftWorlds.MetaLoop.Runes
                     selectedHeroVO = ServiceRegistry.Get<HeroService>().GetFirstAvailableHero();
                 }
             }
-            UpdateHeroModel(selectedHeroVO.ConfigId.Value);
-            SetHeroName(global::Core.Localization.Localize.Text("hero_name_" + selectedHeroVO.ConfigId.Value.ToString()));
+            UpdateHeroModel(selectedHeroVO.ConfigId);
+            SetHeroName(global::Core.Localization.Localize.Text("hero_name_" + selectedHeroVO.ConfigId.ToString()));
             UpdateEquipedRunes();
             runesSetsPanelController.InitializeViewData();
             // Closes any rune info popup left open, so it doesn't show a rune from a previous
@@ -125,7 +125,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Runes
             SignalRegistry<RuneVO>.Get<RuneEquipResponseSignal>().AddListener(OnRuneEquippedSuccess);
             SignalRegistry<RuneVO>.Get<RuneUnequipResponseSignal>().AddListener(OnRuneUnequippedSuccess);
             SignalRegistry<bool, RuneVO>.Get<RunePowerupResponseSignal>().AddListener(OnRunePowerUppedSuccess);
-            SignalRegistry.Get<RuneSellResponseSignal>().AddListener(OnRuneSellSuccess);
+            SignalRegistry<int>.Get<RuneSellResponseSignal>().AddListener(OnRuneSellSuccess);
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Runes
         /// </summary>
         protected override void UnRegisterCore()
         {
-            SignalRegistry.Get<RuneSellResponseSignal>().RemoveListener(OnRuneSellSuccess);
+            SignalRegistry<int>.Get<RuneSellResponseSignal>().RemoveListener(OnRuneSellSuccess);
             SignalRegistry<bool, RuneVO>.Get<RunePowerupResponseSignal>().RemoveListener(OnRunePowerUppedSuccess);
             SignalRegistry<RuneVO>.Get<RuneEquipResponseSignal>().RemoveListener(OnRuneEquippedSuccess);
             SignalRegistry<RuneVO>.Get<RuneUnequipResponseSignal>().RemoveListener(OnRuneUnequippedSuccess);
@@ -365,7 +365,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Runes
             }
         }
 
-        private void OnRuneSellSuccess()
+        private void OnRuneSellSuccess(int runeId)
         {
             Log.Info(LogCategory.UI, "OnRuneSellSuccess");
             UpdateRunesAfterManipulation(reload: true);

@@ -153,17 +153,17 @@ namespace ElroRia.RiftWorlds.MetaLoop.Common.DialogComponents
 
         private void OnQuestClicked()
         {
-            SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().Dispatch(SceneStates.DailyRewardWindow);
+            SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().Dispatch(SceneStates.DailyRewardWindow, null);
         }
 
         private void OnHeroesClicked()
         {
-            SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().Dispatch(SceneStates.HeroesWindow);
+            SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().Dispatch(SceneStates.HeroesWindow, null);
         }
 
         private void OnAdventureClicked()
         {
-            SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().Dispatch(SceneStates.Adventure);
+            SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().Dispatch(SceneStates.Adventure, null);
         }
 
         private void OnEternalTowerClicked()
@@ -176,17 +176,17 @@ namespace ElroRia.RiftWorlds.MetaLoop.Common.DialogComponents
 
         private void OnShopClicked()
         {
-            SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().Dispatch(SceneStates.ShopWindow);
+            SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().Dispatch(SceneStates.ShopWindow, null);
 
             // The store type comes from the active payment store and is used only for click
             // tracking; it is read after the shop window is requested.
             var currentStoreType = ModelRegistry.Get<PaymentsModel>().GetStoreType(global::Core.Modularity.GetService<global::Core.Payment.IPaymentService>().ActiveStoreId);
-            TrackingEventHelper.TrackGamePaymentShopClick(ShopType.Premium, currentStoreType);
+            TrackingEventHelper.TrackGamePaymentShopClick((int)ShopType.Premium, currentStoreType);
         }
 
         private void OnGachaClicked()
         {
-            SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().Dispatch(SceneStates.GachaWindow);
+            SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().Dispatch(SceneStates.GachaWindow, null);
         }
 
         private void OnFriendsClicked()

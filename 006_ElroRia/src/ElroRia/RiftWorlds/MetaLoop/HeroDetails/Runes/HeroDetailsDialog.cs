@@ -141,13 +141,13 @@ namespace ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes {
 
             //load balancing configuration object
             
-            var configuration = ServiceRegistry.Get<HeroConfigurationService>().GetHeroConfiguration(selectedHeroVO.ConfigId.Value);
+            var configuration = ServiceRegistry.Get<HeroConfigurationService>().GetHeroConfiguration(selectedHeroVO.ConfigId);
             HeroBalancingConfigurationVO balancingConfiguration = configuration.Balancing;
 
             //display hero overview panel
             heroOverviewController.SetHeroName(Localize.Text("hero_name_" + selectedHeroVO.ConfigId));
             heroOverviewController.SetRolePicture(balancingConfiguration.Type);
-            heroOverviewController.SetStars(selectedHeroVO.StarValue.Value);
+            heroOverviewController.SetStars(selectedHeroVO.StarValue);
             heroOverviewController.SetManacost(balancingConfiguration.BaseManaValue);
 
             UpdateSelectedHeroConfiguration();
@@ -156,7 +156,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes {
             heroSkillsController.InitializeViewData(configuration);
             
             //display model in 3D viewport
-            heroModelUI.SetHero(selectedHeroVO.ConfigId.Value);
+            heroModelUI.SetHero(selectedHeroVO.ConfigId);
 
             //make sure the favorite status is displayed correctly
             UpdateFavorite();
@@ -164,26 +164,26 @@ namespace ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes {
 
         private void UpdateSelectedHeroConfiguration() {
 
-            var heroProgressionService = ServiceRegistry.Get<HeroProgressionService>();
+            var heroProgressionService = ServiceRegistry.Get<HeroProgressionDataService>();
             
             //display levels and experience
-            if (selectedHeroVO.Level >= heroProgressionService.GetMaxLevelForStarValue(selectedHeroVO.StarValue.Value)) {
-                heroStatsController.SetXp(selectedHeroVO.Level.Value, heroProgressionService.GetMaxLevelForStarValue(selectedHeroVO.StarValue.Value), 1f);    
+            if (selectedHeroVO.Level >= heroProgressionService.GetMaxLevelForStarValue(selectedHeroVO.StarValue)) {
+                heroStatsController.SetXp(selectedHeroVO.Level, heroProgressionService.GetMaxLevelForStarValue(selectedHeroVO.StarValue), 1f);    
             }
             else {
-                float current = selectedHeroVO.Xp.Value;
-                float required = heroProgressionService.GetRequiredXP(selectedHeroVO.StarValue.Value, selectedHeroVO.Level.Value + 1);
+                float current = selectedHeroVO.Xp;
+                float required = heroProgressionService.GetRequiredXP(selectedHeroVO.StarValue, selectedHeroVO.Level + 1);
                 // Progress toward the next level. Example: 150 XP with 600 required gives 0.25.
                 float percent = current / required;
-                heroStatsController.SetXp(selectedHeroVO.Level.Value, heroProgressionService.GetMaxLevelForStarValue(selectedHeroVO.StarValue.Value), percent);
+                heroStatsController.SetXp(selectedHeroVO.Level, heroProgressionService.GetMaxLevelForStarValue(selectedHeroVO.StarValue), percent);
             }
 
             //load balancing configuration object
-            var configuration = ServiceRegistry.Get<HeroConfigurationService>().GetHeroConfiguration(selectedHeroVO.ConfigId.Value);
+            var configuration = ServiceRegistry.Get<HeroConfigurationService>().GetHeroConfiguration(selectedHeroVO.ConfigId);
             HeroBalancingConfigurationVO balancingConfiguration = configuration.Balancing;
             
             //display hero stats
-            HeroStatsVO stats = selectedHeroVO.HeroStats;
+            HeroStatsVO stats = ServiceRegistry.Get<HeroStatsService>().GetHeroStats(selectedHeroVO);
             HeroStatsDisplayVO displayStatsVO = new HeroStatsDisplayVO(
                                                 HeroAttributeHelper.GetHitpoints(stats),
                                                 balancingConfiguration.MoveSpeedTier,
@@ -215,13 +215,13 @@ namespace ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes {
         private void OnPressedFavorite() {
             long heroId = selectedHeroVO.Id;
             // Toggle the favorite status
-            bool favorite = !selectedHeroVO.Favorite.Value;
+            bool favorite = !selectedHeroVO.Favorite;
 
             SignalRegistry<long, bool>.Get<HeroSetFavoriteRequestSignal>().Dispatch(heroId, favorite);
         }
 
         private void UpdateFavorite() {
-            bool isFavorite = selectedHeroVO.Favorite.Value;
+            bool isFavorite = selectedHeroVO.Favorite;
             SetFavoriteButton(isFavorite);
             // Favourite heroes are shown as locked in the overview.
             heroOverviewController.SetLocked(isFavorite);

@@ -1,6 +1,7 @@
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
-using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.ContentGate.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.ContentGate.Services;
 
 namespace ElroRia.RiftWorlds.MetaLoop.Tutorial.Conditions {
     /// <summary>
@@ -14,12 +15,12 @@ namespace ElroRia.RiftWorlds.MetaLoop.Tutorial.Conditions {
         /// unlocked.
         /// </summary>
         public override bool IsConditionFulfilled() {
-            var configService = ServiceRegistry.Get<TutorialConfigurationService>();
+            var configService = ServiceRegistry.Get<ContentGateService>();
             var player = ServiceRegistry.Get<PlayerService>().GetCurrentPlayer();
 
             // No null check on the player here, unlike the tutorial-finished condition, so this
             // assumes a current player already exists.
-            if (player.Level.Value >= configService.GetHeroUpgradeUnlockLevel()) {
+            if (player.Level >= configService.GetContentUnlockLevel(ContentGateTypes.HeroUpgrade)) {
                 return true;
             }
 

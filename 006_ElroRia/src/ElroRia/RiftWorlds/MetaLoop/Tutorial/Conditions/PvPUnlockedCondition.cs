@@ -1,5 +1,6 @@
 using ElroRia.RiftWorlds.Communication;
-using ElroRia.RiftWorlds.RiftWorldsClient.PvP.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.ContentGate.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.ContentGate.Services;
 
 namespace ElroRia.RiftWorlds.MetaLoop.Tutorial.Conditions {
     /// <summary>
@@ -9,12 +10,12 @@ namespace ElroRia.RiftWorlds.MetaLoop.Tutorial.Conditions {
         public PvPUnlockedCondition() { }
 
         /// <summary>
-        /// Unlock state is left entirely to the PvP service rather than compared against a
+        /// Unlock state is left entirely to the PvP content gate rather than compared against a
         /// configured level here.
         /// </summary>
         public override bool IsConditionFulfilled() {
-            var pvpService = ServiceRegistry.Get<PvPService>();
-            return pvpService.IsPvPUnlocked();
+            var gateService = ServiceRegistry.Get<ContentGateService>();
+            return gateService.IsContentUnlocked(ContentGateTypes.PvP);
         }
     }
 }

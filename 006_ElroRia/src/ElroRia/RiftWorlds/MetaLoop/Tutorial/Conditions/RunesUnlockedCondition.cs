@@ -1,6 +1,7 @@
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
-using ElroRia.RiftWorlds.RiftWorldsClient.Tutorial.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.ContentGate.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.ContentGate.Services;
 
 namespace ElroRia.RiftWorlds.MetaLoop.Tutorial.Conditions {
     /// <summary>
@@ -14,11 +15,11 @@ namespace ElroRia.RiftWorlds.MetaLoop.Tutorial.Conditions {
         /// counts.
         /// </summary>
         public override bool IsConditionFulfilled() {
-            var configService = ServiceRegistry.Get<TutorialConfigurationService>();
+            var configService = ServiceRegistry.Get<ContentGateService>();
             var player = ServiceRegistry.Get<PlayerService>().GetCurrentPlayer();
 
             // Assumes a current player exists; a null player would throw here.
-            if (player.Level.Value >= configService.GetRunesUnlockLevel()) {
+            if (player.Level >= configService.GetContentUnlockLevel(ContentGateTypes.Runes)) {
                 return true;
             }
 

@@ -19,7 +19,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Tutorial.Conditions {
         /// </summary>
         public override bool IsConditionFulfilled() {
             if (!initialized) {
-                SignalRegistry<Int64>.Get<UltimateSkillRequestedSignal>().AddListener(OnUltimateSkillRequestedSignal);
+                SignalRegistry<int, bool>.Get<UltimateSkillRequestedSignal>().AddListener(OnUltimateSkillRequestedSignal);
                 initialized = true;
             }
 
@@ -30,8 +30,8 @@ namespace ElroRia.RiftWorlds.MetaLoop.Tutorial.Conditions {
         /// Any hero id fulfils the condition; the listener removes itself so later requests change
         /// nothing.
         /// </summary>
-        private void OnUltimateSkillRequestedSignal(Int64 heroId) {
-            SignalRegistry<Int64>.Get<UltimateSkillRequestedSignal>().RemoveListener(OnUltimateSkillRequestedSignal);
+        private void OnUltimateSkillRequestedSignal(int heroId, bool requested) {
+            SignalRegistry<int, bool>.Get<UltimateSkillRequestedSignal>().RemoveListener(OnUltimateSkillRequestedSignal);
             conditionFulfilled = true;
         }
 
@@ -42,7 +42,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Tutorial.Conditions {
         public override void Reset() {
             base.Reset();
             if (initialized) {
-                SignalRegistry<Int64>.Get<UltimateSkillRequestedSignal>().RemoveListener(OnUltimateSkillRequestedSignal);
+                SignalRegistry<int, bool>.Get<UltimateSkillRequestedSignal>().RemoveListener(OnUltimateSkillRequestedSignal);
             }
 
             initialized = false;

@@ -4,6 +4,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.VOs;
 using ProtoRewardTypes = Com.Elroria.Riftworlds.Protobuf.Data.Rewarddata.RewardTypes;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.ContentGate.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.ContentGate.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.VOs;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.GeneralUtilities.Logging;
@@ -38,17 +40,17 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.ResultScreen
                 return new Reward( RewardTypes.SoftCurrency, possibleReward.Min );
             case ProtoRewardTypes.HardCurrency:
                 return new Reward( RewardTypes.HardCurrency, possibleReward.Min );
-            case ProtoRewardTypes.PveCurrency:
+            case ProtoRewardTypes.PvEEnergy:
                 return new Reward( RewardTypes.PlayEnergyPvE, possibleReward.Min );
-            case ProtoRewardTypes.PvpCurrency:
+            case ProtoRewardTypes.PvPEnergy:
                 return new Reward( RewardTypes.PlayEnergyPvP, possibleReward.Min );
-            case ProtoRewardTypes.TicketIncubator:
+            case ProtoRewardTypes.Ticket:
                 return new Reward( RewardTypes.Ticket, possibleReward.Min, possibleReward.ItemId );
-            case ProtoRewardTypes.RuneDrop:
+            case ProtoRewardTypes.Rune:
                 return CreateRunePossibleReward( possibleReward );
-            case ProtoRewardTypes.HeroXp:
+            case ProtoRewardTypes.HeroXpGain:
                 return new Reward( RewardTypes.HeroXpGain, possibleReward.Min );
-            case ProtoRewardTypes.PlayerXp:
+            case ProtoRewardTypes.PlayerXpGain:
                 return new Reward( RewardTypes.PlayerXpGain, possibleReward.Min );
             // A null here is still wrapped into a list entry by CreateRewardItemsListFromIds, and
             // IsRewardActionEnabled would then dereference it.
@@ -71,7 +73,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.ResultScreen
             PossibleRewardConfigurationVO[] possibleRewards = rewardData.PossibleRewards;
             for(int j=0; j < possibleRewards.Length; j++)
             {
-                if( possibleRewards[j].RewardType == ProtoRewardTypes.HeroXp)
+                if( possibleRewards[j].RewardType == ProtoRewardTypes.HeroXpGain)
                 {
                     return possibleRewards[j].Max;
                 }
@@ -127,35 +129,35 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.ResultScreen
         if ( rewardVo != null )
         {
             // Zero or negative amounts are skipped so the screen never lists a "+0" reward.
-            if ( rewardVo.SoftCurrency.HasValue )
+            if ( rewardVo.SoftCurrency != 0 )
             {
-                if ( rewardVo.SoftCurrency.Value > 0 )
+                if ( rewardVo.SoftCurrency > 0 )
                 {
-                    result.Add( new Reward( RewardTypes.SoftCurrency, rewardVo.SoftCurrency.Value ) );
+                    result.Add( new Reward( RewardTypes.SoftCurrency, rewardVo.SoftCurrency ) );
                 }
             }
 
-            if ( rewardVo.HardCurrency.HasValue )
+            if ( rewardVo.HardCurrency != 0 )
             {
-                if ( rewardVo.HardCurrency.Value > 0 )
+                if ( rewardVo.HardCurrency > 0 )
                 {
-                    result.Add( new Reward( RewardTypes.HardCurrency, rewardVo.HardCurrency.Value ) );
+                    result.Add( new Reward( RewardTypes.HardCurrency, rewardVo.HardCurrency ) );
                 }
             }
 
-            if ( rewardVo.PlayEnergyPvE.HasValue )
+            if ( rewardVo.PlayEnergyPvE != 0 )
             {
-                if ( rewardVo.PlayEnergyPvE.Value > 0 )
+                if ( rewardVo.PlayEnergyPvE > 0 )
                 {
-                    result.Add( new Reward( RewardTypes.PlayEnergyPvE, rewardVo.PlayEnergyPvE.Value ) );
+                    result.Add( new Reward( RewardTypes.PlayEnergyPvE, rewardVo.PlayEnergyPvE ) );
                 }
             }
 
-            if ( rewardVo.PlayEnergyPvP.HasValue )
+            if ( rewardVo.PlayEnergyPvP != 0 )
             {
-                if ( rewardVo.PlayEnergyPvP.Value > 0 )
+                if ( rewardVo.PlayEnergyPvP > 0 )
                 {
-                    result.Add( new Reward( RewardTypes.PlayEnergyPvP, rewardVo.PlayEnergyPvP.Value ) );
+                    result.Add( new Reward( RewardTypes.PlayEnergyPvP, rewardVo.PlayEnergyPvP ) );
                 }
             }
 
@@ -196,7 +198,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.ResultScreen
           result = true;
           break;
        case RewardTypes.Rune:
-          result = ServiceRegistry.Get<RuneService>().CanSellRune();
+          result = ServiceRegistry.Get<ContentGateService>().IsContentUnlocked(ContentGateTypes.RuneSell);
           break;
         default:
           result = false;

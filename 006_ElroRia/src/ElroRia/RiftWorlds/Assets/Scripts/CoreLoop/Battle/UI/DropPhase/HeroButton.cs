@@ -156,14 +156,14 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.UI.DropPhase
         public override void UpdateView(HeroVO hero)
         {
             var configService = ServiceRegistry.Get<HeroConfigurationService>();
-            var balancing = configService.GetHeroConfiguration(hero.ConfigId.Value).Balancing;
+            var balancing = configService.GetHeroConfiguration(hero.ConfigId).Balancing;
 
             SetHeroPicture(IconProvider.HeroIconProvider.GetAsset(balancing.Id));
-            SetQualityStars(hero.StarValue.Value);
+            SetQualityStars(hero.StarValue);
 
             SetManacost(balancing.BaseManaValue);
-            SetLevel(hero.Level.Value);
-            SetFavorite(hero.Favorite.Value);
+            SetLevel(hero.Level);
+            SetFavorite(hero.Favorite);
             SetHeroTypePicture(balancing.Type);
             // The sprite is null when the provider has no icon for this hero.
             if (heroImage.sprite == null)
