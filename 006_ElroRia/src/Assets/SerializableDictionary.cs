@@ -9,5 +9,11 @@ namespace Assets
     [Serializable]
     public class SerializableDictionary<TKey, TValue> : Dictionary<TKey, TValue>
     {
+        public SerializableDictionary() {}
+
+        /// <summary>
+        /// Copies the entries of the given dictionary.
+        /// </summary>
+        public SerializableDictionary(IDictionary<TKey, TValue> dictionary) : base(dictionary) {}
     }
 }

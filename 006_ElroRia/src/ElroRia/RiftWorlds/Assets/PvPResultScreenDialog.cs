@@ -62,7 +62,7 @@ namespace ElroRia.RiftWorlds.Assets
 
             alreadyInitialized = true;
             PvPRuntimeModel pvpModel = ModelRegistry.Get<PvPRuntimeModel>();
-            var hasPlayerWon = pvpModel.BattleOutcome == PvPBattleOutcomes.Victory;
+            var hasPlayerWon = pvpModel.BattleOutcome == PvPBattleOutcomes.Won;
 
             SetTitle(hasPlayerWon);
             // Always three stars; they are only visible when the player won.
@@ -71,7 +71,7 @@ namespace ElroRia.RiftWorlds.Assets
             SetStars(numberOfStars);
 
             // score is the rank points
-            this.scoreLabel.SetLabel("pvp_points", new object[] { pvpModel.BattleResult.CurrentPlayerRank.Score.ToString() });
+            this.scoreLabel.SetLabel("pvp_points", new object[] { pvpModel.BattleResult.CurrentPlayerRank.Amount.ToString() });
 
             PlayerService playerService = ServiceRegistry.Get<PlayerService>();
             this.nameLabel.SetLabel(playerService.GetCurrentPlayer().Name);

@@ -9,27 +9,27 @@ namespace ElroRia.RiftWorlds.MetaLoop.Helpers {
         public static string GetWorldNameLocaId(Worlds world) {
             switch (world) {
                 // The tutorial shares the forest name key.
-                case Worlds.TUTORIAL:
-                case Worlds.FOREST:
+                case Worlds.Tutorial:
+                case Worlds.Forest:
                     return "worldselect_world_forest";
 
-                case Worlds.ICE:
+                case Worlds.Ice:
                     return "worldselect_world_ice";
 
-                case Worlds.DESERT:
+                case Worlds.Orc:
                     return "worldselect_world_orc";
 
-                case Worlds.AIR:
+                case Worlds.Air:
                     return "worldselect_world_air";
 
-                case Worlds.FIRE:
+                case Worlds.Fire:
                     return "worldselect_world_fire";
 
-                case Worlds.CREATOR:
+                case Worlds.Creator:
                     return "worldselect_world_creator";
 
                 // The arena uses a pvp key, not a worldselect key.
-                case Worlds.ARENA:
+                case Worlds.PvPWorld:
                     return "pvp_world_forest_arena";
 
                 default:

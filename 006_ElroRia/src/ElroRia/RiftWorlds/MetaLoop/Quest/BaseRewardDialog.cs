@@ -55,17 +55,17 @@ namespace ElroRia.RiftWorlds.MetaLoop.Quest
             // The context must be a RewardContext; any other context gives null and fails on the
             // next line.
             RewardContext rewardContext = Context as RewardContext;
-            if (rewardContext.PopupType == RewardPopupTypes.NormalReward)
+            if (rewardContext.PopupType == RewardPopupTypes.Quest)
             {
                 titleLabel.SetLabel("quests_label_rewards");
             }
             else
             {
-                // Every popup type other than NormalReward gets this second title.
+                // Every popup type other than Quest gets this second title.
                 titleLabel.SetLabel("prime_label_primeday_rewards");
             }
 
-            rewards = RewardHelper.CreateRewardItemsListFromVO(rewardContext.Reward, rewardContext.EnableActions);
+            rewards = RewardHelper.CreateRewardItemsListFromVO(rewardContext.Reward as RiftWorldsClient.Reward.VOs.RewardVO, rewardContext.EnableActions);
             rewardListController.UpdateData(rewards);
             // The elements are centered after the data is set, so the layout works from the new
             // rewards.

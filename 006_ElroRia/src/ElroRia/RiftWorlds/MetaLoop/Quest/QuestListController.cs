@@ -185,7 +185,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Quest
         /// </summary>
         private void OnQuestRewardReceived(RewardVO reward)
         {
-            RewardContext rewardContext = new RewardContext(RiftWorldsClient.Reward.Helpers.Enums.RewardPopupTypes.SingleDyn, reward, true);
+            RewardContext rewardContext = new RewardContext(RiftWorldsClient.Reward.Helpers.Enums.RewardPopupTypes.Quest, reward, true);
             SignalRegistry<SceneStates, TransitionContext>.Get<RiftWorldsClient.WindowManager.Signals.OpenWindowSignal>().Dispatch(SceneStates.RewardPopup, rewardContext);
             useCachedData = false;
             RequestData();
