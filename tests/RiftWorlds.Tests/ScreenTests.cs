@@ -4,6 +4,7 @@ using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.MetaLoop.Quest;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Signals.Server;
+using ElroRia.RiftWorlds.RiftWorldsClient.Reward.VOs;
 using ElroRia.RiftWorlds.UI;
 using EnhancedUI.EnhancedScroller;
 using UnityEngine;
@@ -38,6 +39,7 @@ namespace RiftWorlds.Tests
 			ModelRegistry.Bind(model);
 			SignalRegistry.Bind(new QuestLogUpdatedSignal());
 			SignalRegistry<int>.Bind(new CollectQuestRewardRequestSignal());
+			SignalRegistry<RewardVO>.Bind(new CollectQuestRewardResponseSignal());
 			var requested = new List<int>();
 			SignalRegistry<int>.Get<CollectQuestRewardRequestSignal>().AddListener(requested.Add);
 			try
@@ -65,6 +67,7 @@ namespace RiftWorlds.Tests
 			}
 			finally
 			{
+				SignalRegistry<RewardVO>.UnBind<CollectQuestRewardResponseSignal>();
 				SignalRegistry<int>.UnBind<CollectQuestRewardRequestSignal>();
 				SignalRegistry.UnBind<QuestLogUpdatedSignal>();
 				ModelRegistry.UnBind<QuestModel>();
