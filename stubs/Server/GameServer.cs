@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using Com.Elroria.Riftworlds.Data.Rewards;
 using Com.Elroria.Riftworlds.Protobuf;
 using Com.Elroria.Riftworlds.Protobuf.Basic;
 using Com.Elroria.Riftworlds.Protobuf.Data.Entities;
@@ -60,7 +61,8 @@ namespace RiftWorlds.Server
 				{ GameCommands.GetQuests, GetQuests },
 				{ GameCommands.GetRewardInboxBrief, GetRewardInboxBrief },
 				{ GameCommands.GetRewardInboxData, GetRewardInboxData },
-				{ GameCommands.GetChestInventoryData, GetChestInventoryData }
+				{ GameCommands.GetChestInventoryData, GetChestInventoryData },
+				{ GameCommands.CollectQuestReward, CollectQuestReward }
 			};
 		}
 
@@ -342,6 +344,33 @@ namespace RiftWorlds.Server
 			{
 				GuideQuests = quests.Where(q => q.Type == QuestTypes.Guide && q.State != QuestStates.Collected).ToList(),
 				CompletedQuestAmount = quests.Count(q => q.State == QuestStates.Completed)
+			};
+		}
+
+		/// <summary>
+		/// A completed quest becomes collected. Without quest balancing the reward is empty.
+		/// </summary>
+		private IProtoBuf CollectQuestReward(Session session, byte[] payload)
+		{
+			if (session.Account == null)
+			{
+				return new CollectQuestRewardResponse { Error = Error(ErrorCodes.NoPlayer) };
+			}
+			List<int> ids = CollectRewardRequest.Deserialize(payload).EntryIds;
+			QuestProto quest = session.Account.Data.Quests.FirstOrDefault(q => ids.Contains(q.QuestId));
+			if (quest == null)
+			{
+				return new CollectQuestRewardResponse { Error = Error(ErrorCodes.InvalidQuest) };
+			}
+			if (quest.State != QuestStates.Completed)
+			{
+				return new CollectQuestRewardResponse { Error = Error(quest.State == QuestStates.Collected ? ErrorCodes.QuestAlreadyCollected : ErrorCodes.QuestNotCompleted) };
+			}
+			quest.State = QuestStates.Collected;
+			return new CollectQuestRewardResponse
+			{
+				Reward = new RewardProto(),
+				Deltas = new DeltaUpdateProto { Quests = new QuestsDeltaProto { QuestsModified = new List<QuestProto> { quest } } }
 			};
 		}
 

@@ -13,6 +13,7 @@ using Xunit;
 
 namespace RiftWorlds.Tests
 {
+	[Collection("client")]
 	public class ScreenTests
 	{
 		/// <summary>The quest row prefab: a QuestItemView with a progress label and a collect button.</summary>
@@ -34,44 +35,34 @@ namespace RiftWorlds.Tests
 		[Fact]
 		public void QuestListShowsTheModelsQuestsAndCollectSendsTheRequest()
 		{
-			var model = new QuestModel();
-			model.AddOrUpdateQuest(new QuestProto { QuestId = 7, Type = QuestTypes.Daily, State = QuestStates.Completed, Progress = 3 });
-			ModelRegistry.Bind(model);
-			SignalRegistry.Bind(new QuestLogUpdatedSignal());
-			SignalRegistry<int>.Bind(new CollectQuestRewardRequestSignal());
-			SignalRegistry<RewardVO>.Bind(new CollectQuestRewardResponseSignal());
+			// The seed's completed daily quest, as the quest log reply would add it.
+			ModelRegistry.Get<QuestModel>().AddOrUpdateQuest(new QuestProto { QuestId = 3, Type = QuestTypes.Daily, State = QuestStates.Completed, Progress = 3 });
 			var requested = new List<int>();
 			SignalRegistry<int>.Get<CollectQuestRewardRequestSignal>().AddListener(requested.Add);
-			try
-			{
-				var list = new GameObject("Quests", typeof(RectTransform), typeof(EnhancedScroller));
-				new GameObject("CompletedInfoBar", typeof(RectTransform), typeof(QuestLogCompletedInfoBar)).transform.SetParent(list.transform, false);
-				new GameObject("NoDataAvailableLabel", typeof(RectTransform), typeof(BaseLabel)).transform.SetParent(list.transform, false);
-				QuestListController controller = list.AddComponent<QuestListController>();
-				controller.CellView = MakeQuestRowPrefab();
-				controller.questType = QuestTypes.Daily;
-				EngineLoop.Frame(0.02f);
+			bool collected = false;
+			SignalRegistry<RewardVO>.Get<CollectQuestRewardResponseSignal>().AddListener(reward => collected = true);
 
-				controller.RegisterCore();
-				SignalRegistry.Get<QuestLogUpdatedSignal>().Dispatch();
-				EngineLoop.Frame(0.02f);
+			var list = new GameObject("Quests", typeof(RectTransform), typeof(EnhancedScroller));
+			new GameObject("CompletedInfoBar", typeof(RectTransform), typeof(QuestLogCompletedInfoBar)).transform.SetParent(list.transform, false);
+			new GameObject("NoDataAvailableLabel", typeof(RectTransform), typeof(BaseLabel)).transform.SetParent(list.transform, false);
+			QuestListController controller = list.AddComponent<QuestListController>();
+			controller.CellView = MakeQuestRowPrefab();
+			controller.questType = QuestTypes.Daily;
+			EngineLoop.Frame(0.02f);
 
-				QuestItemView[] rows = list.GetComponentsInChildren<QuestItemView>();
-				Assert.Single(rows);
-				Assert.Equal("3", rows[0].ProgressLabel.Text);
-				Assert.True(rows[0].CollectButton.gameObject.activeSelf);
+			controller.RegisterCore();
+			SignalRegistry.Get<QuestLogUpdatedSignal>().Dispatch();
+			EngineLoop.Frame(0.02f);
 
-				rows[0].CollectButton.GetComponent<Button>().onClick.Invoke();
-				Assert.Equal(new[] { 7 }, requested);
-				controller.UnRegisterCore();
-			}
-			finally
-			{
-				SignalRegistry<RewardVO>.UnBind<CollectQuestRewardResponseSignal>();
-				SignalRegistry<int>.UnBind<CollectQuestRewardRequestSignal>();
-				SignalRegistry.UnBind<QuestLogUpdatedSignal>();
-				ModelRegistry.UnBind<QuestModel>();
-			}
+			QuestItemView[] rows = list.GetComponentsInChildren<QuestItemView>();
+			Assert.Single(rows);
+			Assert.Equal("3", rows[0].ProgressLabel.Text);
+			Assert.True(rows[0].CollectButton.gameObject.activeSelf);
+
+			rows[0].CollectButton.GetComponent<Button>().onClick.Invoke();
+			Assert.Equal(new[] { 3 }, requested);
+			ClientFixture.RunUntil(() => collected);
+			controller.UnRegisterCore();
 		}
 	}
 }

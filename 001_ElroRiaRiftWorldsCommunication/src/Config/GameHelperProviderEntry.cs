@@ -1,7 +1,6 @@
 namespace ElroRia.RiftWorlds.Communication.Config
 {
 	using System;
-	using System.Reflection;
 	using Services;
 
 	/// <summary>
@@ -36,32 +35,19 @@ namespace ElroRia.RiftWorlds.Communication.Config
 		private static Type FindImplementation(Type interfaceType)
 		{
 			Type dummy = null;
-			foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+			foreach (Type type in GameConfig.LoadedTypes())
 			{
-				Type[] types;
-				try
+				if (type.IsAbstract || !interfaceType.IsAssignableFrom(type)
+					|| !typeof(ExternalService).IsAssignableFrom(type) || type.GetConstructor(Type.EmptyTypes) == null)
 				{
-					types = assembly.GetTypes();
-				}
-				catch (ReflectionTypeLoadException e)
-				{
-					types = e.Types;
+					continue;
 				}
 
-				foreach (Type type in types)
+				if (!type.Name.StartsWith("Dummy"))
 				{
-					if (type == null || type.IsAbstract || !interfaceType.IsAssignableFrom(type)
-						|| !typeof(ExternalService).IsAssignableFrom(type) || type.GetConstructor(Type.EmptyTypes) == null)
-					{
-						continue;
-					}
-
-					if (!type.Name.StartsWith("Dummy"))
-					{
-						return type;
-					}
-					dummy = dummy ?? type;
+					return type;
 				}
+				dummy = dummy ?? type;
 			}
 			return dummy ?? typeof(NullExternalService);
 		}

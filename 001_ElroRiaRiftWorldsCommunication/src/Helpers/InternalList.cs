@@ -4,8 +4,10 @@ namespace ElroRia.RiftWorlds.Communication.Helpers
 	using ElroRia.RiftWorlds.GeneralUtilities.Collections.api;
 
 	/// <summary>
-	/// A list that can be handed out as a read-only list.
+	/// A list that can be handed out as a read-only list. Serializable, so value objects holding
+	/// one can be cloned.
 	/// </summary>
+	[System.Serializable]
 	public class InternalList<T> : List<T>, IReadyOnlyList<T>
 	{
 		public InternalList()

@@ -26,6 +26,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Config.Common.Entries
                 Bind(new OpenDialogSignal());
             SignalRegistry<GeneralUtilities.Helpers.PopupNames, UICommunication.WindowManager.TransitionContext>
                 .Bind(new OpenPopupSignal());
+            SignalRegistry<GeneralUtilities.SceneStates, UICommunication.WindowManager.TransitionContext>
+                .Bind(new OpenWindowSignal());
 
             SignalRegistry<GeneralUtilities.Helpers.DialogNames>.
                 Bind(new WillCloseDialogSignal());

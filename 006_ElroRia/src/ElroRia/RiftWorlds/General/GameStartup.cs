@@ -1,5 +1,3 @@
-using System;
-using System.Reflection;
 using ElroRia.RiftWorlds.Communication.Config;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application.Signals;
@@ -9,14 +7,14 @@ using UnityEngine;
 
 namespace ElroRia.RiftWorlds.General
 {
-	/* Starts the client: creates the context from the game config found at start-up, then drives it each frame */
+	/* Starts the client: creates the context from the game config the framework finds at start-up, then drives it each frame */
     public class GameStartup : MonoBehaviour
     {
         private CoreContext context;
 
         private void Awake()
         {
-            context = new CoreContext(true, (GameConfig)Activator.CreateInstance(FindGameConfigType()));
+            context = new CoreContext(true, GameConfig.Create());
         }
 
         private void Update()
@@ -35,24 +33,6 @@ namespace ElroRia.RiftWorlds.General
         private void OnApplicationPause(bool paused)
         {
             SignalRegistry<bool>.Get<ApplicationPauseStateSignal>().Dispatch(paused);
-        }
-
-        /// <summary>
-        /// The game's config is the one concrete GameConfig in the loaded assemblies; nothing names it.
-        /// </summary>
-        private static Type FindGameConfigType()
-        {
-            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                foreach (Type type in assembly.GetTypes())
-                {
-                    if (!type.IsAbstract && typeof(GameConfig).IsAssignableFrom(type))
-                    {
-                        return type;
-                    }
-                }
-            }
-            throw new GameConfigException("Game config not found!");
         }
     }
 }

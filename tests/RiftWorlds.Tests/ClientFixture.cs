@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Core.Net;
+using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.General;
+using ElroRia.RiftWorlds.RiftWorldsClient.Application.Enum;
+using ElroRia.RiftWorlds.RiftWorldsClient.Application.Model;
+using RiftWorlds.Server;
+using UnityEngine;
+using Xunit;
+
+// The client's registries are static: the tests that run the program share one start of it.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RiftWorlds.Tests
+{
+	[CollectionDefinition("client")]
+	public class ClientCollection : ICollectionFixture<ClientFixture> { }
+
+	/// <summary>
+	/// Starts the stand-in servers and, on the engine stand-in's player loop, the client's start-up
+	/// behaviour, which connects through a loopback relay that records what the client sends; then
+	/// runs frames until the client reaches the home screen.
+	/// </summary>
+	public class ClientFixture
+	{
+		public readonly State Server;
+		public readonly ConcurrentQueue<BinaryServerCommand> Sent = new ConcurrentQueue<BinaryServerCommand>();
+
+		public ClientFixture()
+		{
+			int gamePort = FreePort(), relayPort = FreePort();
+			string http = "http://127.0.0.1:" + FreePort();
+			Server = Program.Start(new[] { "--game-port", gamePort.ToString(), "--auth", http, "--content", http });
+			StartRelay(relayPort, gamePort);
+
+			Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "riftworlds-tests-" + Guid.NewGuid()));
+			Environment.SetEnvironmentVariable("RIFTWORLDS_GAME_HOST", "127.0.0.1");
+			Environment.SetEnvironmentVariable("RIFTWORLDS_GAME_PORT", relayPort.ToString());
+			Environment.SetEnvironmentVariable("RIFTWORLDS_AUTH_ADDRESS", http);
+			Environment.SetEnvironmentVariable("RIFTWORLDS_CONTENT_ADDRESS", http);
+
+			new GameObject("Game").AddComponent<GameStartup>();
+			RunUntil(() => ModelRegistry.Get<ApplicationStateModel>().ApplicationState == ApplicationStates.Meta);
+		}
+
+		/// <summary>Runs frames of about 30 a second until the condition holds; fails after 30 seconds.</summary>
+		public static void RunUntil(Func<bool> done)
+		{
+			DateTime end = DateTime.UtcNow.AddSeconds(30);
+			while (!done())
+			{
+				Assert.True(DateTime.UtcNow < end, "timed out");
+				EngineLoop.Frame(1f / 30f);
+				Thread.Sleep(5);
+			}
+		}
+
+		private static int FreePort()
+		{
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port;
+		}
+
+		private void StartRelay(int relayPort, int serverPort)
+		{
+			var listener = new TcpListener(IPAddress.Loopback, relayPort);
+			listener.Start();
+			new Thread(() =>
+			{
+				while (true)
+				{
+					var client = new SocketConnection(listener.AcceptSocket());
+					var server = new SocketConnection();
+					server.MessageReceivedEvent += client.Send;
+					client.MessageReceivedEvent += command => { Sent.Enqueue(command); server.Send(command); };
+					server.ConnectedEvent += client.Start;
+					server.Connect("127.0.0.1", serverPort);
+				}
+			}) { IsBackground = true }.Start();
+		}
+	}
+}
