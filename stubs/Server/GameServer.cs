@@ -127,6 +127,14 @@ namespace RiftWorlds.Server
 			return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 		}
 
+		/// <summary>
+		/// The entries whose ids the request names; no ids means all.
+		/// </summary>
+		private static List<T> Pick<T, TId>(List<T> all, List<TId> ids, Func<T, TId> id)
+		{
+			return ids.Count == 0 ? all : all.Where(entry => ids.Contains(id(entry))).ToList();
+		}
+
 		private static ErrorMessage Error(ErrorCodes code)
 		{
 			return new ErrorMessage { Code = code };
@@ -257,7 +265,7 @@ namespace RiftWorlds.Server
 			}
 			List<long> ids = GetHeroDataRequest.Deserialize(payload).HeroIds;
 			List<HeroProto> heroes = session.Account.Data.Heroes;
-			return new GetHeroDataResponse { Heroes = ids.Count == 0 ? heroes : heroes.Where(h => ids.Contains(h.HeroId)).ToList() };
+			return new GetHeroDataResponse { Heroes = Pick(heroes, ids, h => h.HeroId) };
 		}
 
 		private IProtoBuf GetRuneInventoryData(Session session, byte[] payload)
@@ -278,7 +286,7 @@ namespace RiftWorlds.Server
 			}
 			List<int> ids = GetTeamDataRequest.Deserialize(payload).TeamIds;
 			List<TeamProto> teams = session.Account.Data.Teams;
-			return new GetTeamDataResponse { Teams = ids.Count == 0 ? teams : teams.Where(t => ids.Contains(t.TeamId)).ToList() };
+			return new GetTeamDataResponse { Teams = Pick(teams, ids, t => t.TeamId) };
 		}
 
 		#endregion
@@ -293,7 +301,7 @@ namespace RiftWorlds.Server
 			}
 			List<int> ids = GetPvEProgressDataRequest.Deserialize(payload).ZoneId;
 			List<PvEZoneProgressProto> zones = session.Account.Data.PvEZones;
-			return new GetPvEProgressDataResponse { Zone = ids.Count == 0 ? zones : zones.Where(z => ids.Contains(z.Id)).ToList() };
+			return new GetPvEProgressDataResponse { Zone = Pick(zones, ids, z => z.Id) };
 		}
 
 		private IProtoBuf GetPvPData(Session session, byte[] payload)

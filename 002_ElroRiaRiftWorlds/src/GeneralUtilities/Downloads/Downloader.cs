@@ -27,7 +27,6 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Downloads
 
 		/// <summary>Milliseconds.</summary>
 		public int Timeout { get; set; }
-		public DownloadStates State { get; private set; }
 		public DownloadStatsVO DownloadStats { get; private set; }
 
 		public DownloadFinishedDelegate OnDownloadFinished { get; set; }
@@ -48,7 +47,6 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Downloads
 
 		public void Download()
 		{
-			this.State = DownloadStates.WaitingForServerResponse;
 			Task.Run(new Action(this.Run));
 		}
 
@@ -68,7 +66,6 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Downloads
 				error = ex.Message;
 			}
 
-			this.State = error == null ? DownloadStates.Finished : DownloadStates.Failed;
 			if (error == null)
 			{
 				if (this.OnDownloadFinished != null) this.OnDownloadFinished();
@@ -92,7 +89,6 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Downloads
 						return "HTTP " + (int)response.StatusCode + " for " + this.url;
 					}
 
-					this.State = DownloadStates.TransferringData;
 					long total = response.Content.Headers.ContentLength ?? -1;
 					long done = 0;
 					Crc32 crc = new Crc32();

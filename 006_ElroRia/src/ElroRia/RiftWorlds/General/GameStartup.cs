@@ -10,11 +10,9 @@ namespace ElroRia.RiftWorlds.General
 	/* Starts the client: creates the context from the game config the framework finds at start-up, then drives it each frame */
     public class GameStartup : MonoBehaviour
     {
-        private CoreContext context;
-
         private void Awake()
         {
-            context = new CoreContext(true, GameConfig.Create());
+            new CoreContext(true, GameConfig.Create());
         }
 
         private void Update()
