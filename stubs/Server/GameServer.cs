@@ -18,7 +18,7 @@ using SilentOrbit.ProtocolBuffers;
 
 namespace RiftWorlds.Server
 {
-	public class GameServer
+	public partial class GameServer
 	{
 		/// <summary>
 		/// What the server knows about one connection: the challenge it handed out and, after the

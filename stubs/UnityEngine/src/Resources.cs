@@ -1,0 +1,30 @@
+// Stand-in for the engine's Resources loading (not the engine): an asset below a Resources folder is kept
+// as a JSON file of its fields, <application folder>/Resources/<path>.json, enum values by name.
+using System;
+using System.IO;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+namespace UnityEngine
+{
+    public static class Resources
+    {
+        private static readonly JsonSerializerSettings settings = new JsonSerializerSettings { Converters = { new StringEnumConverter() } };
+
+        /// <summary>
+        /// The asset at the path, or null when there is none.
+        /// </summary>
+        public static T Load<T>(string path) where T : Object
+        {
+            string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json");
+            if (!File.Exists(file))
+            {
+                return null;
+            }
+            T asset = (T)Activator.CreateInstance(typeof(T));
+            asset.name = path;
+            JsonConvert.PopulateObject(File.ReadAllText(file), asset, settings);
+            return asset;
+        }
+    }
+}
