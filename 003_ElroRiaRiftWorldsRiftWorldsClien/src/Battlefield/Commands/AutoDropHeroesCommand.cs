@@ -4,7 +4,7 @@ using ElroRia.RiftWorlds.Communication.Helpers;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model.Interfaces;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
-using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Signals.Spawning;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services;
 
@@ -18,7 +18,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Commands
         public override void Execute(Teams team)
         {
             HeroSpawnService heroSpawnService = ServiceRegistry.Get<HeroSpawnService>();
-            InternalList<IBattleEntity> spawnedHeroes = heroSpawnService.GetSpawnedHeroes<IBattleEntity>(team);
+            InternalList<IBattleHeroEntity> spawnedHeroes = heroSpawnService.GetSpawnedHeroes<IBattleHeroEntity>(team);
             // Each removal goes through RemoveHeroSignal so mana refund and grid cleanup happen as
             // in a manual removal.
             for (int i = 0; i < spawnedHeroes.Count; i++)

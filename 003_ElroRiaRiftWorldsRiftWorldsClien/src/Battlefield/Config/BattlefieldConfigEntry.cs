@@ -64,6 +64,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Config {
 		SignalRegistry.Bind(new LoadSavedGridSignal(), new LoadSavedGridCommand() );
 		SignalRegistry.Bind(new SaveGridSetupSignal(), new SaveGridSetupCommand() );
         SignalRegistry.Bind(new ResetHeroesToSpawnPointsSignal(), new ResetHeroesToSpawnPointsCommand());
+        SignalRegistry<Teams>.Bind(new AutoDropHeroesSignal(), new AutoDropHeroesCommand());
         // Drag update and drag end carry the same payload, a position and a hero id, but stay
         // separate signals so listeners can tell them apart.
         SignalRegistry<RVector2, long>.Bind(new HeroDragUpdateSignal());

@@ -2,6 +2,7 @@
 
 using ElroRia.RiftWorlds.Communication.Commands;
 using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.GeneralUtilities.MathHelper;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services.External.api;
@@ -59,10 +60,12 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Commands.Grid
             battleFieldModel.Height = (int)config.BattleGridConfigurationVO.GridSize.y;
 
             battleFieldModel.GridCells = new GridCellVO[battleFieldModel.Width, battleFieldModel.Height];
+            BattleGridConfigurationVO grid = config.BattleGridConfigurationVO;
            
+            // Each cell's world position is its centre inside the outer border.
             for (int i = 0; i < battleFieldModel.Width; i++)
                 for (int j = 0; j < battleFieldModel.Height; j++)
-                    battleFieldModel.GridCells[i, j] = new GridCellVO(new Cell(i, j));
+                    battleFieldModel.GridCells[i, j] = new GridCellVO(new Cell(i, j)) { WorldPosition = new RVector3(grid.BorderWidth + (i + 0.5f) * grid.CellWidth, 0, grid.BorderHeight + (j + 0.5f) * grid.CellHeight) };
         }
 
         /// <summary>
