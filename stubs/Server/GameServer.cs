@@ -62,7 +62,13 @@ namespace RiftWorlds.Server
 				{ GameCommands.GetRewardInboxBrief, GetRewardInboxBrief },
 				{ GameCommands.GetRewardInboxData, GetRewardInboxData },
 				{ GameCommands.GetChestInventoryData, GetChestInventoryData },
-				{ GameCommands.CollectQuestReward, CollectQuestReward }
+				{ GameCommands.CollectQuestReward, CollectQuestReward },
+				{ GameCommands.StartPvEBattle, StartPvEBattle },
+				{ GameCommands.FinishPvEBattle, FinishPvEBattle },
+				{ GameCommands.StartMatchMaking, StartMatchMaking },
+				{ GameCommands.FinishPvPBattle, FinishPvPBattle },
+				{ GameCommands.GetPvPLeaderBoard, GetPvPLeaderBoard },
+				{ GameCommands.GetPvPRecord, GetPvPRecord }
 			};
 		}
 
@@ -322,7 +328,7 @@ namespace RiftWorlds.Server
 		}
 
 		/// <summary>
-		/// The daily dungeon runs until the next midnight (UTC).
+		/// The daily dungeon runs until the next midnight (UTC); an expired one starts again then.
 		/// </summary>
 		private IProtoBuf GetDailyDungeonProgressData(Session session, byte[] payload)
 		{
@@ -330,8 +336,12 @@ namespace RiftWorlds.Server
 			{
 				return new GetDailyDungeonProgressDataResponse { Error = Error(ErrorCodes.NoPlayer) };
 			}
-			long midnight = new DateTimeOffset(DateTime.UtcNow.Date.AddDays(1)).ToUnixTimeSeconds();
-			return new GetDailyDungeonProgressDataResponse { ExpireTimeStamp = midnight, Zone = session.Account.Data.Dungeon };
+			PlayerData data = session.Account.Data;
+			if (data.DungeonExpires <= Now())
+			{
+				data.DungeonExpires = new DateTimeOffset(DateTime.UtcNow.Date.AddDays(1)).ToUnixTimeSeconds();
+			}
+			return new GetDailyDungeonProgressDataResponse { ExpireTimeStamp = data.DungeonExpires, Zone = data.Dungeon };
 		}
 
 		#endregion

@@ -8,6 +8,7 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using Com.Elroria.Riftworlds.Protobuf.Data.Entities;
 using Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
+using Com.Elroria.Riftworlds.Protobuf.Data.Pve;
 using Com.Elroria.Riftworlds.Protobuf.Data.PvpBattle;
 using Com.Elroria.Riftworlds.Protobuf.Data.Quests;
 
@@ -32,6 +33,42 @@ namespace RiftWorlds.Server
 		public List<QuestProto> Quests { get; set; }
 		public List<RewardInboxEntryProto> Inbox { get; set; }
 		public PlayerChestsProto Chests { get; set; }
+		public long DungeonExpires { get; set; }
+		/// <summary>The PvE battles started and not yet finished: battle id to the battle's configuration id.</summary>
+		public Dictionary<long, int> PvEBattles { get; set; } = new Dictionary<long, int>();
+		public long PvPBattle { get; set; }
+	}
+
+	/// <summary>
+	/// The server's side of a PvE battle: what starting it costs and what winning it pays.
+	/// </summary>
+	public class PvEBattleData
+	{
+		public int Id { get; set; }
+		public int Energy { get; set; }
+		public RewardProto Reward { get; set; }
+	}
+
+	/// <summary>
+	/// A campaign zone or daily dungeon with its battles in the order they unlock.
+	/// </summary>
+	public class PvEZoneData
+	{
+		public int Id { get; set; }
+		public Worlds World { get; set; }
+		public PvEDifficulties Difficulty { get; set; }
+		public List<PvEBattleData> Battles { get; set; }
+	}
+
+	/// <summary>
+	/// A player that matchmaking can pick as the opponent: its rank, record, PvP team and heroes.
+	/// </summary>
+	public class PvPOpponent
+	{
+		public PvPRankProto Rank { get; set; }
+		public PvPRecordProto Record { get; set; }
+		public TeamProto Team { get; set; }
+		public List<HeroProto> Heroes { get; set; }
 	}
 
 	public class Bundle
@@ -57,6 +94,14 @@ namespace RiftWorlds.Server
 		public long FirstPlayerId { get; set; }
 		public List<Bundle> Bundles { get; set; }
 		public PlayerData Player { get; set; }
+		public List<PvEZoneData> PvEZones { get; set; }
+		public int PvPBattleConfigId { get; set; }
+		public int PvPEnergyCost { get; set; }
+		public int PvPHardCurrencyCost { get; set; }
+		public int PvPWinScore { get; set; }
+		public int PvPLossScore { get; set; }
+		public RewardProto PvPWinReward { get; set; }
+		public List<PvPOpponent> PvPOpponents { get; set; }
 	}
 
 	public class Account
@@ -94,6 +139,11 @@ namespace RiftWorlds.Server
 			Seed = JsonSerializer.Deserialize<Seed>(File.ReadAllText(seedPath), jsonOptions);
 			MinClientVersion = (minClientVersion ?? Seed.MinClientVersion ?? "0.0.0").Split('.').Select(int.Parse).ToArray();
 			nextPlayerId = Seed.FirstPlayerId;
+		}
+
+		public IEnumerable<Account> Accounts
+		{
+			get { return accounts; }
 		}
 
 		public Account FindByEmail(string email)
