@@ -1,7 +1,9 @@
 // Stand-in for the JsonFx JSON library's JsonReader and JsonWriter (not the library): only the two
 // calls 003 makes, handed on to Newtonsoft.Json, which reads and writes public fields and
-// properties by name.
+// properties by name; like JsonFx's reflection, a public property's non-public setter is used too.
+using System.Reflection;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
 
 namespace Pathfinding.Serialization.JsonFx
 {
@@ -9,7 +11,17 @@ namespace Pathfinding.Serialization.JsonFx
     {
         public static T Deserialize<T>(string value)
         {
-            return JsonConvert.DeserializeObject<T>(value);
+            return JsonConvert.DeserializeObject<T>(value, new JsonSerializerSettings { ContractResolver = new SetterResolver() });
+        }
+
+        private class SetterResolver : DefaultContractResolver
+        {
+            protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
+            {
+                JsonProperty property = base.CreateProperty(member, memberSerialization);
+                property.Writable |= (member as PropertyInfo)?.GetSetMethod(true) != null;
+                return property;
+            }
         }
     }
 
