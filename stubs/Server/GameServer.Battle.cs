@@ -255,7 +255,7 @@ namespace RiftWorlds.Server
 			{
 				PlayerRank = rank,
 				Reward = reward,
-				Deltas = new DeltaUpdateProto { Players = new List<PlayerProto> { data.Player }, PvpRank = new List<PvPRankProto> { rank } }
+				Deltas = new DeltaUpdateProto { Players = new List<PlayerProto> { data.Player } }
 			};
 		}
 
