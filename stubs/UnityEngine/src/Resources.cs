@@ -2,14 +2,33 @@
 // as a JSON file of its fields, <application folder>/Resources/<path>.json, enum values by name.
 using System;
 using System.IO;
+using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
+using Newtonsoft.Json.Serialization;
 
 namespace UnityEngine
 {
     public static class Resources
     {
-        private static readonly JsonSerializerSettings settings = new JsonSerializerSettings { Converters = { new StringEnumConverter() } };
+        private static readonly JsonSerializerSettings settings = new JsonSerializerSettings { Converters = { new StringEnumConverter() }, ContractResolver = new AssetContractResolver() };
+
+        /// <summary>
+        /// Like the engine, builds a dictionary without a constructor when it has no parameterless
+        /// one (the lookup tables are built with their entries in code).
+        /// </summary>
+        private class AssetContractResolver : DefaultContractResolver
+        {
+            protected override JsonContract CreateContract(Type objectType)
+            {
+                JsonContract contract = base.CreateContract(objectType);
+                if (contract is JsonDictionaryContract && contract.DefaultCreator == null && !objectType.IsAbstract && !objectType.IsInterface)
+                {
+                    contract.DefaultCreator = () => RuntimeHelpers.GetUninitializedObject(objectType);
+                }
+                return contract;
+            }
+        }
 
         /// <summary>
         /// The asset at the path, or null when there is none.

@@ -31,6 +31,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Config
       // These signals have no command; they only notify listeners.
       SignalRegistry.Bind(new HeroSetFavoriteReceivedSignal());
       SignalRegistry.Bind(new HeroDataReceivedSignal());
+      // Hero screens listen for a hero whose stats changed; HeroStatsService works stats out on
+      // each call, so there is nothing to recompute.
+      SignalRegistry<long>.Bind(new UpdateHeroStatsSignal());
     }
 
     public override void SetupConfigurationServiceBindings()

@@ -31,6 +31,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Config
             // the same registry.
             SignalRegistry<int, System.Collections.Generic.IList<RiftWorldsClient.RuneSystem.VOs.RuneVO>>.Bind(new ResetRuneNotificationCountForSetSignal(), new ResetRuneNotificationCountForSetCommand());
             SignalRegistry<int, System.Collections.Generic.IList<RiftWorldsClient.RuneSystem.VOs.RuneVO>>.Bind(new ResetRuneNotificationCountForTypeSignal(), new ResetRuneNotificationCountForTypeCommand());
+            SignalRegistry.Bind(new ResetRuneNotificationCountSignal(), new ResetRuneNotificationCountCommand());
         }
 
         public override void SetupServicesBindings()
