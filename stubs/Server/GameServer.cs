@@ -62,7 +62,16 @@ namespace RiftWorlds.Server
 				{ GameCommands.GetRewardInboxBrief, GetRewardInboxBrief },
 				{ GameCommands.GetRewardInboxData, GetRewardInboxData },
 				{ GameCommands.GetChestInventoryData, GetChestInventoryData },
-				{ GameCommands.CollectQuestReward, CollectQuestReward }
+				{ GameCommands.CollectQuestReward, CollectQuestReward },
+				{ GameCommands.SetPlayerName, SetPlayerName },
+				{ GameCommands.SetHeroAsFavorite, SetHeroAsFavorite },
+				{ GameCommands.PowerUpHero, PowerUpHero },
+				{ GameCommands.EvolveHero, EvolveHero },
+				{ GameCommands.ChangeTeamSetup, ChangeTeamSetup },
+				{ GameCommands.EquipRune, EquipRune },
+				{ GameCommands.UnequipRune, UnequipRune },
+				{ GameCommands.PowerUpRune, PowerUpRune },
+				{ GameCommands.SellRune, SellRune }
 			};
 		}
 

@@ -34,6 +34,16 @@ namespace RiftWorlds.Server
 		public PlayerChestsProto Chests { get; set; }
 	}
 
+	/// <summary>
+	/// A player level: the XP it takes from the level before and what reaching it gives.
+	/// </summary>
+	public class PlayerLevel
+	{
+		public int Level { get; set; }
+		public int RequiredXp { get; set; }
+		public RewardProto Reward { get; set; }
+	}
+
 	public class Bundle
 	{
 		public string Name { get; set; }
@@ -57,6 +67,7 @@ namespace RiftWorlds.Server
 		public long FirstPlayerId { get; set; }
 		public List<Bundle> Bundles { get; set; }
 		public PlayerData Player { get; set; }
+		public List<PlayerLevel> PlayerLevels { get; set; }
 	}
 
 	public class Account
@@ -104,6 +115,11 @@ namespace RiftWorlds.Server
 		public Account FindByFacebookToken(string facebookToken)
 		{
 			return accounts.FirstOrDefault(a => a.FacebookToken == facebookToken);
+		}
+
+		public Account FindByName(string name)
+		{
+			return accounts.FirstOrDefault(a => a.Data.Player.Name == name);
 		}
 
 		public Account FindByToken(string token)

@@ -39,7 +39,7 @@ namespace RiftWorlds.Tests
 			var player = ServiceRegistry.Get<PlayerService>().GetCurrentPlayer();
 
 			Assert.Equal(ModelRegistry.Get<AccountModel>().AccountVO.Name, player.Name);
-			Assert.Equal(3, ServiceRegistry.Get<HeroService>().GetPlayerHeroes(player.Id).Count);
+			Assert.Equal(5, ServiceRegistry.Get<HeroService>().GetPlayerHeroes(player.Id).Count);
 			Assert.Equal(new long[] { 1, 2, 3 }, ServiceRegistry.Get<TeamService>().GetCurrentPlayerTeam(1).HeroIds);
 		}
 
@@ -54,7 +54,7 @@ namespace RiftWorlds.Tests
 			ClientFixture.RunUntil(() => answered);
 
 			BinaryServerCommand sent = client.Sent.Skip(before).Single(command => command.CommandID == (int)GameCommands.GetHeroData);
-			Assert.Equal(new long[] { 1, 2, 3 }, GetHeroDataRequest.Deserialize(sent.Payload).HeroIds);
+			Assert.Equal(new long[] { 1, 2, 3, 4, 5 }, GetHeroDataRequest.Deserialize(sent.Payload).HeroIds);
 		}
 
 		[Fact]
