@@ -68,7 +68,16 @@ namespace RiftWorlds.Server
 				{ GameCommands.StartMatchMaking, StartMatchMaking },
 				{ GameCommands.FinishPvPBattle, FinishPvPBattle },
 				{ GameCommands.GetPvPLeaderBoard, GetPvPLeaderBoard },
-				{ GameCommands.GetPvPRecord, GetPvPRecord }
+				{ GameCommands.GetPvPRecord, GetPvPRecord },
+				{ GameCommands.SetPlayerName, SetPlayerName },
+				{ GameCommands.SetHeroAsFavorite, SetHeroAsFavorite },
+				{ GameCommands.PowerUpHero, PowerUpHero },
+				{ GameCommands.EvolveHero, EvolveHero },
+				{ GameCommands.ChangeTeamSetup, ChangeTeamSetup },
+				{ GameCommands.EquipRune, EquipRune },
+				{ GameCommands.UnequipRune, UnequipRune },
+				{ GameCommands.PowerUpRune, PowerUpRune },
+				{ GameCommands.SellRune, SellRune }
 			};
 		}
 

@@ -71,6 +71,16 @@ namespace RiftWorlds.Server
 		public List<HeroProto> Heroes { get; set; }
 	}
 
+	/// <summary>
+	/// A player level: the XP it takes from the level before and what reaching it gives.
+	/// </summary>
+	public class PlayerLevel
+	{
+		public int Level { get; set; }
+		public int RequiredXp { get; set; }
+		public RewardProto Reward { get; set; }
+	}
+
 	public class Bundle
 	{
 		public string Name { get; set; }
@@ -102,6 +112,7 @@ namespace RiftWorlds.Server
 		public int PvPLossScore { get; set; }
 		public RewardProto PvPWinReward { get; set; }
 		public List<PvPOpponent> PvPOpponents { get; set; }
+		public List<PlayerLevel> PlayerLevels { get; set; }
 	}
 
 	public class Account
@@ -154,6 +165,11 @@ namespace RiftWorlds.Server
 		public Account FindByFacebookToken(string facebookToken)
 		{
 			return accounts.FirstOrDefault(a => a.FacebookToken == facebookToken);
+		}
+
+		public Account FindByName(string name)
+		{
+			return accounts.FirstOrDefault(a => a.Data.Player.Name == name);
 		}
 
 		public Account FindByToken(string token)
