@@ -28,6 +28,7 @@ namespace RiftWorlds.Server
 		{
 			public string Challenge;
 			public Account Account;
+			public SocketConnection Connection;
 		}
 
 		private delegate IProtoBuf Handler(Session session, byte[] payload);
@@ -62,7 +63,20 @@ namespace RiftWorlds.Server
 				{ GameCommands.GetRewardInboxBrief, GetRewardInboxBrief },
 				{ GameCommands.GetRewardInboxData, GetRewardInboxData },
 				{ GameCommands.GetChestInventoryData, GetChestInventoryData },
-				{ GameCommands.CollectQuestReward, CollectQuestReward }
+				{ GameCommands.CollectQuestReward, CollectQuestReward },
+				{ GameCommands.GetQuestLogs, GetQuestLogs },
+				{ GameCommands.UnlockChest, UnlockChest },
+				{ GameCommands.CollectChest, CollectChest },
+				{ GameCommands.RedeemHeroGachaTicket, RedeemHeroGachaTicket },
+				{ GameCommands.BuyIngameShopPackage, BuyIngameShopPackage },
+				{ GameCommands.GetIngameStore, GetIngameStore },
+				{ GameCommands.BuyIngameStoreItem, BuyIngameStoreItem },
+				{ GameCommands.UnlockIngameStoreSlot, UnlockIngameStoreSlot },
+				{ GameCommands.RefreshIngameStore, RefreshIngameStore },
+				{ GameCommands.CollectReward, CollectReward },
+				{ GameCommands.Core_PaymentPackageList, PaymentPackageList },
+				{ GameCommands.GetGameEvents, GetGameEvents },
+				{ GameCommands.SendCheat, SendCheat }
 			};
 		}
 
@@ -77,8 +91,8 @@ namespace RiftWorlds.Server
 				Socket socket = listener.AcceptSocket();
 				Console.WriteLine("game: connection from " + socket.RemoteEndPoint);
 
-				Session session = new Session();
 				SocketConnection connection = new SocketConnection(socket);
+				Session session = new Session { Connection = connection };
 				connection.MessageReceivedEvent += command => Answer(connection, session, command);
 				connection.ConnectionLostEvent += () => Console.WriteLine("game: connection closed");
 				connection.Start();
@@ -215,6 +229,7 @@ namespace RiftWorlds.Server
 				return new GetPlayerDataResponse { Error = Error(ErrorCodes.NoPlayer) };
 			}
 			PlayerData data = session.Account.Data;
+			PushNews(session);
 			return new GetPlayerDataResponse { Player = data.Player, IsRatingEnabled = data.IsRatingEnabled };
 		}
 
@@ -388,6 +403,7 @@ namespace RiftWorlds.Server
 			{
 				return new GetRewardInboxBriefResponse { Error = Error(ErrorCodes.NoPlayer) };
 			}
+			DropExpiredInboxEntries(session.Account.Data);
 			return new GetRewardInboxBriefResponse { RewardAmount = session.Account.Data.Inbox.Count };
 		}
 
@@ -397,6 +413,7 @@ namespace RiftWorlds.Server
 			{
 				return new GetRewardInboxDataResponse { Error = Error(ErrorCodes.NoPlayer) };
 			}
+			DropExpiredInboxEntries(session.Account.Data);
 			return new GetRewardInboxDataResponse { RewardInbox = new RewardInboxProto { Rewards = session.Account.Data.Inbox } };
 		}
 
@@ -406,6 +423,7 @@ namespace RiftWorlds.Server
 			{
 				return new GetChestInventoryDataResponse { Error = Error(ErrorCodes.NoPlayer) };
 			}
+			UpdateChestTimers(session.Account.Data.Chests);
 			return new GetChestInventoryDataResponse { Chests = session.Account.Data.Chests };
 		}
 

@@ -32,6 +32,15 @@ namespace RiftWorlds.Server
 		public List<QuestProto> Quests { get; set; }
 		public List<RewardInboxEntryProto> Inbox { get; set; }
 		public PlayerChestsProto Chests { get; set; }
+		public IngameStoreProto IngameStore { get; set; }
+		/// <summary>The ids of the news the server shows the player.</summary>
+		public List<int> News { get; set; }
+		/// <summary>The player's points per point event id.</summary>
+		public Dictionary<int, int> EventPoints { get; set; }
+		public PrimeDayState PrimeDay { get; set; }
+		/// <summary>The end of the player's prime time (Unix seconds), and its bonus in percent.</summary>
+		public long PrimeTimeEnd { get; set; }
+		public int PrimeTimeBonus { get; set; }
 	}
 
 	public class Bundle
@@ -57,6 +66,7 @@ namespace RiftWorlds.Server
 		public long FirstPlayerId { get; set; }
 		public List<Bundle> Bundles { get; set; }
 		public PlayerData Player { get; set; }
+		public EconomyBalancing Economy { get; set; }
 	}
 
 	public class Account

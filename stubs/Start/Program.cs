@@ -1,8 +1,11 @@
-// The start example, standing in for the engine's start of the game (not the engine): it puts the client's
-// start-up behaviour on an object of the engine stand-in and runs frames, about 30 a second, until stopped.
+// The start example, standing in for the engine's start of the game (not the engine): it registers the
+// payment module's stand-in, puts the client's start-up behaviour on an object of the engine stand-in and
+// runs frames, about 30 a second, until stopped.
 using System;
 using System.Diagnostics;
 using System.Threading;
+using Core;
+using Core.Payment;
 using ElroRia.RiftWorlds.General;
 using UnityEngine;
 
@@ -17,6 +20,7 @@ namespace Start
             bool stopped = false;
             Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stopped = true; };
 
+            Modularity.RegisterService<IPaymentService>(new PaymentService());
             new GameObject("Game").AddComponent<GameStartup>();
 
             Stopwatch clock = Stopwatch.StartNew();

@@ -44,6 +44,7 @@ namespace RiftWorlds.Tests
 			Environment.SetEnvironmentVariable("RIFTWORLDS_AUTH_ADDRESS", http);
 			Environment.SetEnvironmentVariable("RIFTWORLDS_CONTENT_ADDRESS", http);
 
+			Core.Modularity.RegisterService<Core.Payment.IPaymentService>(new Core.Payment.PaymentService());
 			new GameObject("Game").AddComponent<GameStartup>();
 			RunUntil(() => ModelRegistry.Get<ApplicationStateModel>().ApplicationState == ApplicationStates.Meta);
 		}

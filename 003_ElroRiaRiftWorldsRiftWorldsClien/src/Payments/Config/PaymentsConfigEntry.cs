@@ -23,6 +23,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Payments.Config
 				new PurchasePaymentPackageCommand());
 			SignalRegistry<System.Collections.Generic.List<Core.Payment.GamePaymentPackage>>.Bind(new PaymentPackagesLoadedSignal(),
 				new PaymentPackagesLoadedCommand());
+			SignalRegistry.Bind(new PaymentPackageListRequestSignal(),
+				new PaymentPackageListRequestCommand());
+			SignalRegistry<string>.Bind(new PaymentPackageListDataReceivedSignal());
 		}
 
 		public override void SetupConfigurationServiceBindings()
@@ -42,7 +45,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Payments.Config
 				new PaymentReceivedCommand());
 
 			//Packages come as answer to commands
-			serverCommandModel.IgnoreCommand(Com.Elroria.Riftworlds.Protobuf.GameCommands.Core_PaymentPackageList);
+			serverCommandModel.MapServerResponseCommand(Com.Elroria.Riftworlds.Protobuf.GameCommands.Core_PaymentPackageList,
+				new PaymentPackageListResponseCommand());
 			serverCommandModel.IgnoreCommand(Com.Elroria.Riftworlds.Protobuf.GameCommands.Core_FacebookRequestId);
 		}
 

@@ -1,0 +1,22 @@
+using System.Linq;
+using ElroRia.RiftWorlds.Assets.Scripts.Config;
+using ElroRia.RiftWorlds.GeneralUtilities.Collections.impl;
+using ElroRia.RiftWorlds.RiftWorldsClient.News.Balancing.Services.External.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.News.Balancing.VOs;
+
+namespace ElroRia.RiftWorlds.Assets.Scripts.Balancing
+{
+    public class UnityNewsConfigurationProvider : UnityConfigurationProvider<NewsConfigurationsSO>, INewsConfigurationProvider
+    {
+        public const string NewsConfigurationPath = "Configuration/News/NewsConfiguration";
+
+        public UnityNewsConfigurationProvider() : base(NewsConfigurationPath)
+        {
+        }
+
+        public GeneralUtilities.Collections.api.IReadOnlyDictionary<int, NewsConfigurationVO> GetNewsConfigurations()
+        {
+            return new IteratableDictionary<int, NewsConfigurationVO>(Asset.News.ToDictionary(news => news.Id));
+        }
+    }
+}

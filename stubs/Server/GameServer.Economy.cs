@@ -1,0 +1,674 @@
+// Stand-in for the game server (not the real one): the economy requests (chests, gacha, shop, in-game
+// store, reward inbox, quest logs, payment packages, point events) and the pushes that go with them,
+// answered from the request, the player's data and the economy balancing in seed.json.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Com.Elroria.Riftworlds.Data.Rewards;
+using Com.Elroria.Riftworlds.Protobuf;
+using Com.Elroria.Riftworlds.Protobuf.Async;
+using Com.Elroria.Riftworlds.Protobuf.Data.Currencies;
+using Com.Elroria.Riftworlds.Protobuf.Data.Entities;
+using Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
+using Com.Elroria.Riftworlds.Protobuf.Data.Offers;
+using Com.Elroria.Riftworlds.Protobuf.Data.Quests;
+using Com.Elroria.Riftworlds.Protobuf.Data.Rewarddata;
+using Com.Elroria.Riftworlds.Protobuf.Entities;
+using Com.Elroria.Riftworlds.Protobuf.Gameevent;
+using Com.Quabeto.Core.Protocol.Player;
+using Core.Net;
+using SilentOrbit.ProtocolBuffers;
+
+namespace RiftWorlds.Server
+{
+	public partial class GameServer
+	{
+		private static readonly Random random = new Random();
+
+		/// <summary>
+		/// The point events run from the server's start.
+		/// </summary>
+		private readonly int eventsStart = Now();
+
+		private EconomyBalancing Economy
+		{
+			get { return state.Seed.Economy; }
+		}
+
+		/// <summary>
+		/// Sends a message the client did not ask for on the session's connection; it arrives before
+		/// the reply of the request being answered.
+		/// </summary>
+		private static void Push(Session session, GameCommands command, IProtoBuf message)
+		{
+			session.Connection.Send(new BinaryServerCommand((int)command, message.ToBytes()));
+			Console.WriteLine("game: " + command + " pushed");
+		}
+
+		/// <summary>
+		/// A player delta with the player's currencies; the client overwrites TutorialFinished with
+		/// every delta, so it goes along.
+		/// </summary>
+		private static PlayerProto PlayerDelta(PlayerProto player)
+		{
+			return new PlayerProto
+			{
+				PlayerId = player.PlayerId,
+				TutorialFinished = player.TutorialFinished,
+				CurrencyHard = player.CurrencyHard,
+				CurrencySoft = player.CurrencySoft,
+				HeroIdsAdded = new List<long>(),
+				TicketsAdded = new List<TicketProto>(),
+				TicketsModified = new List<TicketProto>()
+			};
+		}
+
+		/// <summary>
+		/// Gives the reward's currencies and tickets to the player and writes them into the delta.
+		/// </summary>
+		private static void Grant(PlayerProto player, RewardProto reward, PlayerProto delta)
+		{
+			player.CurrencySoft += reward.SoftCurrency ?? 0;
+			player.CurrencyHard += reward.HardCurrency ?? 0;
+			delta.CurrencySoft = player.CurrencySoft;
+			delta.CurrencyHard = player.CurrencyHard;
+			foreach (TicketProto ticket in reward.Tickets ?? new List<TicketProto>())
+			{
+				TicketProto owned = player.Tickets.FirstOrDefault(t => t.ConfigId == ticket.ConfigId);
+				if (owned == null)
+				{
+					owned = new TicketProto { ConfigId = ticket.ConfigId };
+					player.Tickets.Add(owned);
+					delta.TicketsAdded.Add(owned);
+				}
+				else
+				{
+					delta.TicketsModified.Add(owned);
+				}
+				owned.Amount += ticket.Amount;
+			}
+		}
+
+		/// <summary>
+		/// Takes the price from the player; false when the player has too little of that currency.
+		/// </summary>
+		private static bool Pay(PlayerProto player, CurrencyTypes currency, int price)
+		{
+			if (currency == CurrencyTypes.HardCurrency)
+			{
+				if (player.CurrencyHard < price)
+				{
+					return false;
+				}
+				player.CurrencyHard -= price;
+			}
+			else
+			{
+				if (player.CurrencySoft < price)
+				{
+					return false;
+				}
+				player.CurrencySoft -= price;
+			}
+			return true;
+		}
+
+		private static ErrorCodes NotEnough(CurrencyTypes currency)
+		{
+			return currency == CurrencyTypes.HardCurrency ? ErrorCodes.NotEnoughHardCurrency : ErrorCodes.NotEnoughSoftCurrency;
+		}
+
+		#region Chests
+
+		/// <summary>
+		/// The chest inventory's delta: the crown chest and the next free chest as they are now, and
+		/// the chests changed or removed.
+		/// </summary>
+		private static PlayerChestsProto ChestDelta(PlayerChestsProto chests, List<ChestProto> modified, List<ChestProto> removed)
+		{
+			return new PlayerChestsProto
+			{
+				CrownChest = chests.CrownChest,
+				NextFreeChestTimeStamp = chests.NextFreeChestTimeStamp,
+				ChestsModified = modified,
+				ChestsRemoved = removed
+			};
+		}
+
+		/// <summary>
+		/// Free chests come one per interval while a free slot is empty; the crown chest comes once
+		/// its cooldown is over and the player has the crown points for it.
+		/// </summary>
+		private void UpdateChestTimers(PlayerChestsProto chests)
+		{
+			while (chests.NextFreeChestTimeStamp <= Now() && chests.FreeChests.Count < Economy.FreeChestSlots)
+			{
+				chests.FreeChests.Add(new ChestProto { ChestId = NextChestId(chests), ConfigId = Economy.FreeChestConfigId });
+				chests.NextFreeChestTimeStamp = chests.FreeChests.Count < Economy.FreeChestSlots ? chests.NextFreeChestTimeStamp + Economy.FreeChestInterval : null;
+			}
+			CrownChestProto crown = chests.CrownChest;
+			if (crown.Chest == null && !(crown.CooldownEndTimestamp > Now()) && crown.Points >= Economy.RequiredCrownPoints)
+			{
+				chests.CrownChest = new CrownChestProto { Points = crown.Points, Chest = new ChestProto { ChestId = NextChestId(chests), ConfigId = Economy.CrownChestConfigId } };
+			}
+		}
+
+		private static int NextChestId(PlayerChestsProto chests)
+		{
+			return chests.Chests.Concat(chests.FreeChests).Select(c => c.ChestId).Concat(new[] { chests.CrownChest.Chest == null ? 0 : chests.CrownChest.Chest.ChestId }).Max() + 1;
+		}
+
+		/// <summary>
+		/// One chest unlocks at a time, for its configured duration.
+		/// </summary>
+		private IProtoBuf UnlockChest(Session session, byte[] payload)
+		{
+			if (session.Account == null)
+			{
+				return new UnlockChestResponse { Error = Error(ErrorCodes.NoPlayer) };
+			}
+			int chestId = UnlockChestRequest.Deserialize(payload).EntryId;
+			PlayerChestsProto chests = session.Account.Data.Chests;
+			ChestProto chest = chests.Chests.FirstOrDefault(c => c.ChestId == chestId);
+			ChestBalancing config = chest == null ? null : Economy.Chests.FirstOrDefault(c => c.ConfigId == chest.ConfigId);
+			if (config == null)
+			{
+				return new UnlockChestResponse { Error = Error(ErrorCodes.InvalidChest) };
+			}
+			if (chest.UnlockTimeStamp != null)
+			{
+				return new UnlockChestResponse { Error = Error(chest.UnlockTimeStamp <= Now() ? ErrorCodes.ChestAlreadyUnlocked : ErrorCodes.ChestAlreadyUnlocking) };
+			}
+			if (chests.Chests.Any(c => c.UnlockTimeStamp > Now()))
+			{
+				return new UnlockChestResponse { Error = Error(ErrorCodes.OtherChestUnlockingInProgress) };
+			}
+			chest.UnlockTimeStamp = Now() + config.UnlockDuration;
+			return new UnlockChestResponse { Deltas = new DeltaUpdateProto { Chests = ChestDelta(chests, new List<ChestProto> { chest }, null) } };
+		}
+
+		/// <summary>
+		/// A normal chest is collected once unlocked, or earlier for hard currency: at least the
+		/// share of its start price that the time left is of its duration. A free chest waits in the
+		/// free slots, the crown chest until its cooldown is over.
+		/// </summary>
+		private IProtoBuf CollectChest(Session session, byte[] payload)
+		{
+			if (session.Account == null)
+			{
+				return new CollectChestResponse { Error = Error(ErrorCodes.NoPlayer) };
+			}
+			CollectChestRequest request = CollectChestRequest.Deserialize(payload);
+			PlayerData data = session.Account.Data;
+			PlayerChestsProto chests = data.Chests;
+			UpdateChestTimers(chests);
+			List<ChestProto> removed = new List<ChestProto>();
+			ChestProto chest;
+
+			switch (request.ChestType)
+			{
+				case ChestTypes.FreeChest:
+					chest = chests.FreeChests.FirstOrDefault();
+					if (chest == null)
+					{
+						return new CollectChestResponse { Error = Error(ErrorCodes.CannotCollectYet) };
+					}
+					chests.FreeChests.Remove(chest);
+					chests.NextFreeChestTimeStamp = chests.NextFreeChestTimeStamp ?? Now() + Economy.FreeChestInterval;
+					break;
+				case ChestTypes.CrownChest:
+					chest = chests.CrownChest == null ? null : chests.CrownChest.Chest;
+					if (chest == null)
+					{
+						return new CollectChestResponse { Error = Error(ErrorCodes.CannotCollectYet) };
+					}
+					chests.CrownChest = new CrownChestProto { Points = 0, CooldownEndTimestamp = Now() + Economy.CrownChestCooldown };
+					break;
+				default:
+					chest = chests.Chests.FirstOrDefault(c => c.ChestId == request.EntryId);
+					if (chest == null)
+					{
+						return new CollectChestResponse { Error = Error(ErrorCodes.InvalidChest) };
+					}
+					if (request.UseHardCurrency)
+					{
+						if (request.HardCurrencyAmount < UnlockPrice(chest))
+						{
+							return new CollectChestResponse { Error = Error(ErrorCodes.ChestCollectHCMismatch) };
+						}
+						if (!Pay(data.Player, CurrencyTypes.HardCurrency, request.HardCurrencyAmount))
+						{
+							return new CollectChestResponse { Error = Error(ErrorCodes.NotEnoughHardCurrency) };
+						}
+					}
+					else if (!(chest.UnlockTimeStamp <= Now()))
+					{
+						return new CollectChestResponse { Error = Error(ErrorCodes.CannotCollectYet) };
+					}
+					chests.Chests.Remove(chest);
+					removed.Add(chest);
+					break;
+			}
+
+			RewardProto reward = Economy.Chests.First(c => c.ConfigId == chest.ConfigId).Reward;
+			PlayerProto player = PlayerDelta(data.Player);
+			Grant(data.Player, reward, player);
+			return new CollectChestResponse
+			{
+				Reward = reward,
+				Deltas = new DeltaUpdateProto { Players = new List<PlayerProto> { player }, Chests = ChestDelta(chests, null, removed) }
+			};
+		}
+
+		/// <summary>
+		/// The start price for a locked chest, else its share for the time left, rounded up.
+		/// </summary>
+		private int UnlockPrice(ChestProto chest)
+		{
+			ChestBalancing config = Economy.Chests.First(c => c.ConfigId == chest.ConfigId);
+			if (chest.UnlockTimeStamp == null)
+			{
+				return config.StartHcUnlockPrice;
+			}
+			int left = Math.Max(0, chest.UnlockTimeStamp.Value - Now());
+			return (int)Math.Ceiling(config.StartHcUnlockPrice * left / (double)config.UnlockDuration);
+		}
+
+		#endregion
+
+		#region Gacha and shop
+
+		/// <summary>
+		/// One ticket and its soft currency price give a new hero of one of the ticket's hero
+		/// configurations.
+		/// </summary>
+		private IProtoBuf RedeemHeroGachaTicket(Session session, byte[] payload)
+		{
+			if (session.Account == null)
+			{
+				return new RedeemHeroGachaTicketResponse { Error = Error(ErrorCodes.NoPlayer) };
+			}
+			TicketProto wanted = RedeemHeroGachaTicketRequest.Deserialize(payload).Tickets;
+			PlayerData data = session.Account.Data;
+			PlayerProto player = data.Player;
+			GachaTicketBalancing config = Economy.GachaTickets.FirstOrDefault(t => t.ConfigId == wanted.ConfigId);
+			TicketProto owned = player.Tickets.FirstOrDefault(t => t.ConfigId == wanted.ConfigId);
+			if (config == null || wanted.Amount != 1)
+			{
+				return new RedeemHeroGachaTicketResponse { Error = Error(ErrorCodes.InvalidTicketAmount) };
+			}
+			if (owned == null || owned.Amount < 1)
+			{
+				return new RedeemHeroGachaTicketResponse { Error = Error(ErrorCodes.NotEnoughTickets) };
+			}
+			if (data.Heroes.Count >= player.HeroCollectionLimit)
+			{
+				return new RedeemHeroGachaTicketResponse { Error = Error(ErrorCodes.ReachedHeroLimit) };
+			}
+			if (!Pay(player, CurrencyTypes.SoftCurrency, config.SoftCurrencyCost))
+			{
+				return new RedeemHeroGachaTicketResponse { Error = Error(ErrorCodes.NotEnoughSoftCurrency) };
+			}
+
+			owned.Amount--;
+			HeroProto hero = new HeroProto
+			{
+				HeroId = data.Heroes.Max(h => h.HeroId) + 1,
+				PlayerId = player.PlayerId,
+				ConfigId = config.HeroConfigIds[random.Next(config.HeroConfigIds.Count)],
+				Level = 1,
+				StarValue = config.StarValue,
+				Xp = 0,
+				Favorite = false
+			};
+			data.Heroes.Add(hero);
+			player.HeroIds.Add(hero.HeroId);
+
+			PlayerProto delta = PlayerDelta(player);
+			delta.HeroIdsAdded.Add(hero.HeroId);
+			delta.TicketsModified.Add(owned);
+			return new RedeemHeroGachaTicketResponse
+			{
+				NewHeroId = hero.HeroId,
+				Deltas = new DeltaUpdateProto { Players = new List<PlayerProto> { delta }, Heroes = new HeroesDeltaProto { HeroesAdded = new List<HeroProto> { hero } } }
+			};
+		}
+
+		private IProtoBuf BuyIngameShopPackage(Session session, byte[] payload)
+		{
+			if (session.Account == null)
+			{
+				return new BuyIngameShopPackageResponse { Error = Error(ErrorCodes.NoPlayer) };
+			}
+			int packageId = BuyIngameShopPackageRequest.Deserialize(payload).PackageId;
+			PlayerProto player = session.Account.Data.Player;
+			ShopPackageBalancing package = Economy.ShopPackages.FirstOrDefault(p => p.Id == packageId);
+			if (package == null)
+			{
+				return new BuyIngameShopPackageResponse { Error = Error(ErrorCodes.InvalidShopPackage) };
+			}
+			if (player.CurrencyHard < package.HardCurrencyCost || player.CurrencySoft < package.SoftCurrencyCost)
+			{
+				return new BuyIngameShopPackageResponse { Error = Error(NotEnough(player.CurrencyHard < package.HardCurrencyCost ? CurrencyTypes.HardCurrency : CurrencyTypes.SoftCurrency)) };
+			}
+			player.CurrencyHard -= package.HardCurrencyCost;
+			player.CurrencySoft -= package.SoftCurrencyCost;
+			PlayerProto delta = PlayerDelta(player);
+			Grant(player, package.Reward, delta);
+			return new BuyIngameShopPackageResponse { PackageId = packageId, Deltas = new DeltaUpdateProto { Players = new List<PlayerProto> { delta } } };
+		}
+
+		#endregion
+
+		#region In-game store
+
+		/// <summary>
+		/// A fresh offer from the pool for the slot.
+		/// </summary>
+		private IngameStoreItemProto StoreItem(int slot)
+		{
+			IngameStoreItemProto offer = Economy.StoreOffers[random.Next(Economy.StoreOffers.Count)];
+			return new IngameStoreItemProto { SlotNo = slot, Price = offer.Price, CurrencyType = offer.CurrencyType, Sold = false, Reward = offer.Reward };
+		}
+
+		/// <summary>
+		/// The store's state without its items, with the given item changes.
+		/// </summary>
+		private static IngameStoreProto StoreDelta(IngameStoreProto store, List<IngameStoreItemProto> added, List<IngameStoreItemProto> modified)
+		{
+			return new IngameStoreProto { UnlockedSlotAmount = store.UnlockedSlotAmount, NextRefreshTimestamp = store.NextRefreshTimestamp, ItemsAdded = added, ItemsModified = modified };
+		}
+
+		/// <summary>
+		/// Once the refresh time has passed, the unlocked slots get new offers.
+		/// </summary>
+		private IProtoBuf GetIngameStore(Session session, byte[] payload)
+		{
+			if (session.Account == null)
+			{
+				return new GetIngameStoreResponse { Error = Error(ErrorCodes.NoPlayer) };
+			}
+			IngameStoreProto store = session.Account.Data.IngameStore;
+			if (store.NextRefreshTimestamp <= Now())
+			{
+				store.Items = store.Items.Select(item => StoreItem(item.SlotNo)).ToList();
+				store.NextRefreshTimestamp = Now() + Economy.StoreRefreshSeconds;
+			}
+			return new GetIngameStoreResponse { Store = store };
+		}
+
+		private IProtoBuf BuyIngameStoreItem(Session session, byte[] payload)
+		{
+			if (session.Account == null)
+			{
+				return new BuyIngameStoreItemResponse { Error = Error(ErrorCodes.NoPlayer) };
+			}
+			int slot = BuyIngameStoreItemRequest.Deserialize(payload).Slot;
+			PlayerData data = session.Account.Data;
+			IngameStoreItemProto item = data.IngameStore.Items.FirstOrDefault(i => i.SlotNo == slot);
+			if (item == null)
+			{
+				return new BuyIngameStoreItemResponse { Error = Error(Economy.StoreSlots.Any(s => s.Slot == slot) ? ErrorCodes.LockedIngameStoreSlot : ErrorCodes.InvalidIngameStoreSlot) };
+			}
+			if (item.Sold)
+			{
+				return new BuyIngameStoreItemResponse { Error = Error(ErrorCodes.AlreadyBought) };
+			}
+			if (!Pay(data.Player, item.CurrencyType, item.Price))
+			{
+				return new BuyIngameStoreItemResponse { Error = Error(NotEnough(item.CurrencyType)) };
+			}
+			item.Sold = true;
+			PlayerProto delta = PlayerDelta(data.Player);
+			Grant(data.Player, item.Reward, delta);
+			return new BuyIngameStoreItemResponse
+			{
+				Slot = slot,
+				Deltas = new DeltaUpdateProto
+				{
+					Players = new List<PlayerProto> { delta },
+					IngameStore = StoreDelta(data.IngameStore, null, new List<IngameStoreItemProto> { item })
+				}
+			};
+		}
+
+		/// <summary>
+		/// Slots unlock in order, from their player level on, for their price; an unlocked slot gets
+		/// an offer.
+		/// </summary>
+		private IProtoBuf UnlockIngameStoreSlot(Session session, byte[] payload)
+		{
+			if (session.Account == null)
+			{
+				return new UnlockIngameStoreSlotResponse { Error = Error(ErrorCodes.NoPlayer) };
+			}
+			int slot = UnlockIngameStoreSlotRequest.Deserialize(payload).Slot;
+			PlayerData data = session.Account.Data;
+			IngameStoreProto store = data.IngameStore;
+			StoreSlotBalancing config = Economy.StoreSlots.FirstOrDefault(s => s.Slot == slot);
+			ErrorCodes? refusal = null;
+			if (config == null)
+			{
+				refusal = ErrorCodes.InvalidIngameStoreSlot;
+			}
+			else if (store.Items.Any(i => i.SlotNo == slot))
+			{
+				refusal = ErrorCodes.IngameStoreAlreadyUnlocked;
+			}
+			else if (Economy.StoreSlots.Any(s => s.Slot < slot && store.Items.All(i => i.SlotNo != s.Slot)))
+			{
+				refusal = ErrorCodes.UnlockPreviousSlotsFirst;
+			}
+			else if (data.Player.Level < config.RequiredPlayerLevel)
+			{
+				refusal = ErrorCodes.LevelIsTooLow;
+			}
+			else if (!Pay(data.Player, config.UnlockCurrencyType, config.UnlockAmount))
+			{
+				refusal = NotEnough(config.UnlockCurrencyType);
+			}
+			if (refusal != null)
+			{
+				return new UnlockIngameStoreSlotResponse { Error = Error(refusal.Value) };
+			}
+
+			IngameStoreItemProto item = StoreItem(slot);
+			store.Items.Add(item);
+			store.UnlockedSlotAmount++;
+			return new UnlockIngameStoreSlotResponse
+			{
+				Slot = slot,
+				Deltas = new DeltaUpdateProto
+				{
+					Players = new List<PlayerProto> { PlayerDelta(data.Player) },
+					IngameStore = StoreDelta(store, new List<IngameStoreItemProto> { item }, null)
+				}
+			};
+		}
+
+		/// <summary>
+		/// New offers in every unlocked slot before the refresh time, for hard currency.
+		/// </summary>
+		private IProtoBuf RefreshIngameStore(Session session, byte[] payload)
+		{
+			if (session.Account == null)
+			{
+				return new RefreshIngameStoreResponse { Error = Error(ErrorCodes.NoPlayer) };
+			}
+			PlayerData data = session.Account.Data;
+			IngameStoreProto store = data.IngameStore;
+			if (!Pay(data.Player, CurrencyTypes.HardCurrency, Economy.StoreRefreshHcCost))
+			{
+				return new RefreshIngameStoreResponse { Error = Error(ErrorCodes.NotEnoughHardCurrency) };
+			}
+			store.Items = store.Items.Select(item => StoreItem(item.SlotNo)).ToList();
+			store.NextRefreshTimestamp = Now() + Economy.StoreRefreshSeconds;
+			return new RefreshIngameStoreResponse
+			{
+				Deltas = new DeltaUpdateProto
+				{
+					Players = new List<PlayerProto> { PlayerDelta(data.Player) },
+					IngameStore = StoreDelta(store, null, store.Items)
+				}
+			};
+		}
+
+		#endregion
+
+		#region Reward inbox and quest logs
+
+		/// <summary>
+		/// Entries past their expiry are gone.
+		/// </summary>
+		private static void DropExpiredInboxEntries(PlayerData data)
+		{
+			data.Inbox.RemoveAll(entry => entry.ExpireTimeStamp <= Now());
+		}
+
+		/// <summary>
+		/// All the named entries or none: a missing or expired one refuses the request.
+		/// </summary>
+		private IProtoBuf CollectReward(Session session, byte[] payload)
+		{
+			if (session.Account == null)
+			{
+				return new CollectRewardResponse { Error = Error(ErrorCodes.NoPlayer) };
+			}
+			List<int> ids = CollectRewardRequest.Deserialize(payload).EntryIds;
+			PlayerData data = session.Account.Data;
+			DropExpiredInboxEntries(data);
+			List<RewardInboxEntryProto> entries = data.Inbox.Where(entry => ids.Contains(entry.EntryId.Value)).ToList();
+			if (ids.Count == 0 || entries.Count != ids.Distinct().Count())
+			{
+				return new CollectRewardResponse { Error = Error(ErrorCodes.InvalidReward) };
+			}
+
+			PlayerProto delta = PlayerDelta(data.Player);
+			foreach (RewardInboxEntryProto entry in entries)
+			{
+				data.Inbox.Remove(entry);
+				Grant(data.Player, entry.Reward, delta);
+			}
+			return new CollectRewardResponse
+			{
+				Rewards = entries,
+				Deltas = new DeltaUpdateProto { Players = new List<PlayerProto> { delta }, Rewards = new RewardInboxProto { RewardsRemoved = entries } }
+			};
+		}
+
+		/// <summary>
+		/// A new inbox entry, of the type of what the reward gives.
+		/// </summary>
+		private static RewardInboxEntryProto AddInboxEntry(PlayerData data, RewardProto reward, string sender)
+		{
+			RewardInboxEntryProto entry = new RewardInboxEntryProto
+			{
+				EntryId = data.Inbox.Select(e => e.EntryId.Value).DefaultIfEmpty(0).Max() + 1,
+				RewardType = reward.HardCurrency != null ? RewardTypes.HardCurrency : reward.SoftCurrency != null ? RewardTypes.SoftCurrency : RewardTypes.Ticket,
+				Sender = sender,
+				Reward = reward
+			};
+			data.Inbox.Add(entry);
+			return entry;
+		}
+
+		/// <summary>
+		/// The quests of the asked types, with the completed quests per type and the next daily
+		/// refresh (midnight UTC).
+		/// </summary>
+		private IProtoBuf GetQuestLogs(Session session, byte[] payload)
+		{
+			if (session.Account == null)
+			{
+				return new GetQuestLogsResponse { Error = Error(ErrorCodes.NoPlayer) };
+			}
+			List<QuestTypes> types = GetQuestLogsRequest.Deserialize(payload).Type;
+			List<QuestProto> quests = session.Account.Data.Quests;
+			return new GetQuestLogsResponse
+			{
+				Quests = quests.Where(q => types.Contains(q.Type)).ToList(),
+				BriefDaily = Completed(quests, QuestTypes.Daily),
+				BriefWeekly = Completed(quests, QuestTypes.Weekly),
+				BriefMonthly = Completed(quests, QuestTypes.Monthly),
+				BriefEpic = Completed(quests, QuestTypes.Epic),
+				BriefGuide = Completed(quests, QuestTypes.Guide),
+				DailyQuestRefreshTimestamp = new DateTimeOffset(DateTime.UtcNow.Date.AddDays(1)).ToUnixTimeSeconds()
+			};
+		}
+
+		private static int Completed(List<QuestProto> quests, QuestTypes type)
+		{
+			return quests.Count(q => q.Type == type && q.State == QuestStates.Completed);
+		}
+
+		#endregion
+
+		#region News, payments, point events
+
+		/// <summary>
+		/// The player's news, sent with the player data.
+		/// </summary>
+		private static void PushNews(Session session)
+		{
+			List<NewsPopupData> news = session.Account.Data.News.Select(id => new NewsPopupData { NewsId = id }).ToList();
+			Push(session, GameCommands.AsyncNewsPopup, new NotifyNewsPopupResponse { NewsPopups = news });
+		}
+
+		/// <summary>
+		/// The real-money packages of every store; during the player's prime time the prime offer
+		/// follows them.
+		/// </summary>
+		private IProtoBuf PaymentPackageList(Session session, byte[] payload)
+		{
+			if (session.Account != null && session.Account.Data.PrimeTimeEnd > Now())
+			{
+				PlayerData data = session.Account.Data;
+				Push(session, GameCommands.Core_PrimeOffer, new PrimeOfferResponseMsg { RemainingTime = (int)(data.PrimeTimeEnd - Now()), BonusPremium = data.PrimeTimeBonus });
+			}
+			return new PaymentPackageListResponseMsg { ErrorCode = 0, PackageListJson = Economy.PaymentPackages.GetRawText() };
+		}
+
+		/// <summary>
+		/// The event with the player on its leaderboard, ranked by points; no end time once over.
+		/// </summary>
+		private GameEventDetailProto EventDetail(PointEventBalancing pointEvent, PlayerData data)
+		{
+			int points;
+			data.EventPoints.TryGetValue(pointEvent.EventId, out points);
+			EventRankDetailProto me = new EventRankDetailProto { PlayerId = data.Player.PlayerId, Name = data.Player.Name, Point = points, LeaderHeroConfigId = data.PvPRank.LeaderHeroConfigId };
+			List<EventRankDetailProto> ranks = pointEvent.Ranks
+				.Select(r => new EventRankDetailProto { PlayerId = r.PlayerId, Name = r.Name, Point = r.Point, LeaderHeroConfigId = r.LeaderHeroConfigId })
+				.Concat(new[] { me })
+				.OrderByDescending(r => r.Point)
+				.ToList();
+			for (int i = 0; i < ranks.Count; i++)
+			{
+				ranks[i].Rank = i + 1;
+			}
+			int left = eventsStart + pointEvent.Seconds - Now();
+			return new GameEventDetailProto
+			{
+				EventId = pointEvent.EventId,
+				EventConfigId = pointEvent.EventConfigId,
+				Type = GameEventTypes.PointEvent,
+				SecondsUntilEnd = left > 0 ? left : (int?)null,
+				LeaderBoard = new EventLeaderBoardProto { MyRank = me, Ranks = ranks }
+			};
+		}
+
+		private IProtoBuf GetGameEvents(Session session, byte[] payload)
+		{
+			if (session.Account == null)
+			{
+				return new GetGameEventsResponse { Error = Error(ErrorCodes.NoPlayer) };
+			}
+			GameEventTypes type = GetGameEventsRequest.Deserialize(payload).Type;
+			List<GameEventDetailProto> events = type == GameEventTypes.PointEvent
+				? Economy.PointEvents.Select(e => EventDetail(e, session.Account.Data)).ToList()
+				: new List<GameEventDetailProto>();
+			return new GetGameEventsResponse { Events = events };
+		}
+
+		#endregion
+	}
+}
