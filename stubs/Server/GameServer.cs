@@ -28,6 +28,7 @@ namespace RiftWorlds.Server
 		{
 			public string Challenge;
 			public Account Account;
+			public SocketConnection Connection;
 		}
 
 		private delegate IProtoBuf Handler(Session session, byte[] payload);
@@ -77,7 +78,20 @@ namespace RiftWorlds.Server
 				{ GameCommands.EquipRune, EquipRune },
 				{ GameCommands.UnequipRune, UnequipRune },
 				{ GameCommands.PowerUpRune, PowerUpRune },
-				{ GameCommands.SellRune, SellRune }
+				{ GameCommands.SellRune, SellRune },
+				{ GameCommands.GetQuestLogs, GetQuestLogs },
+				{ GameCommands.UnlockChest, UnlockChest },
+				{ GameCommands.CollectChest, CollectChest },
+				{ GameCommands.RedeemHeroGachaTicket, RedeemHeroGachaTicket },
+				{ GameCommands.BuyIngameShopPackage, BuyIngameShopPackage },
+				{ GameCommands.GetIngameStore, GetIngameStore },
+				{ GameCommands.BuyIngameStoreItem, BuyIngameStoreItem },
+				{ GameCommands.UnlockIngameStoreSlot, UnlockIngameStoreSlot },
+				{ GameCommands.RefreshIngameStore, RefreshIngameStore },
+				{ GameCommands.CollectReward, CollectReward },
+				{ GameCommands.Core_PaymentPackageList, PaymentPackageList },
+				{ GameCommands.GetGameEvents, GetGameEvents },
+				{ GameCommands.SendCheat, SendCheat }
 			};
 		}
 
@@ -92,8 +106,8 @@ namespace RiftWorlds.Server
 				Socket socket = listener.AcceptSocket();
 				Console.WriteLine("game: connection from " + socket.RemoteEndPoint);
 
-				Session session = new Session();
 				SocketConnection connection = new SocketConnection(socket);
+				Session session = new Session { Connection = connection };
 				connection.MessageReceivedEvent += command => Answer(connection, session, command);
 				connection.ConnectionLostEvent += () => Console.WriteLine("game: connection closed");
 				connection.Start();
@@ -230,6 +244,7 @@ namespace RiftWorlds.Server
 				return new GetPlayerDataResponse { Error = Error(ErrorCodes.NoPlayer) };
 			}
 			PlayerData data = session.Account.Data;
+			PushNews(session);
 			return new GetPlayerDataResponse { Player = data.Player, IsRatingEnabled = data.IsRatingEnabled };
 		}
 
@@ -407,6 +422,7 @@ namespace RiftWorlds.Server
 			{
 				return new GetRewardInboxBriefResponse { Error = Error(ErrorCodes.NoPlayer) };
 			}
+			DropExpiredInboxEntries(session.Account.Data);
 			return new GetRewardInboxBriefResponse { RewardAmount = session.Account.Data.Inbox.Count };
 		}
 
@@ -416,6 +432,7 @@ namespace RiftWorlds.Server
 			{
 				return new GetRewardInboxDataResponse { Error = Error(ErrorCodes.NoPlayer) };
 			}
+			DropExpiredInboxEntries(session.Account.Data);
 			return new GetRewardInboxDataResponse { RewardInbox = new RewardInboxProto { Rewards = session.Account.Data.Inbox } };
 		}
 
@@ -425,6 +442,7 @@ namespace RiftWorlds.Server
 			{
 				return new GetChestInventoryDataResponse { Error = Error(ErrorCodes.NoPlayer) };
 			}
+			UpdateChestTimers(session.Account.Data.Chests);
 			return new GetChestInventoryDataResponse { Chests = session.Account.Data.Chests };
 		}
 

@@ -37,6 +37,15 @@ namespace RiftWorlds.Server
 		/// <summary>The PvE battles started and not yet finished: battle id to the battle's configuration id.</summary>
 		public Dictionary<long, int> PvEBattles { get; set; } = new Dictionary<long, int>();
 		public long PvPBattle { get; set; }
+		public IngameStoreProto IngameStore { get; set; }
+		/// <summary>The ids of the news the server shows the player.</summary>
+		public List<int> News { get; set; }
+		/// <summary>The player's points per point event id.</summary>
+		public Dictionary<int, int> EventPoints { get; set; }
+		public PrimeDayState PrimeDay { get; set; }
+		/// <summary>The end of the player's prime time (Unix seconds), and its bonus in percent.</summary>
+		public long PrimeTimeEnd { get; set; }
+		public int PrimeTimeBonus { get; set; }
 	}
 
 	/// <summary>
@@ -113,6 +122,7 @@ namespace RiftWorlds.Server
 		public RewardProto PvPWinReward { get; set; }
 		public List<PvPOpponent> PvPOpponents { get; set; }
 		public List<PlayerLevel> PlayerLevels { get; set; }
+		public EconomyBalancing Economy { get; set; }
 	}
 
 	public class Account
