@@ -1,68 +1,294 @@
 using System.Collections.Generic;
+using System.Reflection;
+using Com.Elroria.Riftworlds.Protobuf;
+using Com.Elroria.Riftworlds.Protobuf.Battle;
+using Com.Elroria.Riftworlds.Protobuf.Data.Entities;
+using Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
+using Com.Elroria.Riftworlds.Protobuf.Data.PvpBattle;
 using Com.Elroria.Riftworlds.Protobuf.Data.Quests;
+using ElroRia.RiftWorlds.Assets;
+using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.UI.DropPhase;
+using ElroRia.RiftWorlds.Communication;
+using ElroRia.RiftWorlds.Communication.Entity;
+using ElroRia.RiftWorlds.Communication.Helpers;
 using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.GeneralUtilities;
+using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
+using ElroRia.RiftWorlds.HomerunPlot.UI;
+using ElroRia.RiftWorlds.MetaLoop.Common.DialogComponents;
+using ElroRia.RiftWorlds.MetaLoop.HeroDetails;
+using ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes;
+using ElroRia.RiftWorlds.MetaLoop.HomeScreen;
 using ElroRia.RiftWorlds.MetaLoop.Quest;
+using ElroRia.RiftWorlds.MetaLoop.ResultScreen;
+using ElroRia.RiftWorlds.MetaLoop.Runes;
+using ElroRia.RiftWorlds.MetaLoop.TeamSelection;
+using ElroRia.RiftWorlds.MetaLoop.WM;
+using ElroRia.RiftWorlds.MetaLoop.Worldmap;
+using ElroRia.RiftWorlds.RiftWorldsClient.Account.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Signals.Server;
+using ElroRia.RiftWorlds.RiftWorldsClient.HeroProgression.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Network.MessageHandling.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Balancing;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvP.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvP.Signals.Server;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Signals.Server;
-using ElroRia.RiftWorlds.RiftWorldsClient.Reward.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
+using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
 using ElroRia.RiftWorlds.UI;
-using EnhancedUI.EnhancedScroller;
+using RiftWorlds.Server;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 namespace RiftWorlds.Tests
 {
+	/// <summary>
+	/// The screens of 006 as the started program opens them: through the window manager on the
+	/// start-up object, from the signals the code sends, over blank prefabs.
+	/// </summary>
 	[Collection("client")]
 	public class ScreenTests
 	{
-		/// <summary>The quest row prefab: a QuestItemView with a progress label and a collect button.</summary>
-		private static QuestItemView MakeQuestRowPrefab()
+		private readonly ClientFixture client;
+
+		public ScreenTests(ClientFixture client)
 		{
-			var row = new GameObject("QuestItem", typeof(RectTransform));
-			row.SetActive(false);
-			var progress = new GameObject("Progress", typeof(RectTransform));
-			progress.transform.SetParent(row.transform, false);
-			var collect = new GameObject("CollectButton", typeof(RectTransform));
-			collect.transform.SetParent(row.transform, false);
-			collect.AddComponent<Button>();
-			QuestItemView view = row.AddComponent<QuestItemView>();
-			view.ProgressLabel = progress.AddComponent<BaseLabel>();
-			view.CollectButton = collect.AddComponent<BaseButton>();
-			return view;
+			this.client = client;
+			// A new scene closes what an earlier test left open.
+			SignalRegistry<SceneNames, TransitionContext>.Get<OpenSceneSignal>().Dispatch(SceneNames.MainMetaLoop, new TransitionContext(false));
+		}
+
+		private static T Top<T>(SceneStates window) where T : BaseDialog
+		{
+			Assert.Equal(window, GameWindowManager.Instance.GetCurrentSceneState());
+			return Object.FindObjectOfType<T>();
+		}
+
+		private static void Press(BaseUI screen, string button)
+		{
+			screen.GetUIComponent<Button>(button).onClick.Invoke();
+		}
+
+		private static void OpenWindow(SceneStates window, TransitionContext context)
+		{
+			SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().Dispatch(window, context);
+		}
+
+		private PlayerData ServerPlayer()
+		{
+			return client.Server.FindByEmail(ModelRegistry.Get<AccountModel>().AccountVO.Email).Data;
 		}
 
 		[Fact]
-		public void QuestListShowsTheModelsQuestsAndCollectSendsTheRequest()
+		public void SidebarOpensTheQuestLogWhoseCollectShowsTheRewardInAPopupOverIt()
 		{
 			// The seed's completed daily quest, as the quest log reply would add it.
 			ModelRegistry.Get<QuestModel>().AddOrUpdateQuest(new QuestProto { QuestId = 3, Type = QuestTypes.Daily, State = QuestStates.Completed, Progress = 3 });
 			var requested = new List<int>();
 			SignalRegistry<int>.Get<CollectQuestRewardRequestSignal>().AddListener(requested.Add);
-			bool collected = false;
-			SignalRegistry<RewardVO>.Get<CollectQuestRewardResponseSignal>().AddListener(reward => collected = true);
+			var sidebar = (SidebarController)BlankPrefab.Create("Sidebar", typeof(SidebarController), null);
+			try
+			{
+				((IRegistryEntity)sidebar).Register();
+				Press(sidebar, "SidebarOpenButton");
+				Press(sidebar, "Scroller/MaskedViewport/ButtonsGroup/QuestButton");
 
-			var list = new GameObject("Quests", typeof(RectTransform), typeof(EnhancedScroller));
-			new GameObject("CompletedInfoBar", typeof(RectTransform), typeof(QuestLogCompletedInfoBar)).transform.SetParent(list.transform, false);
-			new GameObject("NoDataAvailableLabel", typeof(RectTransform), typeof(BaseLabel)).transform.SetParent(list.transform, false);
-			QuestListController controller = list.AddComponent<QuestListController>();
-			controller.CellView = MakeQuestRowPrefab();
-			controller.questType = QuestTypes.Daily;
-			EngineLoop.Frame(0.02f);
+				QuestLogDialog questLog = Top<QuestLogDialog>(SceneStates.QuestLog);
+				var dailies = questLog.GetUIComponent<QuestListController>("UICanvas/TabControl/TabPanel1/Quests");
+				ClientFixture.RunUntil(() => dailies.GetComponentsInChildren<QuestItemView>().Length == 1);
+				QuestItemView row = dailies.GetComponentsInChildren<QuestItemView>()[0];
+				Assert.Equal("3", row.ProgressLabel.Text);
 
-			controller.RegisterCore();
-			SignalRegistry.Get<QuestLogUpdatedSignal>().Dispatch();
-			EngineLoop.Frame(0.02f);
+				row.CollectButton.GetComponent<Button>().onClick.Invoke();
+				Assert.Equal(new[] { 3 }, requested);
+				ClientFixture.RunUntil(() => GameWindowManager.Instance.GetCurrentSceneState() == SceneStates.RewardPopup);
+				var rewardPopup = Object.FindObjectOfType<BaseRewardDialog>();
+				Assert.Equal("quests_label_rewards", rewardPopup.GetUIComponent<BaseLabel>("UICanvas/Background/Title").Text);
 
-			QuestItemView[] rows = list.GetComponentsInChildren<QuestItemView>();
-			Assert.Single(rows);
-			Assert.Equal("3", rows[0].ProgressLabel.Text);
-			Assert.True(rows[0].CollectButton.gameObject.activeSelf);
+				Press(rewardPopup, "UICanvas/Background/CloseButton");
+				Assert.Same(questLog, Top<QuestLogDialog>(SceneStates.QuestLog));
+				Assert.False(rewardPopup.gameObject.activeSelf);
+			}
+			finally
+			{
+				SignalRegistry<int>.Get<CollectQuestRewardRequestSignal>().RemoveListener(requested.Add);
+				((IRegistryEntity)sidebar).UnRegister();
+				ServerPlayer().Quests.Find(quest => quest.QuestId == 3).State = QuestStates.Completed;
+			}
+		}
 
-			rows[0].CollectButton.GetComponent<Button>().onClick.Invoke();
-			Assert.Equal(new[] { 3 }, requested);
-			ClientFixture.RunUntil(() => collected);
-			controller.UnRegisterCore();
+		[Fact]
+		public void HeroDetailsShowTheHeroTheirButtonsOpenTheStoryAndTheRunesWithTheEquippedRunes()
+		{
+			HeroVO hero = ServiceRegistry.Get<HeroService>().GetCurrentPlayerHero(2);
+			var favorites = new List<bool>();
+			System.Action<long, bool> favoriteRequested = (heroId, favorite) => favorites.Add(favorite);
+			SignalRegistry<long, bool>.Get<HeroSetFavoriteRequestSignal>().AddListener(favoriteRequested);
+			bool favoriteAnswered = false;
+			System.Action answered = () => favoriteAnswered = true;
+			SignalRegistry.Get<HeroSetFavoriteReceivedSignal>().AddListener(answered);
+			var runeInfos = new List<RuneInfoContext>();
+			System.Action<SceneStates, TransitionContext> opened = (window, context) => runeInfos.Add(context as RuneInfoContext);
+			SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().AddListener(opened);
+			try
+			{
+				SignalRegistry<DialogNames, TransitionContext>.Get<OpenDialogSignal>().Dispatch(DialogNames.HeroDetails, new HeroContext(2));
+				HeroDetailsDialog details = Top<HeroDetailsDialog>(SceneStates.HeroDetails);
+				int maxLevel = ServiceRegistry.Get<HeroProgressionDataService>().GetMaxLevelForStarValue(1);
+				Assert.Equal("3/" + maxLevel, details.GetUIComponent<HeroStatsController>("UICanvas/HeroDetailsTabSelection/TabPanel1/StatsGroup").LevelLabel.Text);
+				var overview = details.GetUIComponent<HeroOverviewController>("UICanvas/OverviewPanel");
+				Assert.Equal(new object[] { "hero_name_2", "2", 1 }, new object[] { overview.NameLabel.Text, overview.ManacostLabel.Text, overview.StarCount });
+
+				Press(details, "UICanvas/BottomBar/FavoriteButton");
+				Assert.Equal(new[] { true }, favorites);
+				ClientFixture.RunUntil(() => favoriteAnswered);
+				Assert.Equal(hero.Favorite, details.GetGameObject("UICanvas/BottomBar/FavoriteButton/SelectedImage").activeSelf);
+
+				OpenWindow(SceneStates.HeroStoryPopup, null);
+				Press(Top<StoryInfoPopupDialog>(SceneStates.HeroStoryPopup), "UICanvas/Background");
+				Assert.Same(details, Top<HeroDetailsDialog>(SceneStates.HeroDetails));
+
+				// The cross slot holds the seed's cross rune, as the hero data reply would set it (after
+				// the details: the stats of a hero with runes wait for the rune set balancing).
+				for (int slot = 0; slot < 6; slot++)
+				{
+					hero.EquippedRunes.Add(slot == 1 ? ServiceRegistry.Get<RuneService>().GetRuneFromId(2) : null);
+				}
+				Press(details, "UICanvas/BottomBar/RunesButton");
+				RunesDialog runes = Top<RunesDialog>(SceneStates.Runes);
+				Assert.Equal("hero_name_2", runes.GetUIComponent<BaseLabel>("UICanvas/HeroName").Text);
+				var slots = runes.GetUIComponent<HeroEquipedRunesController>("UICanvas/EquippedRunesPanel");
+				EquipRuneButton cross = slots.GetUIComponent<EquipRuneButton>("EquipRuneButton1");
+				Assert.Equal(2, cross.EquipedRune.RuneId);
+				Assert.True(slots.GetUIComponent<EquipRuneButton>("EquipRuneButton0").EmptyImage.activeSelf);
+
+				runeInfos.Clear();
+				cross.GetComponent<Button>().onClick.Invoke();
+				Assert.True(cross.SelectedImage.activeSelf);
+				Assert.Equal(2, Assert.Single(runeInfos).RuneId);
+			}
+			finally
+			{
+				hero.EquippedRunes.Clear();
+				SignalRegistry<long, bool>.Get<HeroSetFavoriteRequestSignal>().RemoveListener(favoriteRequested);
+				SignalRegistry.Get<HeroSetFavoriteReceivedSignal>().RemoveListener(answered);
+				SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().RemoveListener(opened);
+				if (hero.Favorite)
+				{
+					SignalRegistry<long, bool>.Get<HeroSetFavoriteRequestSignal>().Dispatch(2, false);
+					ClientFixture.RunUntil(() => !hero.Favorite);
+				}
+			}
+		}
+
+		private static string[] RewardAmounts(BaseUI screen, string list)
+		{
+			return System.Array.ConvertAll(screen.GetUIComponent<RewardListController>(list).GetComponentsInChildren<ScrollListRewardCellView>(), row => row.AmountLabel.Text);
+		}
+
+		[Fact]
+		public void APvPResultReplyShowsTheLevelUpPopupAndThenTheResultScreen()
+		{
+			var opened = new List<SceneStates>();
+			System.Action<SceneStates, TransitionContext> onOpen = (window, context) => opened.Add(window);
+			SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().AddListener(onOpen);
+			PlayerVO player = ServiceRegistry.Get<PlayerService>().GetCurrentPlayer();
+			var reply = new FinishPvPBattleResponse
+			{
+				PlayerRank = new PvPRankProto { Rank = 140, Score = 320, LeaderHeroConfigId = 2, Name = player.Name },
+				Reward = new RewardProto { HardCurrency = 5 },
+				Deltas = new DeltaUpdateProto { LevelUp = new LevelUpProto { NewLevel = 4, Reward = new RewardProto { SoftCurrency = 100 } } }
+			};
+			try
+			{
+				// The reply of a finished ranked battle, as the game server sends it.
+				SignalRegistry<int, byte[]>.Get<RiftWorldsClientResponseSignal>().Dispatch((int)GameCommands.FinishPvPBattle, reply.ToBytes());
+				PlayerLevelUpDialog levelUp = Top<PlayerLevelUpDialog>(SceneStates.PlayerLevelUpPopup);
+				Assert.Equal("powerup_level 4", levelUp.GetUIComponent<BaseLabel>("UICanvas/LevelBackground/TitleText").Text);
+				Assert.Equal(player.Level.ToString(), levelUp.GetUIComponent<PlayerXpProgressBar>("UICanvas/ProgressBar").LevelLabel.Text);
+				Assert.Equal(new[] { "100" }, RewardAmounts(levelUp, "UICanvas/Background/RewardsList/Controller"));
+				Press(levelUp, "UICanvas/Background/CloseButton");
+				Assert.False(levelUp.gameObject.activeSelf);
+
+				ClientFixture.RunUntil(() => GameWindowManager.Instance.GetCurrentSceneState() == SceneStates.PvPResults);
+				var result = Object.FindObjectOfType<PvPResultScreenDialog>();
+				Assert.Equal(player.Name, result.GetUIComponent<BaseLabel>("UICanvas/NameLabel").Text);
+				// The battle's outcome is not known here, so the screen shows a defeat with the leader.
+				Assert.True(result.GetGameObject("UICanvas/LooseBG").activeSelf);
+				Assert.NotNull(result.GetGameObject("HeroContainerLoser").transform.Find("Hero2"));
+				Press(result, "UICanvas/NextButton");
+				Assert.Equal(SceneStates.PvPHomeScreen, opened[opened.Count - 1]);
+			}
+			finally
+			{
+				SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().RemoveListener(onOpen);
+				// The rank the reply set goes back to the server's.
+				SignalRegistry.Get<PvPProgressDataRequestSignal>().Dispatch();
+				ClientFixture.RunUntil(() => ModelRegistry.Get<PvPProgressModel>().Progress.Rank.Rank == ServerPlayer().PvPRank.Rank);
+			}
+		}
+
+		[Fact]
+		public void WorldMapLevelListShowsTheIslandsZoneAndItsBackButtonClosesIt()
+		{
+			bool closed = false;
+			OpenWindow(SceneStates.WorldMapLevelsListPopup, new WorldmapLevelSelectContext(Worlds.Forest, () => closed = true));
+			var levels = Top<WorldMapLevelsListPopupDialog>(SceneStates.WorldMapLevelsListPopup);
+
+			// The rows are the battles of the island's zone for the current difficulty (none until the
+			// world balancing ships), the difficulties those the seed's progress unlocks (Easy).
+			var zone = ServiceRegistry.Get<PvEWorldsService>().GetWorld(Worlds.Forest).GetZone(ServiceRegistry.Get<PvEProgressService>().GetCurrentDifficulty());
+			Assert.Equal(zone.Battles.Count, levels.GetUIComponent<LevelListController>("UICanvas/Background/LevelsScroll/ScrollRect/Controller").GetComponentsInChildren<LevelListItemView>().Length);
+			Assert.True(levels.GetUIComponent<CheckButton>("UICanvas/Background/DifficultyContainer/EasyButton").enabled);
+			Assert.False(levels.GetUIComponent<CheckButton>("UICanvas/Background/DifficultyContainer/HardButton").enabled);
+
+			Press(levels, "UICanvas/BackButton");
+			Assert.True(closed);
+			Assert.False(levels.gameObject.activeSelf);
+		}
+
+		[Fact]
+		public void HomeScreenPathWalkAndDropPhaseHeroButtonsShowThePlayersHeroes()
+		{
+			InternalList<HeroVO> heroes = ServiceRegistry.Get<HeroService>().GetCurrentPlayerHeroCollection();
+			var crowdObject = new GameObject("PathWalkCrowd", typeof(RectTransform));
+			crowdObject.SetActive(false);
+			PathWalkCrowd crowd = crowdObject.AddComponent<PathWalkCrowd>();
+			var walkers = new PathWalkController[2];
+			for (int i = 0; i < walkers.Length; i++)
+			{
+				walkers[i] = (PathWalkController)BlankPrefab.Create("Walker", typeof(PathWalkController), crowdObject.transform);
+			}
+			// The walkers the home screen gives its crowd.
+			typeof(PathWalkCrowd).GetField("walkers", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(crowd, walkers);
+			crowdObject.SetActive(true);
+			try
+			{
+				crowd.StartWalking();
+				Assert.NotNull(walkers[0].transform.Find("Hero" + heroes[0].ConfigId));
+				walkers[0].PresentHeroInTheCenter(0f);
+				ClientFixture.RunUntil(() => walkers[1].gameObject.activeSelf);
+				Assert.NotNull(walkers[1].transform.Find("Hero" + heroes[1].ConfigId));
+			}
+			finally
+			{
+				crowd.StopWalking();
+				Object.Destroy(crowdObject);
+			}
+
+			var heroButton = (HeroButton)BlankPrefab.Create("HeroButton", typeof(HeroButton), null);
+			heroButton.UpdateView(heroes[0]);
+			Assert.Equal(heroes[0].Level.ToString(), heroButton.transform.Find("levelText").GetComponent<BaseLabel>().Text);
+			Assert.Equal(heroes[0].Favorite, heroButton.transform.Find("favoriteImage").gameObject.activeSelf);
+			Object.Destroy(heroButton.gameObject);
 		}
 	}
 }

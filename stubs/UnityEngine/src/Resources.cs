@@ -1,9 +1,12 @@
 // Stand-in for the engine's Resources loading (not the engine): an asset below a Resources folder is kept
-// as a JSON file of its fields, <application folder>/Resources/<path>.json, enum values by name.
+// as a JSON file of its fields, <application folder>/Resources/<path>.json, enum values by name; a prefab as its
+// hierarchy: { "Active": false (a root that awakes once instantiated and activated), "Components": [ assembly-qualified
+// type names ], "Children": [ { "Name": ..., "LocalPosition": ... } ] }.
 using System;
 using System.IO;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
+using Newtonsoft.Json.Linq;
 
 namespace UnityEngine
 {
@@ -21,10 +24,34 @@ namespace UnityEngine
             {
                 return null;
             }
+            if (typeof(T) == typeof(GameObject))
+            {
+                return (T)(Object)Prefab(path, JObject.Parse(File.ReadAllText(file)), null);
+            }
             T asset = (T)Activator.CreateInstance(typeof(T));
             asset.name = path;
             JsonConvert.PopulateObject(File.ReadAllText(file), asset, settings);
             return asset;
+        }
+
+        /// <summary>
+        /// The children are in place before the components awake.
+        /// </summary>
+        private static GameObject Prefab(string name, JObject data, Transform parent)
+        {
+            var gameObject = new GameObject(name, typeof(RectTransform));
+            gameObject.SetActive(data.Value<bool?>("Active") ?? true);
+            gameObject.transform.SetParent(parent, false);
+            gameObject.transform.localPosition = data["LocalPosition"]?.ToObject<Vector3>() ?? Vector3.zero;
+            foreach (JObject child in data["Children"] ?? new JArray())
+            {
+                Prefab((string)child["Name"], child, gameObject.transform);
+            }
+            foreach (JToken component in data["Components"] ?? new JArray())
+            {
+                gameObject.AddComponent(Type.GetType((string)component, true));
+            }
+            return gameObject;
         }
     }
 }

@@ -55,6 +55,8 @@ namespace UnityEngine
     public class CanvasGroup : Behaviour
     {
         public float alpha { get; set; } = 1f;
+
+        public bool interactable { get; set; } = true;
     }
 
     public class Animator : Behaviour

@@ -32,9 +32,9 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Helpers
         NextWaveIndicator,
         WaifuCollection,
         EquipmentCollection,
+        PvPResultScreenDialog,
         // Names used by code from other versions; an alias keeps the existing value.
         PveResult = ResultScreen,
-        PvPResultScreenDialog = ResultScreen,
         POST_MORTEM = ResultScreen,
         World = WorldMap,
         PvEDialog = WorldMap,

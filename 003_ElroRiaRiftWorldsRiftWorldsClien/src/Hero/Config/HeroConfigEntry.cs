@@ -31,6 +31,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Hero.Config
       // These signals have no command; they only notify listeners.
       SignalRegistry.Bind(new HeroSetFavoriteReceivedSignal());
       SignalRegistry.Bind(new HeroDataReceivedSignal());
+      // The stats are worked out on each read (HeroStatsService); the hero details refresh on it.
+      SignalRegistry<long>.Bind(new UpdateHeroStatsSignal());
     }
 
     public override void SetupConfigurationServiceBindings()

@@ -40,6 +40,12 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Config.Common.Entries
             SignalRegistry.Bind(new CloseDialogSignal());
             SignalRegistry<GeneralUtilities.Helpers.PopupNames>.
                 Bind(new ClosedPopupSignal());
+            // The window signals of the engine-side window manager: close the top window, all of a
+            // kind or the whole history, and hear which window closed.
+            SignalRegistry.Bind(new CloseWindowSignal());
+            SignalRegistry<GeneralUtilities.SceneStates>.Bind(new UICommunication.WindowManager.Signals.CloseWindowsOfTypeSignal());
+            SignalRegistry.Bind(new ClearWindowHistorySignal());
+            SignalRegistry<GeneralUtilities.SceneStates>.Bind(new ClosedPopupWindowSignal());
 
             // Interactivity is toggled per blocking source, so several sources can each ask to
             // block input.

@@ -1,5 +1,7 @@
+using ElroRia.RiftWorlds.Audio.Managers;
 using ElroRia.RiftWorlds.Communication.Config;
 using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.MetaLoop.WM;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Context;
 using ElroRia.RiftWorlds.RiftWorldsClient.Time.Signals;
@@ -7,7 +9,10 @@ using UnityEngine;
 
 namespace ElroRia.RiftWorlds.General
 {
-	/* Starts the client: creates the context from the game config the framework finds at start-up, then drives it each frame */
+	/* Starts the client: creates the context from the game config the framework finds at start-up, then drives it each frame.
+	   Its object also carries the scene-wide UI: the window manager (the canvas of the windows) and the UI sounds */
+    [RequireComponent(typeof(GameWindowManager))]
+    [RequireComponent(typeof(UIAudioManager))]
     public class GameStartup : MonoBehaviour
     {
         private void Awake()

@@ -8,6 +8,7 @@ namespace ElroRia.RiftWorlds.UI
     /// Forwards the clicks of the Button on its object to the pressed listeners; an override action,
     /// once set, runs instead of the button's own default action.
     /// </summary>
+    [RequireComponent(typeof(Button))]
     public class AbstractButton : MonoBehaviour
     {
         private event GenericAction pressed;
@@ -51,7 +52,8 @@ namespace ElroRia.RiftWorlds.UI
 
         private void OnPressed()
         {
-            if (!enabled)
+            CanvasGroup group = GetComponentInParent<CanvasGroup>();
+            if (!enabled || (group != null && !group.interactable))
             {
                 return;
             }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using EnhancedUI.EnhancedScroller;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
@@ -10,6 +11,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Common
     /// Fills its scroller with one CellView copy per data row. A press on a row's button is passed to
     /// ButtonClickCallBack with the row; the selected row's cell shows as selected.
     /// </summary>
+    [RequireComponent(typeof(EnhancedScroller))]
     public class ScrollListController<T> : BaseUI, IEnhancedScrollerDelegate
     {
         public EnhancedScroller myScroller;
@@ -33,6 +35,13 @@ namespace ElroRia.RiftWorlds.MetaLoop.Common
                 myScroller = GetComponent<EnhancedScroller>();
             }
             myScroller.Delegate = this;
+            if (CellView == null)
+            {
+                // On the engine stand-in the cell prefab is not there: a blank one carries the view of this list's rows.
+                Type rowView = Array.Find(GetType().Assembly.GetTypes(), type => type.BaseType == typeof(ScrollListCellView<T>)) ?? typeof(ScrollListCellView<T>);
+                CellView = (EnhancedScrollerCellView)BlankPrefab.Create(rowView.Name, rowView, null);
+                CellView.gameObject.SetActive(false);
+            }
         }
 
         protected virtual void Start()

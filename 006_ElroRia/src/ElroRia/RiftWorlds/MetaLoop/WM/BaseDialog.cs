@@ -15,6 +15,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.WM
     /// fills the view from the core; UnRegister undoes both in reverse order. Open shows and
     /// registers the dialog, Close unregisters and hides it.
     /// </summary>
+    [RequireComponent(typeof(CanvasGroup))]
     public class BaseDialog : BaseUI, IWindow, IRegistryEntity
     {
         private readonly Dictionary<DialogComponentTypes, GameObject> sharedComponents = new Dictionary<DialogComponentTypes, GameObject>();
@@ -111,17 +112,11 @@ namespace ElroRia.RiftWorlds.MetaLoop.WM
         }
 
         /// <summary>
-        /// Uses the dialog's child of the component's name ("TitleBar", "CurrencyBar", ...), made
-        /// empty when the dialog has none.
+        /// Uses the dialog's child of the component's name ("TitleBar", "CurrencyBar", ...).
         /// </summary>
         protected void AddSharedComponent(DialogComponentTypes type, bool showComponent = true)
         {
             GameObject component = GetGameObject(type.ToString());
-            if (component == null)
-            {
-                component = new GameObject(type.ToString());
-                component.transform.SetParent(transform, false);
-            }
             component.SetActive(showComponent);
             sharedComponents[type] = component;
         }
@@ -138,14 +133,11 @@ namespace ElroRia.RiftWorlds.MetaLoop.WM
         }
 
         /// <summary>
-        /// While off, the dialog's buttons ignore presses.
+        /// While off, the dialog's buttons ignore presses (its canvas group is not interactable).
         /// </summary>
         protected void SetUserInteractionEnabled(bool enabled)
         {
-            foreach (AbstractButton button in GetComponentsInChildren<AbstractButton>())
-            {
-                button.enabled = enabled;
-            }
+            GetComponent<CanvasGroup>().interactable = enabled;
         }
 
         protected void DispatchCoreSignal<S, T, U>(T data1, U data2) where S : Signal<T, U>

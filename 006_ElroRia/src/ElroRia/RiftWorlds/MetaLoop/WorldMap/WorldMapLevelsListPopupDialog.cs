@@ -15,23 +15,26 @@ using ElroRia.RiftWorlds.MetaLoop.Quest;
 using ElroRia.RiftWorlds.MetaLoop.WM;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Balancing.VOs;
-using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Balancing;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Entities.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services;
-using ElroRia.RiftWorlds.RiftWorldsClient.PvE.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Signals.Flow;
+using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Entity.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
 using ElroRia.RiftWorlds.UI;
 using System.Collections.Generic;
 using UnityEngine;
 using Log=ElroRia.RiftWorlds.GeneralUtilities.Logging.Log;
-using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.Services;
 
 namespace ElroRia.RiftWorlds.MetaLoop.Worldmap
 {
     /// <summary>
     /// Popup listing one island's levels for the current difficulty; the player picks a difficulty
-    /// and a level, and the play button starts that level's battle.
+    /// and a level, and the play button starts that level's battle with the team chosen for battle.
     /// </summary>
     public class WorldMapLevelsListPopupDialog : BaseDialog
     {
@@ -52,6 +55,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Worldmap
         
         private WorldmapLevelSelectContext worldMapLevelContext;
         private WorldmapLevel selectedWorldmapLevel;
+        private IPvEAdventureZoneEntity currentZone;
 
         private Dictionary<PvEDifficulties, CheckButton> difficultyButtons;
 
@@ -73,9 +77,9 @@ namespace ElroRia.RiftWorlds.MetaLoop.Worldmap
             // One check button per difficulty; these keys are the only difficulties the popup can
             // switch to.
             difficultyButtons = new Dictionary<PvEDifficulties, CheckButton>();
-            difficultyButtons.Add(PvEDifficulties.EASY, GetUIComponent<CheckButton>("UICanvas/Background/DifficultyContainer/EasyButton"));
-            difficultyButtons.Add(PvEDifficulties.NORMAL, GetUIComponent<CheckButton>("UICanvas/Background/DifficultyContainer/NormalButton"));
-            difficultyButtons.Add(PvEDifficulties.HARD, GetUIComponent<CheckButton>("UICanvas/Background/DifficultyContainer/HardButton"));
+            difficultyButtons.Add(PvEDifficulties.Easy, GetUIComponent<CheckButton>("UICanvas/Background/DifficultyContainer/EasyButton"));
+            difficultyButtons.Add(PvEDifficulties.Normal, GetUIComponent<CheckButton>("UICanvas/Background/DifficultyContainer/NormalButton"));
+            difficultyButtons.Add(PvEDifficulties.Hard, GetUIComponent<CheckButton>("UICanvas/Background/DifficultyContainer/HardButton"));
         }
 
         protected override void RegisterCore()
@@ -167,22 +171,13 @@ namespace ElroRia.RiftWorlds.MetaLoop.Worldmap
             if (selectedWorldmapLevel != null)
             {
                 Log.Info(LogCategory.SCREENS, 4, "OnNodePressed="+selectedWorldmapLevel.BattleId);
-                // The world comes from the progress service here, while the list was built from
-                // the context's world; both must agree for the stored index to point at the right
-                // battle.
-                var currentWorld = ServiceRegistry.Get<PvEProgressService>().GetCurrentWorld();
-                var currentDifficulty = ServiceRegistry.Get<PvEProgressService>().GetCurrentDifficulty();
-                var zoneConfigurationService = ServiceRegistry.Get<PvEConfigurationService>();
-                var currentZoneConfiguration = zoneConfigurationService.GetZoneConfiguration(currentWorld, currentDifficulty);
-
-                // BattleId holds the list index, not a battle id, so the real id is read from the
-                // zone configuration at that index.
-                var firstBattleInCurrentLevel = currentZoneConfiguration.Battles[selectedWorldmapLevel.BattleId];
-                var battleIdForFirstBattleInCurrentLevel = firstBattleInCurrentLevel.Id;
+                // BattleId holds the list index, not a battle id, so the battle is read from the
+                // listed zone at that index.
+                var firstBattleInCurrentLevel = currentZone.Battles[selectedWorldmapLevel.BattleId];
                 
                 UIAudioManager.Instance.PlaySound(UISounds.Button);
-                SignalRegistry<int>.Get<SetPvEBattleIdSignal>().Dispatch(battleIdForFirstBattleInCurrentLevel);
-                DispatchCoreSignal<OpenWindowSignal, SceneStates, TransitionContext>(SceneStates.MAP_SCENE, null);
+                SignalRegistry<IPvEBattleEntity>.Get<SetPvEBattleSignal>().Dispatch(firstBattleInCurrentLevel);
+                SignalRegistry<int>.Get<StartPvEBattleSignal>().Dispatch(ServiceRegistry.Get<TeamService>().GetCurrentActiveTeam().Id);
             }
         }
 
@@ -192,30 +187,28 @@ namespace ElroRia.RiftWorlds.MetaLoop.Worldmap
         {
             var currentWorld = worldMapLevelContext.World;
             var currentDifficulty = ServiceRegistry.Get<PvEProgressService>().GetCurrentDifficulty();
-            var zoneConfigurationService = ServiceRegistry.Get<PvEConfigurationService>();
-            var currentZoneConfiguration = zoneConfigurationService.GetZoneConfiguration(currentWorld, currentDifficulty);
+            currentZone = ServiceRegistry.Get<PvEWorldsService>().GetWorld(currentWorld).GetZone(currentDifficulty);
 
             var levelList = new List<WorldmapLevel>();
             // Row numbers are one-based for display, e.g. index 2 becomes level 3, while BattleId
             // keeps the zero-based index.
-            for (int i = 0; i < currentZoneConfiguration.Battles.Length; i++)
+            for (int i = 0; i < currentZone.Battles.Count; i++)
             {
-                var battle = GetBattleByIndex(currentZoneConfiguration, i);
-                // Only the first reward entry of each battle is used, so every battle needs at
-                // least one reward.
-                var rewardConfiguration = ServiceRegistry.Get<RewardConfigurationService>()
-                    .GetRewardById(currentZoneConfiguration.Battles[i].Rewards[0]);
+                var battle = currentZone.Battles[i];
+                // The battle's primary reward is shown; a battle with no reward rows shows the
+                // helper's default.
+                ABaseRewardEntity primaryReward = battle.Reward.GetPrimaryReward();
 
                 var level = new WorldmapLevel(i+1,
                     i,
-                    GetBattleNameLocaId(currentZoneConfiguration.Battles[i].Name),
-                    battle.Progress, 
-                    RewardHelper.GetRewardByPossibleReward(rewardConfiguration.GetPrimaryReward()));
+                    battle.Name.LocaKeys[0],
+                    battle.ProgressState, 
+                    RewardHelper.GetRewardByPossibleReward(primaryReward != null ? primaryReward.PossibleRewardConfiguration : null));
 
                 levelList.Add(level);
                 // The last started level in list order ends up selected, which is normally the
                 // furthest one reached.
-                if (battle.Progress != PvEBattleProgress.ENEMY_BATTLE_PROGRESSS_TYPE_NOT_STARTED)
+                if (battle.ProgressState != PvEBattleProgress.Locked)
                 {
                     selectedWorldmapLevel = level;
                 }
@@ -236,24 +229,6 @@ namespace ElroRia.RiftWorlds.MetaLoop.Worldmap
             UIAudioManager.Instance.PlaySound(UISounds.Select);
             selectedWorldmapLevel = level;
             levelListController.SelectItem(level);
-        }
-
-        private string GetBattleNameLocaId(string battleNameId)
-        {
-            // Builds the localisation key from the battle's name, e.g. "forest" becomes
-            // "worldmap_level_forest".
-            return string.Format("worldmap_level_{0}", battleNameId);
-        }
-
-        /// <summary>
-        /// Despite its name, this returns the player's progress record for the battle at that
-        /// index.
-        /// </summary>
-        private BattleVO GetBattleByIndex(ZoneConfigurationVO currentZoneConfiguration, int index)
-        {
-            var battle = currentZoneConfiguration.Battles[index];
-            var battleProgress = ServiceRegistry.Get<PvEProgressService>().GetBattleProgressByBattleId(battle.Id);
-            return battleProgress;
         }
 
         private void OnDifficultySelected(PvEDifficulties newDifficulty)

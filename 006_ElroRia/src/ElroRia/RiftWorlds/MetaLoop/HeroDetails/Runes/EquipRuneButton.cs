@@ -10,6 +10,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes
     /// A hero's rune slot for one rune type: shows the equipped rune, is pressed to select it and
     /// takes the runes dropped on it (OnDrop with the rune's id).
     /// </summary>
+    [RequireComponent(typeof(BaseButton))]
     public class EquipRuneButton : BaseUI, ISelectable, IRuneDragReceiver
     {
         public int RuneType;
