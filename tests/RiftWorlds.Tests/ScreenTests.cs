@@ -26,6 +26,7 @@ using ElroRia.RiftWorlds.MetaLoop.TeamSelection;
 using ElroRia.RiftWorlds.MetaLoop.WM;
 using ElroRia.RiftWorlds.MetaLoop.Worldmap;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Signals.Server;
@@ -142,10 +143,11 @@ namespace RiftWorlds.Tests
 			{
 				SignalRegistry<DialogNames, TransitionContext>.Get<OpenDialogSignal>().Dispatch(DialogNames.HeroDetails, new HeroContext(2));
 				HeroDetailsDialog details = Top<HeroDetailsDialog>(SceneStates.HeroDetails);
-				int maxLevel = ServiceRegistry.Get<HeroProgressionDataService>().GetMaxLevelForStarValue(1);
-				Assert.Equal("3/" + maxLevel, details.GetUIComponent<HeroStatsController>("UICanvas/HeroDetailsTabSelection/TabPanel1/StatsGroup").LevelLabel.Text);
+				int maxLevel = ServiceRegistry.Get<HeroProgressionDataService>().GetMaxLevelForStarValue(hero.StarValue);
+				Assert.Equal(hero.Level + "/" + maxLevel, details.GetUIComponent<HeroStatsController>("UICanvas/HeroDetailsTabSelection/TabPanel1/StatsGroup").LevelLabel.Text);
 				var overview = details.GetUIComponent<HeroOverviewController>("UICanvas/OverviewPanel");
-				Assert.Equal(new object[] { "hero_name_2", "2", 1 }, new object[] { overview.NameLabel.Text, overview.ManacostLabel.Text, overview.StarCount });
+				int manaCost = ServiceRegistry.Get<HeroConfigurationService>().GetHeroConfiguration(hero.ConfigId).Balancing.BaseManaValue;
+				Assert.Equal(new object[] { "hero_name_" + hero.ConfigId, manaCost.ToString(), hero.StarValue }, new object[] { overview.NameLabel.Text, overview.ManacostLabel.Text, overview.StarCount });
 
 				Press(details, "UICanvas/BottomBar/FavoriteButton");
 				Assert.Equal(new[] { true }, favorites);
@@ -164,7 +166,7 @@ namespace RiftWorlds.Tests
 				}
 				Press(details, "UICanvas/BottomBar/RunesButton");
 				RunesDialog runes = Top<RunesDialog>(SceneStates.Runes);
-				Assert.Equal("hero_name_2", runes.GetUIComponent<BaseLabel>("UICanvas/HeroName").Text);
+				Assert.Equal("hero_name_" + hero.ConfigId, runes.GetUIComponent<BaseLabel>("UICanvas/HeroName").Text);
 				var slots = runes.GetUIComponent<HeroEquipedRunesController>("UICanvas/EquippedRunesPanel");
 				EquipRuneButton cross = slots.GetUIComponent<EquipRuneButton>("EquipRuneButton1");
 				Assert.Equal(2, cross.EquipedRune.RuneId);
