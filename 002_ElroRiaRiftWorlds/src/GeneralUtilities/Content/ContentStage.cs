@@ -17,7 +17,8 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Content
 		EVERYTHING = Everything,
 		Complete = Everything,
 		Required = Everything,
-		Operational = EarlyGame,
+		// The stage a player has once the tutorial is over: all content.
+		Operational = Everything,
 	}
 
 }

@@ -54,7 +54,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Config
         {
             RiftWorldsClientService clientService = new RiftWorldsClientService();
             ServiceRegistry.Bind(clientService);
-            ServiceRegistry.Bind(new RequestService(clientService, ServiceRegistry.Get<TimedActionService>(), false));
+            RequestService requestService = new RequestService(clientService, ServiceRegistry.Get<TimedActionService>(), false);
+            // Requests sent on a connection the client closes get no answer: they end with it,
+            // auto-retry requests kept for the next connection.
+            clientService.DisconnectedEvent += () => requestService.StopProcessing(true, true);
+            ServiceRegistry.Bind(requestService);
             ServiceRegistry.Bind(new RiftWorldsClientServiceConnectionStatusAdapter(clientService));
         }
     }

@@ -24,6 +24,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
         public event OnConnectionLostHandler ConnectionLostEvent;
         public event OnConnectionFailedHandler ConnectionFailedEvent;
         public event OnMessageReceivedHandler MessageReceivedEvent;
+        public event OnDisconnectedHandler DisconnectedEvent;
 
         /// <summary>
         /// The lock held while reconnecting; the connect handling clears it.
@@ -59,7 +60,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
         }
 
         /// <summary>
-        /// Raises no event; messages not yet handed on are dropped.
+        /// Closing a connection raises DisconnectedEvent (not ConnectionLostEvent); messages not
+        /// yet handed on are dropped.
         /// </summary>
         public void Disconnect()
         {
@@ -71,6 +73,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services
                 connection.MessageReceivedEvent -= OnMessageReceived;
                 connection.Disconnect();
                 connection = null;
+
+                if (DisconnectedEvent != null)
+                {
+                    DisconnectedEvent();
+                }
             }
 
             lock (receivedMessagesLock)

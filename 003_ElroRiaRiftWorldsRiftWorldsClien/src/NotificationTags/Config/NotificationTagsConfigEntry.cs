@@ -27,6 +27,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Config
 
             // AddValueForTagSignal carries (tag, delta) into AddValueForTagCommand.
             SignalRegistry<int, int>.Bind(new AddValueForTagSignal(), new AddValueForTagCommand());
+            SignalRegistry.Bind(new ResetRuneNotificationCountSignal(), new ResetRuneNotificationCountCommand());
             // Both rune reset signals share the (int, IList<RuneVO>) shape, so they are bound in
             // the same registry.
             SignalRegistry<int, System.Collections.Generic.IList<RiftWorldsClient.RuneSystem.VOs.RuneVO>>.Bind(new ResetRuneNotificationCountForSetSignal(), new ResetRuneNotificationCountForSetCommand());

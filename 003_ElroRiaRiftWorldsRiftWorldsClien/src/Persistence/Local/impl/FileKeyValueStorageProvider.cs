@@ -22,6 +22,21 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Persistence.Local.impl
         private Dictionary<string, string> values;
         private bool directKeyMode;
 
+        /// <summary>
+        /// As the engine writes its preferences when the application quits, what was set since the
+        /// last Save is written when the process ends.
+        /// </summary>
+        public FileKeyValueStorageProvider()
+        {
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) =>
+            {
+                if (values != null)
+                {
+                    Save();
+                }
+            };
+        }
+
         private string FilePath
         {
             get { return Path.Combine(ExternalDependenciesRegistry.Get<IPathProvider>().PersistentDataPath, FileName); }
