@@ -1,7 +1,12 @@
+using ElroRia.RiftWorlds.Assets.Scripts.Config;
+using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources;
+using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Config;
 using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.MetaLoop.Tutorial;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Context;
+using ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Time.Signals;
 using UnityEngine;
 
@@ -10,9 +15,14 @@ namespace ElroRia.RiftWorlds.General
 	/* Starts the client: creates the context from the game config the framework finds at start-up, then drives it each frame */
     public class GameStartup : MonoBehaviour
     {
+        private const string LanguagesPath = "Localization/Languages";
+
         private void Awake()
         {
             new CoreContext(true, GameConfig.Create());
+            // The localization hands the languages the game ships to the settings.
+            ServiceRegistry.Get<SettingsService>().SetAvailableLanguages(ResourceManager.Get<LanguagesSO>(LanguagesPath).Languages);
+            gameObject.AddComponent<TutorialController>();
         }
 
         private void Update()

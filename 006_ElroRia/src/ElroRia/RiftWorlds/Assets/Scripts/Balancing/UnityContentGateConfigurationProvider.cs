@@ -1,0 +1,29 @@
+using ElroRia.RiftWorlds.Assets.Scripts.Config;
+using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources;
+using ElroRia.RiftWorlds.Communication.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.ContentGate.Services.Externals.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.ContentGate.VOs;
+
+namespace ElroRia.RiftWorlds.Assets.Scripts.Balancing
+{
+  public class UnityContentGateConfigurationProvider : ExternalService, IContentGateConfigurationProvider
+  {
+    public const string ContentGateConfigurationPath = "Configuration/ContentGate/ContentGateConfiguration";
+
+    private ContentGateVO[] contentGates;
+
+    public ContentGateVO[] GetContentGates()
+    {
+      if (contentGates == null)
+      {
+        contentGates = ResourceManager.Get<ContentGatesSO>(ContentGateConfigurationPath).ContentGates;
+      }
+      return contentGates;
+    }
+
+    public void UnloadConfiguration()
+    {
+      contentGates = null;
+    }
+  }
+}
