@@ -62,7 +62,8 @@ namespace RiftWorlds.Server
 				{ GameCommands.GetRewardInboxBrief, GetRewardInboxBrief },
 				{ GameCommands.GetRewardInboxData, GetRewardInboxData },
 				{ GameCommands.GetChestInventoryData, GetChestInventoryData },
-				{ GameCommands.CollectQuestReward, CollectQuestReward }
+				{ GameCommands.CollectQuestReward, CollectQuestReward },
+				{ GameCommands.SendCheat, SendSystemCheat }
 			};
 		}
 

@@ -54,6 +54,7 @@ namespace RiftWorlds.Server
 		public string MinClientVersion { get; set; }
 		public int TokenLifetimeSeconds { get; set; }
 		public int PvPSeasonSeconds { get; set; }
+		public int EnergyRegenerationSeconds { get; set; }
 		public long FirstPlayerId { get; set; }
 		public List<Bundle> Bundles { get; set; }
 		public PlayerData Player { get; set; }
