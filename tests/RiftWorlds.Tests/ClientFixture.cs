@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -31,6 +32,9 @@ namespace RiftWorlds.Tests
 		public readonly State Server;
 		public readonly ConcurrentQueue<BinaryServerCommand> Sent = new ConcurrentQueue<BinaryServerCommand>();
 
+		private volatile bool serverGone;
+		private readonly List<SocketConnection> relayed = new List<SocketConnection>();
+
 		public ClientFixture()
 		{
 			int gamePort = FreePort(), relayPort = FreePort();
@@ -60,6 +64,23 @@ namespace RiftWorlds.Tests
 			}
 		}
 
+		/// <summary>
+		/// Takes the game server away: the open connections are cut and new ones hung up at once,
+		/// until it is brought back.
+		/// </summary>
+		public void SetServerGone(bool gone)
+		{
+			serverGone = gone;
+			lock (relayed)
+			{
+				if (gone)
+				{
+					relayed.ForEach(connection => connection.Disconnect());
+					relayed.Clear();
+				}
+			}
+		}
+
 		private static int FreePort()
 		{
 			var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -78,7 +99,17 @@ namespace RiftWorlds.Tests
 				while (true)
 				{
 					var client = new SocketConnection(listener.AcceptSocket());
+					if (serverGone)
+					{
+						client.Disconnect();
+						continue;
+					}
 					var server = new SocketConnection();
+					lock (relayed)
+					{
+						relayed.Add(client);
+						relayed.Add(server);
+					}
 					server.MessageReceivedEvent += client.Send;
 					client.MessageReceivedEvent += command => { Sent.Enqueue(command); server.Send(command); };
 					server.ConnectedEvent += client.Start;
