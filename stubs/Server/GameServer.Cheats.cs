@@ -46,7 +46,7 @@ namespace RiftWorlds.Server
 					case CheatCommands.Payment: response = Payment(session, args); break;
 					case CheatCommands.ResetPrimeday: response = ResetPrimeday(session, args); break;
 					case CheatCommands.AddEventPoint: response = AddEventPoint(session, args); break;
-					default: return new SendCheatResponse { Error = Error(ErrorCodes.InvalidCheat) };
+					default: return SendSystemCheat(session, request);
 				}
 			}
 			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException)

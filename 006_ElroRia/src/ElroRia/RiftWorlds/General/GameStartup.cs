@@ -1,9 +1,14 @@
+using ElroRia.RiftWorlds.Assets.Scripts.Config;
+using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources;
 using ElroRia.RiftWorlds.Audio.Managers;
 using ElroRia.RiftWorlds.Communication.Config;
 using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.Communication;
+using ElroRia.RiftWorlds.MetaLoop.Tutorial;
 using ElroRia.RiftWorlds.MetaLoop.WM;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Context;
+using ElroRia.RiftWorlds.RiftWorldsClient.Settings.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Time.Signals;
 using UnityEngine;
 
@@ -15,9 +20,14 @@ namespace ElroRia.RiftWorlds.General
     [RequireComponent(typeof(UIAudioManager))]
     public class GameStartup : MonoBehaviour
     {
+        private const string LanguagesPath = "Localization/Languages";
+
         private void Awake()
         {
             new CoreContext(true, GameConfig.Create());
+            // The localization hands the languages the game ships to the settings.
+            ServiceRegistry.Get<SettingsService>().SetAvailableLanguages(ResourceManager.Get<LanguagesSO>(LanguagesPath).Languages);
+            gameObject.AddComponent<TutorialController>();
         }
 
         private void Update()
