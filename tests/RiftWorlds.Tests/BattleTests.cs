@@ -6,10 +6,14 @@ using Com.Elroria.Riftworlds.Protobuf.Battle;
 using Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
 using Com.Elroria.Riftworlds.Protobuf.Data.Pve;
 using Com.Elroria.Riftworlds.Protobuf.Data.PvpBattle;
+using ElroRia.RiftWorlds.Assets;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Helpers;
 using ElroRia.RiftWorlds.Communication.Manage;
+using ElroRia.RiftWorlds.GeneralUtilities;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
+using ElroRia.RiftWorlds.MetaLoop.TeamSelection;
+using ElroRia.RiftWorlds.MetaLoop.WM;
 using ElroRia.RiftWorlds.RiftWorldsClient;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application.Enum;
@@ -275,7 +279,7 @@ namespace RiftWorlds.Tests
 		}
 
 		[Fact]
-		public void PvPMatchWonAgainstTheServersOpponentRaisesScoreLeagueAndShowsOnTheLeaderboard()
+		public void PvPMatchWonAgainstTheServersOpponentRaisesScoreLeagueShowsTheResultScreenAndOnTheLeaderboard()
 		{
 			PvPProgressVO progress = ModelRegistry.Get<PvPProgressModel>().Progress;
 			PvPRuntimeModel runtime = ModelRegistry.Get<PvPRuntimeModel>();
@@ -283,6 +287,9 @@ namespace RiftWorlds.Tests
 			bool popup = false;
 			Action<PopupNames, TransitionContext> opened = (name, context) => popup |= name == PopupNames.PvPMatchmakingStatus;
 			SignalRegistry<PopupNames, TransitionContext>.Get<OpenPopupSignal>().AddListener(opened);
+			SceneStates? next = null;
+			Action<SceneStates, TransitionContext> window = (id, context) => next = id;
+			SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().AddListener(window);
 			try
 			{
 				SignalRegistry.Get<StartPvPMatchmakingSignal>().Dispatch();
@@ -295,6 +302,16 @@ namespace RiftWorlds.Tests
 				ClientFixture.RunUntil(() => runtime.BattleResult != null && progress.Rank.Amount == score + 30);
 				Assert.Equal(PvPLeagues.Bronze_3, progress.Rank.League);
 				Assert.Equal(PvPLeagues.Bronze_2, runtime.BattleResult.PreviousPlayerRank.League);
+
+				// The result screen opens over the PvP scene with the victory, the leader and the reward.
+				ClientFixture.RunUntil(() => GameWindowManager.Instance.GetCurrentSceneState() == SceneStates.PvPResults);
+				var result = UnityEngine.Object.FindObjectOfType<PvPResultScreenDialog>();
+				Assert.True(result.GetGameObject("UICanvas/WinBG").activeSelf);
+				Assert.NotNull(result.GetGameObject("HeroContainerWinner").transform.Find("Hero" + progress.Rank.LeaderHeroConfigId));
+				var rewards = result.GetUIComponent<RewardListController>("UICanvas/Rewards/RewardsList/Controller").GetComponentsInChildren<ScrollListRewardCellView>();
+				Assert.Equal(client.Server.Seed.PvPWinReward.SoftCurrency.ToString(), Assert.Single(rewards).AmountLabel.Text);
+				result.GetUIComponent<UnityEngine.UI.Button>("UICanvas/NextButton").onClick.Invoke();
+				Assert.Equal(SceneStates.PvPHomeScreen, next);
 
 				PvPLeaderBoardType? loaded = null;
 				Action<PvPLeaderBoardType> board = type => loaded = type;
@@ -315,6 +332,7 @@ namespace RiftWorlds.Tests
 			finally
 			{
 				SignalRegistry<PopupNames, TransitionContext>.Get<OpenPopupSignal>().RemoveListener(opened);
+				SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().RemoveListener(window);
 			}
 		}
 

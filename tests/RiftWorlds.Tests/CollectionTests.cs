@@ -9,7 +9,11 @@ using ElroRia.RiftWorlds.Communication.Helpers;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.Communication.Signals;
 using Com.Elroria.Riftworlds.Protobuf;
+using ElroRia.RiftWorlds.GeneralUtilities;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
+using ElroRia.RiftWorlds.MetaLoop.ResultScreen;
+using ElroRia.RiftWorlds.MetaLoop.TeamSelection;
+using ElroRia.RiftWorlds.MetaLoop.WM;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
@@ -39,6 +43,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Popup.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Popup.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
+using ElroRia.RiftWorlds.UI;
 using RiftWorlds.Server;
 using Xunit;
 
@@ -137,7 +142,7 @@ namespace RiftWorlds.Tests
 		}
 
 		[Fact]
-		public void NameSetThroughItsFlowReachesClientAndServerWithTheLevelItsXpReachedAndATakenNameEndsInTheErrorSignal()
+		public void NameSetThroughItsFlowReachesClientAndServerWithTheLevelItsXpReachedShownInItsPopupAndATakenNameEndsInTheErrorSignal()
 		{
 			PlayerData data = ServerData;
 			string name = Player.Name;
@@ -162,6 +167,13 @@ namespace RiftWorlds.Tests
 				{
 					SetName("Renamed", nameSet);
 					Assert.Equal(("Renamed", 4, 0, hard + 10), (Player.Name, Player.Level, Player.Xp, Player.CurrencyHard));
+					// The level-up popup opens over the screen with the level and its reward.
+					Assert.Equal(SceneStates.PlayerLevelUpPopup, GameWindowManager.Instance.GetCurrentSceneState());
+					var levelUp = UnityEngine.Object.FindObjectOfType<PlayerLevelUpDialog>();
+					Assert.Equal("powerup_level 4", levelUp.GetUIComponent<BaseLabel>("UICanvas/LevelBackground/TitleText").Text);
+					Assert.Equal("10", Assert.Single(levelUp.GetUIComponent<RewardListController>("UICanvas/Background/RewardsList/Controller").GetComponentsInChildren<ScrollListRewardCellView>()).AmountLabel.Text);
+					levelUp.GetUIComponent<UnityEngine.UI.Button>("UICanvas/Background/CloseButton").onClick.Invoke();
+					Assert.False(levelUp.gameObject.activeSelf);
 					Assert.Equal(("Renamed", 4), (data.Player.Name, data.Player.Level.Value));
 					Assert.Equal(new[] { 4 }, levelUps);
 

@@ -1,10 +1,11 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Com.Elroria.Riftworlds.Protobuf;
 using Com.Elroria.Riftworlds.Protobuf.Battle;
-using Com.Elroria.Riftworlds.Protobuf.Data.Entities;
+using Com.Elroria.Riftworlds.Protobuf.Data.Currencies;
 using Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
-using Com.Elroria.Riftworlds.Protobuf.Data.PvpBattle;
+using Com.Elroria.Riftworlds.Protobuf.Data.Pve;
 using Com.Elroria.Riftworlds.Protobuf.Data.Quests;
 using ElroRia.RiftWorlds.Assets;
 using ElroRia.RiftWorlds.Assets.Scripts.CoreLoop.Battle.UI.DropPhase;
@@ -20,27 +21,26 @@ using ElroRia.RiftWorlds.MetaLoop.HeroDetails;
 using ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes;
 using ElroRia.RiftWorlds.MetaLoop.HomeScreen;
 using ElroRia.RiftWorlds.MetaLoop.Quest;
-using ElroRia.RiftWorlds.MetaLoop.ResultScreen;
 using ElroRia.RiftWorlds.MetaLoop.Runes;
 using ElroRia.RiftWorlds.MetaLoop.TeamSelection;
 using ElroRia.RiftWorlds.MetaLoop.WM;
 using ElroRia.RiftWorlds.MetaLoop.Worldmap;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Balancing.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
-using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Signals.Server;
+using ElroRia.RiftWorlds.RiftWorldsClient.Hero.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.HeroProgression.Services;
-using ElroRia.RiftWorlds.RiftWorldsClient.Network.MessageHandling.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.Player.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Balancing;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Entities.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services;
-using ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs;
-using ElroRia.RiftWorlds.RiftWorldsClient.PvP.Model;
-using ElroRia.RiftWorlds.RiftWorldsClient.PvP.Signals.Server;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Signals.Flow;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Signals.Server;
-using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
 using ElroRia.RiftWorlds.UI;
@@ -89,17 +89,23 @@ namespace RiftWorlds.Tests
 		}
 
 		[Fact]
-		public void SidebarOpensTheQuestLogWhoseCollectShowsTheRewardInAPopupOverIt()
+		public void SidebarAsksForTheShopAndOpensTheQuestLogWhoseCollectShowsTheRewardInAPopupOverIt()
 		{
 			// The seed's completed daily quest, as the quest log reply would add it.
 			ModelRegistry.Get<QuestModel>().AddOrUpdateQuest(new QuestProto { QuestId = 3, Type = QuestTypes.Daily, State = QuestStates.Completed, Progress = 3 });
 			var requested = new List<int>();
 			SignalRegistry<int>.Get<CollectQuestRewardRequestSignal>().AddListener(requested.Add);
+			var windows = new List<SceneStates>();
+			System.Action<SceneStates, TransitionContext> opened = (window, context) => windows.Add(window);
+			SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().AddListener(opened);
 			var sidebar = (SidebarController)BlankPrefab.Create("Sidebar", typeof(SidebarController), null);
 			try
 			{
 				((IRegistryEntity)sidebar).Register();
 				Press(sidebar, "SidebarOpenButton");
+				// The shop window (none in this build) is asked for with the payment store's tracking.
+				Press(sidebar, "Scroller/MaskedViewport/ButtonsGroup/ShopButton");
+				Assert.Equal(new[] { SceneStates.ShopWindow }, windows);
 				Press(sidebar, "Scroller/MaskedViewport/ButtonsGroup/QuestButton");
 
 				QuestLogDialog questLog = Top<QuestLogDialog>(SceneStates.QuestLog);
@@ -121,15 +127,17 @@ namespace RiftWorlds.Tests
 			finally
 			{
 				SignalRegistry<int>.Get<CollectQuestRewardRequestSignal>().RemoveListener(requested.Add);
+				SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().RemoveListener(opened);
 				((IRegistryEntity)sidebar).UnRegister();
 				ServerPlayer().Quests.Find(quest => quest.QuestId == 3).State = QuestStates.Completed;
 			}
 		}
 
 		[Fact]
-		public void HeroDetailsShowTheHeroTheirButtonsOpenTheStoryAndTheRunesWithTheEquippedRunes()
+		public void HeroDetailsOfAHeroWithRunesShowItTheirButtonsOpenTheStoryAndTheRunesWithTheEquippedRunes()
 		{
-			HeroVO hero = ServiceRegistry.Get<HeroService>().GetCurrentPlayerHero(2);
+			// The seed's hero 5 has runes in its square and triangle slots.
+			HeroVO hero = ServiceRegistry.Get<HeroService>().GetCurrentPlayerHero(5);
 			var favorites = new List<bool>();
 			System.Action<long, bool> favoriteRequested = (heroId, favorite) => favorites.Add(favorite);
 			SignalRegistry<long, bool>.Get<HeroSetFavoriteRequestSignal>().AddListener(favoriteRequested);
@@ -141,7 +149,7 @@ namespace RiftWorlds.Tests
 			SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().AddListener(opened);
 			try
 			{
-				SignalRegistry<DialogNames, TransitionContext>.Get<OpenDialogSignal>().Dispatch(DialogNames.HeroDetails, new HeroContext(2));
+				SignalRegistry<DialogNames, TransitionContext>.Get<OpenDialogSignal>().Dispatch(DialogNames.HeroDetails, new HeroContext(5));
 				HeroDetailsDialog details = Top<HeroDetailsDialog>(SceneStates.HeroDetails);
 				int maxLevel = ServiceRegistry.Get<HeroProgressionDataService>().GetMaxLevelForStarValue(hero.StarValue);
 				Assert.Equal(hero.Level + "/" + maxLevel, details.GetUIComponent<HeroStatsController>("UICanvas/HeroDetailsTabSelection/TabPanel1/StatsGroup").LevelLabel.Text);
@@ -158,103 +166,76 @@ namespace RiftWorlds.Tests
 				Press(Top<StoryInfoPopupDialog>(SceneStates.HeroStoryPopup), "UICanvas/Background");
 				Assert.Same(details, Top<HeroDetailsDialog>(SceneStates.HeroDetails));
 
-				// The cross slot holds the seed's cross rune, as the hero data reply would set it (after
-				// the details: the stats of a hero with runes wait for the rune set balancing).
-				for (int slot = 0; slot < 6; slot++)
-				{
-					hero.EquippedRunes.Add(slot == 1 ? ServiceRegistry.Get<RuneService>().GetRuneFromId(2) : null);
-				}
 				Press(details, "UICanvas/BottomBar/RunesButton");
 				RunesDialog runes = Top<RunesDialog>(SceneStates.Runes);
 				Assert.Equal("hero_name_" + hero.ConfigId, runes.GetUIComponent<BaseLabel>("UICanvas/HeroName").Text);
 				var slots = runes.GetUIComponent<HeroEquipedRunesController>("UICanvas/EquippedRunesPanel");
-				EquipRuneButton cross = slots.GetUIComponent<EquipRuneButton>("EquipRuneButton1");
-				Assert.Equal(2, cross.EquipedRune.RuneId);
-				Assert.True(slots.GetUIComponent<EquipRuneButton>("EquipRuneButton0").EmptyImage.activeSelf);
+				EquipRuneButton square = slots.GetUIComponent<EquipRuneButton>("EquipRuneButton0");
+				Assert.Equal(hero.EquippedRunes[0].RuneId, square.EquipedRune.RuneId);
+				Assert.True(slots.GetUIComponent<EquipRuneButton>("EquipRuneButton1").EmptyImage.activeSelf);
 
 				runeInfos.Clear();
-				cross.GetComponent<Button>().onClick.Invoke();
-				Assert.True(cross.SelectedImage.activeSelf);
-				Assert.Equal(2, Assert.Single(runeInfos).RuneId);
+				square.GetComponent<Button>().onClick.Invoke();
+				Assert.True(square.SelectedImage.activeSelf);
+				Assert.Equal(hero.EquippedRunes[0].RuneId, Assert.Single(runeInfos).RuneId);
 			}
 			finally
 			{
-				hero.EquippedRunes.Clear();
 				SignalRegistry<long, bool>.Get<HeroSetFavoriteRequestSignal>().RemoveListener(favoriteRequested);
 				SignalRegistry.Get<HeroSetFavoriteReceivedSignal>().RemoveListener(answered);
 				SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().RemoveListener(opened);
 				if (hero.Favorite)
 				{
-					SignalRegistry<long, bool>.Get<HeroSetFavoriteRequestSignal>().Dispatch(2, false);
+					SignalRegistry<long, bool>.Get<HeroSetFavoriteRequestSignal>().Dispatch(5, false);
 					ClientFixture.RunUntil(() => !hero.Favorite);
 				}
 			}
 		}
 
-		private static string[] RewardAmounts(BaseUI screen, string list)
-		{
-			return System.Array.ConvertAll(screen.GetUIComponent<RewardListController>(list).GetComponentsInChildren<ScrollListRewardCellView>(), row => row.AmountLabel.Text);
-		}
-
 		[Fact]
-		public void APvPResultReplyShowsTheLevelUpPopupAndThenTheResultScreen()
+		public void WorldMapLevelListShowsTheZonesBattlesAndItsPlayButtonStartsTheFurthestReached()
 		{
-			var opened = new List<SceneStates>();
-			System.Action<SceneStates, TransitionContext> onOpen = (window, context) => opened.Add(window);
-			SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().AddListener(onOpen);
-			PlayerVO player = ServiceRegistry.Get<PlayerService>().GetCurrentPlayer();
-			var reply = new FinishPvPBattleResponse
-			{
-				PlayerRank = new PvPRankProto { Rank = 140, Score = 320, LeaderHeroConfigId = 2, Name = player.Name },
-				Reward = new RewardProto { HardCurrency = 5 },
-				Deltas = new DeltaUpdateProto { LevelUp = new LevelUpProto { NewLevel = 4, Reward = new RewardProto { SoftCurrency = 100 } } }
-			};
+			PlayEnergyProto energy = ServerPlayer().Player.PveEnergy;
+			int amount = energy.Amount;
+			int sent = client.Sent.Count;
 			try
 			{
-				// The reply of a finished ranked battle, as the game server sends it.
-				SignalRegistry<int, byte[]>.Get<RiftWorldsClientResponseSignal>().Dispatch((int)GameCommands.FinishPvPBattle, reply.ToBytes());
-				PlayerLevelUpDialog levelUp = Top<PlayerLevelUpDialog>(SceneStates.PlayerLevelUpPopup);
-				Assert.Equal("powerup_level 4", levelUp.GetUIComponent<BaseLabel>("UICanvas/LevelBackground/TitleText").Text);
-				Assert.Equal(player.Level.ToString(), levelUp.GetUIComponent<PlayerXpProgressBar>("UICanvas/ProgressBar").LevelLabel.Text);
-				Assert.Equal(new[] { "100" }, RewardAmounts(levelUp, "UICanvas/Background/RewardsList/Controller"));
-				Press(levelUp, "UICanvas/Background/CloseButton");
-				Assert.False(levelUp.gameObject.activeSelf);
+				OpenWindow(SceneStates.WorldMapLevelsListPopup, new WorldmapLevelSelectContext(Worlds.Forest, () => { }));
+				var levels = Top<WorldMapLevelsListPopupDialog>(SceneStates.WorldMapLevelsListPopup);
+				Assert.True(levels.GetUIComponent<CheckButton>("UICanvas/Background/DifficultyContainer/EasyButton").enabled);
+				Assert.False(levels.GetUIComponent<CheckButton>("UICanvas/Background/DifficultyContainer/HardButton").enabled);
+				// The seed's progress unlocks Easy only; the player picks it.
+				Press(levels, "UICanvas/Background/DifficultyContainer/EasyButton");
+				var zone = ServiceRegistry.Get<PvEWorldsService>().GetWorld(Worlds.Forest).GetZone(PvEDifficulties.Easy);
+				LevelListItemView[] rows = levels.GetUIComponent<LevelListController>("UICanvas/Background/LevelsScroll/ScrollRect/Controller").GetComponentsInChildren<LevelListItemView>().OrderBy(row => row.dataIndex).ToArray();
+				Assert.Equal(zone.Battles.Count, rows.Length);
+				int furthest = 0;
+				for (int i = 0; i < rows.Length; i++)
+				{
+					IPvEBattleEntity battle = zone.Battles[i];
+					furthest = battle.ProgressState != PvEBattleProgress.Locked ? battle.Id : furthest;
+					Assert.Equal(battle.Name.LocaKeys[0], rows[i].LevelNameText.Text);
+					Assert.Equal(battle.ProgressState == PvEBattleProgress.Locked, rows[i].DisabledImage.gameObject.activeSelf);
+					Assert.Equal("Rewards/" + battle.Reward.PossibleRewards.First(reward => reward.IsPrimary).RewardType, rows[i].RewardImage.sprite.name);
+				}
 
-				ClientFixture.RunUntil(() => GameWindowManager.Instance.GetCurrentSceneState() == SceneStates.PvPResults);
-				var result = Object.FindObjectOfType<PvPResultScreenDialog>();
-				Assert.Equal(player.Name, result.GetUIComponent<BaseLabel>("UICanvas/NameLabel").Text);
-				// The battle's outcome is not known here, so the screen shows a defeat with the leader.
-				Assert.True(result.GetGameObject("UICanvas/LooseBG").activeSelf);
-				Assert.NotNull(result.GetGameObject("HeroContainerLoser").transform.Find("Hero2"));
-				Press(result, "UICanvas/NextButton");
-				Assert.Equal(SceneStates.PvPHomeScreen, opened[opened.Count - 1]);
+				// Play starts the last battle reached, as the PvE flow does.
+				Press(levels, "UICanvas/Background/PlayButton");
+				ClientFixture.RunUntil(() => ModelRegistry.Get<BattleModel>().Phase == BattlePhases.Drop);
+				StartPvEBattleRequest request = StartPvEBattleRequest.Deserialize(client.Sent.Skip(sent).Last(command => command.CommandID == (int)GameCommands.StartPvEBattle).Payload);
+				Assert.Equal(furthest, request.PveBattleId);
 			}
 			finally
 			{
-				SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().RemoveListener(onOpen);
-				// The rank the reply set goes back to the server's.
-				SignalRegistry.Get<PvPProgressDataRequestSignal>().Dispatch();
-				ClientFixture.RunUntil(() => ModelRegistry.Get<PvPProgressModel>().Progress.Rank.Rank == ServerPlayer().PvPRank.Rank);
+				SignalRegistry.Get<QuitPvEBattleSignal>().Dispatch();
+				// The energy the battle took goes back.
+				lock (client.Server)
+				{
+					energy.Amount = amount;
+				}
+				SignalRegistry.Get<PlayerDataRequestSignal>().Dispatch();
+				ClientFixture.RunUntil(() => ServiceRegistry.Get<PlayerService>().GetCurrentPlayer().PveEnergyVO.Amount == amount);
 			}
-		}
-
-		[Fact]
-		public void WorldMapLevelListShowsTheIslandsZoneAndItsBackButtonClosesIt()
-		{
-			bool closed = false;
-			OpenWindow(SceneStates.WorldMapLevelsListPopup, new WorldmapLevelSelectContext(Worlds.Forest, () => closed = true));
-			var levels = Top<WorldMapLevelsListPopupDialog>(SceneStates.WorldMapLevelsListPopup);
-
-			// The rows are the battles of the island's zone for the current difficulty (none until the
-			// world balancing ships), the difficulties those the seed's progress unlocks (Easy).
-			var zone = ServiceRegistry.Get<PvEWorldsService>().GetWorld(Worlds.Forest).GetZone(ServiceRegistry.Get<PvEProgressService>().GetCurrentDifficulty());
-			Assert.Equal(zone.Battles.Count, levels.GetUIComponent<LevelListController>("UICanvas/Background/LevelsScroll/ScrollRect/Controller").GetComponentsInChildren<LevelListItemView>().Length);
-			Assert.True(levels.GetUIComponent<CheckButton>("UICanvas/Background/DifficultyContainer/EasyButton").enabled);
-			Assert.False(levels.GetUIComponent<CheckButton>("UICanvas/Background/DifficultyContainer/HardButton").enabled);
-
-			Press(levels, "UICanvas/BackButton");
-			Assert.True(closed);
-			Assert.False(levels.gameObject.activeSelf);
 		}
 
 		[Fact]

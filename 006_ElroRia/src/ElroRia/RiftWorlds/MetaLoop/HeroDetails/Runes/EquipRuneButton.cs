@@ -54,7 +54,8 @@ namespace ElroRia.RiftWorlds.MetaLoop.HeroDetails.Runes
         public void UpdateEquipedRuneData(RuneVO rune)
         {
             EquipedRune = rune;
-            Id = rune.RuneId;
+            // The slots are selected by rune type, as an empty slot is.
+            Id = rune.Type;
             if (EmptyImage != null)
             {
                 EmptyImage.SetActive(false);
