@@ -149,6 +149,7 @@ namespace RiftWorlds.Tests
 				if (context is GoToDialogContext { TransitionContext: PvEResultScreenContext result }) results.Add(result);
 			};
 			SignalRegistry<SceneNames, TransitionContext>.Get<OpenSceneSignal>().AddListener(opened);
+			FillPvEEnergy();
 			var player = ServiceRegistry.Get<PlayerService>().GetCurrentPlayer();
 			int soft = player.CurrencySoft, energy = player.PveEnergyVO.Amount;
 			try
@@ -207,6 +208,14 @@ namespace RiftWorlds.Tests
 			SignalRegistry.Get<PlayerDataReceivedSignal>().RemoveListener(done);
 		}
 
+		/// <summary>
+		/// Other tests start battles too: a test that needs energy starts with full energy.
+		/// </summary>
+		private void FillPvEEnergy()
+		{
+			ReloadPlayer(data => data.Player.PveEnergy.Amount = data.Player.PveEnergy.Limit);
+		}
+
 		[Fact]
 		public void PvEBattleStartedWithTooLittleEnergyEndsAtTheShopPromptAndSendsNothing()
 		{
@@ -250,6 +259,7 @@ namespace RiftWorlds.Tests
 			SignalRegistry<PopupDataVO>.Get<ShowPopupSignal>().AddListener(shown);
 			SignalRegistry.Get<DungeonStateUpdatedSignal>().AddListener(updated);
 			var player = ServiceRegistry.Get<PlayerService>().GetCurrentPlayer();
+			FillPvEEnergy();
 			try
 			{
 				lock (client.Server)
@@ -428,6 +438,7 @@ namespace RiftWorlds.Tests
 			IPvEBattleEntity battle = ServiceRegistry.Get<PvEWorldsService>().GetWorld(Worlds.Forest).GetZone(PvEDifficulties.Easy).Battles[0];
 			BattleTimeService time = ServiceRegistry.Get<BattleTimeService>();
 			CameraModel camera = ModelRegistry.Get<CameraModel>();
+			FillPvEEnergy();
 			try
 			{
 				SignalRegistry<CameraMode>.Get<ToggleCameraSignal>().Dispatch(CameraMode.Strategic);
