@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text.Json.Nodes;
 using Com.Elroria.Riftworlds.Data.Rewards;
 using Com.Elroria.Riftworlds.Protobuf;
 using Com.Elroria.Riftworlds.Protobuf.Basic;
@@ -390,7 +391,7 @@ namespace RiftWorlds.Server
 		}
 
 		/// <summary>
-		/// A completed quest becomes collected. Without quest balancing the reward is empty.
+		/// A completed quest becomes collected and pays the currencies of its configured reward.
 		/// </summary>
 		private IProtoBuf CollectQuestReward(Session session, byte[] payload)
 		{
@@ -409,10 +410,19 @@ namespace RiftWorlds.Server
 				return new CollectQuestRewardResponse { Error = Error(quest.State == QuestStates.Collected ? ErrorCodes.QuestAlreadyCollected : ErrorCodes.QuestNotCompleted) };
 			}
 			quest.State = QuestStates.Collected;
+			int rewardId = (int)BalancingRow("Quest/QuestConfiguration", "Quests", config => (int)config["Id"] == quest.QuestId)["RewardId"];
+			JsonArray rows = BalancingRow("Reward/RewardConfiguration", "Rewards", config => (int)config["Id"] == rewardId)["PossibleRewards"].AsArray();
+			RewardProto reward = new RewardProto
+			{
+				SoftCurrency = rows.Where(row => (string)row["RewardType"] == "SoftCurrency").Sum(row => (int)row["Min"]),
+				HardCurrency = rows.Where(row => (string)row["RewardType"] == "HardCurrency").Sum(row => (int)row["Min"])
+			};
+			PlayerProto player = PlayerDelta(session.Account.Data.Player);
+			Grant(session.Account.Data.Player, reward, player);
 			return new CollectQuestRewardResponse
 			{
-				Reward = new RewardProto(),
-				Deltas = new DeltaUpdateProto { Quests = new QuestsDeltaProto { QuestsModified = new List<QuestProto> { quest } } }
+				Reward = reward,
+				Deltas = new DeltaUpdateProto { Players = new List<PlayerProto> { player }, Quests = new QuestsDeltaProto { QuestsModified = new List<QuestProto> { quest } } }
 			};
 		}
 

@@ -99,6 +99,8 @@ namespace RiftWorlds.Tests
 			System.Action<SceneStates, TransitionContext> opened = (window, context) => windows.Add(window);
 			SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().AddListener(opened);
 			var sidebar = (SidebarController)BlankPrefab.Create("Sidebar", typeof(SidebarController), null);
+			var player = ServiceRegistry.Get<PlayerService>().GetCurrentPlayer();
+			int soft = player.CurrencySoft;
 			try
 			{
 				((IRegistryEntity)sidebar).Register();
@@ -119,6 +121,8 @@ namespace RiftWorlds.Tests
 				ClientFixture.RunUntil(() => GameWindowManager.Instance.GetCurrentSceneState() == SceneStates.RewardPopup);
 				var rewardPopup = Object.FindObjectOfType<BaseRewardDialog>();
 				Assert.Equal("quests_label_rewards", rewardPopup.GetUIComponent<BaseLabel>("UICanvas/Background/Title").Text);
+				// The quest's configured reward is paid.
+				Assert.Equal(soft + 300, player.CurrencySoft);
 
 				Press(rewardPopup, "UICanvas/Background/CloseButton");
 				Assert.Same(questLog, Top<QuestLogDialog>(SceneStates.QuestLog));
