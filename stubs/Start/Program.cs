@@ -1,8 +1,10 @@
 // The start example, standing in for the engine's start of the game (not the engine): it registers the
-// payment module's stand-in, puts the client's start-up behaviour on an object of the engine stand-in and
-// runs frames, about 30 a second, until stopped.
+// payment module's stand-in, loads the Facebook SDK's stand-in with the game's assemblies, puts the
+// client's start-up behaviour on an object of the engine stand-in and runs frames, about 30 a second,
+// until stopped.
 using System;
 using System.Diagnostics;
+using System.Reflection;
 using System.Threading;
 using Core;
 using Core.Payment;
@@ -21,6 +23,7 @@ namespace Start
             Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stopped = true; };
 
             Modularity.RegisterService<IPaymentService>(new PaymentService());
+            Assembly.Load("FacebookStandIn");
             new GameObject("Game").AddComponent<GameStartup>();
 
             Stopwatch clock = Stopwatch.StartNew();

@@ -49,6 +49,7 @@ namespace RiftWorlds.Tests
 			Environment.SetEnvironmentVariable("RIFTWORLDS_CONTENT_ADDRESS", http);
 
 			Core.Modularity.RegisterService<Core.Payment.IPaymentService>(new Core.Payment.PaymentService());
+			System.Reflection.Assembly.Load("FacebookStandIn");
 			new GameObject("Game").AddComponent<GameStartup>();
 			RunUntil(() => ModelRegistry.Get<ApplicationStateModel>().ApplicationState == ApplicationStates.Meta);
 		}
