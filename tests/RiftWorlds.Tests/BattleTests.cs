@@ -82,11 +82,6 @@ namespace RiftWorlds.Tests
 			this.client = client;
 		}
 
-		private PlayerData ServerPlayer
-		{
-			get { return client.Server.FindByEmail(ModelRegistry.Get<AccountModel>().AccountVO.Email).Data; }
-		}
-
 		private static BattleModel Battle
 		{
 			get { return ModelRegistry.Get<BattleModel>(); }
@@ -198,14 +193,9 @@ namespace RiftWorlds.Tests
 		{
 			lock (client.Server)
 			{
-				change(ServerPlayer);
+				change(client.ServerPlayer);
 			}
-			bool received = false;
-			Action done = () => received = true;
-			SignalRegistry.Get<PlayerDataReceivedSignal>().AddListener(done);
-			SignalRegistry.Get<PlayerDataRequestSignal>().Dispatch();
-			ClientFixture.RunUntil(() => received);
-			SignalRegistry.Get<PlayerDataReceivedSignal>().RemoveListener(done);
+			ClientFixture.ReloadPlayer();
 		}
 
 		/// <summary>
@@ -264,7 +254,7 @@ namespace RiftWorlds.Tests
 			{
 				lock (client.Server)
 				{
-					ServerPlayer.DungeonExpires = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 1;
+					client.ServerPlayer.DungeonExpires = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 1;
 				}
 				SignalRegistry<IPvEBattleEntity>.Get<SetPvEBattleSignal>().Dispatch(battle);
 				SignalRegistry<int>.Get<StartPvEBattleSignal>().Dispatch(1);

@@ -5,11 +5,18 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using Com.Elroria.Riftworlds.Protobuf;
 using Core.Net;
+using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.General;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application.Enum;
+using ElroRia.RiftWorlds.RiftWorldsClient.Account.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Application.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Console.Signals.Server;
+using ElroRia.RiftWorlds.RiftWorldsClient.NetworkReliability.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.NetworkReliability.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.Player.Signals;
 using RiftWorlds.Server;
 using UnityEngine;
 using Xunit;
@@ -64,6 +71,48 @@ namespace RiftWorlds.Tests
 				EngineLoop.Frame(1f / 30f);
 				Thread.Sleep(5);
 			}
+		}
+
+		/// <summary>The logged-in player as the stand-in server keeps it.</summary>
+		public PlayerData ServerPlayer
+		{
+			get { return Server.FindByEmail(ModelRegistry.Get<AccountModel>().AccountVO.Email).Data; }
+		}
+
+		/// <summary>
+		/// Sends the cheat as the console does and runs frames until it is answered; the error the
+		/// server refused it with, if any.
+		/// </summary>
+		public static string Cheat(CheatCommands cheat, string parameters)
+		{
+			bool answered = false;
+			string error = null;
+			Action answer = () => answered = true;
+			Action<int, NetworkErrorContext> failed = (request, context) => { if (request == (int)GameCommands.SendCheat) error = context.Message; };
+			SignalRegistry.Get<CheatResponseSignal>().AddListener(answer);
+			SignalRegistry<int, NetworkErrorContext>.Get<NetworkRequestFailedSignal>().AddListener(failed);
+			try
+			{
+				SignalRegistry<CheatCommands, string>.Get<CheatRequestSignal>().Dispatch(cheat, parameters);
+				RunUntil(() => answered || error != null);
+				return error;
+			}
+			finally
+			{
+				SignalRegistry.Get<CheatResponseSignal>().RemoveListener(answer);
+				SignalRegistry<int, NetworkErrorContext>.Get<NetworkRequestFailedSignal>().RemoveListener(failed);
+			}
+		}
+
+		/// <summary>Asks for the player data again and runs frames until it is received.</summary>
+		public static void ReloadPlayer()
+		{
+			bool received = false;
+			Action done = () => received = true;
+			SignalRegistry.Get<PlayerDataReceivedSignal>().AddListener(done);
+			SignalRegistry.Get<PlayerDataRequestSignal>().Dispatch();
+			RunUntil(() => received);
+			SignalRegistry.Get<PlayerDataReceivedSignal>().RemoveListener(done);
 		}
 
 		/// <summary>

@@ -65,8 +65,6 @@ namespace RiftWorlds.Tests
 			this.client = client;
 		}
 
-		private PlayerData ServerData => client.Server.FindByEmail(ModelRegistry.Get<AccountModel>().AccountVO.Email).Data;
-
 		private static PlayerVO Player => ServiceRegistry.Get<PlayerService>().GetCurrentPlayer();
 
 		private static HeroVO Hero(long id) => ServiceRegistry.Get<HeroService>().GetCurrentPlayerHero(id);
@@ -144,7 +142,7 @@ namespace RiftWorlds.Tests
 		[Fact]
 		public void NameSetThroughItsFlowReachesClientAndServerWithTheLevelItsXpReachedShownInItsPopupAndATakenNameEndsInTheErrorSignal()
 		{
-			PlayerData data = ServerData;
+			PlayerData data = client.ServerPlayer;
 			string name = Player.Name;
 			if (client.Server.FindByName("Taken") == null)
 			{
@@ -196,7 +194,7 @@ namespace RiftWorlds.Tests
 		[Fact]
 		public void PvEEnergyBelowItsLimitRegeneratesOnTheSystemUpdates()
 		{
-			PlayerData data = ServerData;
+			PlayerData data = client.ServerPlayer;
 			PlayEnergyProto full = data.Player.PveEnergy;
 			int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 			data.Player.PveEnergy = new PlayEnergyProto { Type = EnergyTypes.PvEEnergy, Amount = 20, Limit = 30, TimestampNextRegen = now - 100 };
@@ -217,7 +215,7 @@ namespace RiftWorlds.Tests
 		[Fact]
 		public void FavouriteSentAsTheHeroDetailsSendItIsSetOnBothSidesAndStatsAddRunesAndTheirSetBonus()
 		{
-			HeroProto serverHero = ServerData.Heroes.Single(h => h.HeroId == 3);
+			HeroProto serverHero = client.ServerPlayer.Heroes.Single(h => h.HeroId == 3);
 			var setFavourite = SignalRegistry<long, bool>.Get<HeroSetFavoriteRequestSignal>();
 			WithPopups(() =>
 			{
@@ -247,7 +245,7 @@ namespace RiftWorlds.Tests
 		[Fact]
 		public void PowerUpAndEvolutionTakeTheForecastLevelAndCostAndUseUpTheFoodHeroes()
 		{
-			PlayerData data = ServerData;
+			PlayerData data = client.ServerPlayer;
 			long playerId = Player.Id;
 			// Two food heroes of 1 star in no team: an ice healer and a forest knight.
 			data.Heroes.Add(new HeroProto { HeroId = 6, PlayerId = playerId, ConfigId = 3, Level = 1, StarValue = 1, Xp = 0, Favorite = false });
@@ -311,7 +309,7 @@ namespace RiftWorlds.Tests
 		[Fact]
 		public void TeamChangesAreCommittedAsOneSetupAndATeamWithTwoHeroesOfOneKindIsRefused()
 		{
-			TeamProto serverTeam = ServerData.Teams.Single(t => t.TeamId == 2);
+			TeamProto serverTeam = client.ServerPlayer.Teams.Single(t => t.TeamId == 2);
 			TeamPendingChangesService pending = ServiceRegistry.Get<TeamPendingChangesService>();
 			var assign = SignalRegistry<int, long>.Get<AssignHeroToTeamSignal>();
 			var remove = SignalRegistry<int, long>.Get<RemoveHeroFromTeamSignal>();
@@ -349,7 +347,7 @@ namespace RiftWorlds.Tests
 		[Fact]
 		public void RuneIsEquippedPoweredUpUnequippedAndSoldAtTheCostsTheClientShowsAndAnOccupiedSlotIsRefused()
 		{
-			PlayerData data = ServerData;
+			PlayerData data = client.ServerPlayer;
 			RuneProto seedRune = client.Server.Seed.Player.Runes.Single(r => r.RuneId == 2);
 			RuneService runes = ServiceRegistry.Get<RuneService>();
 			RunesConfigurationService costs = ServiceRegistry.Get<RunesConfigurationService>();

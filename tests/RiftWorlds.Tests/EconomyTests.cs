@@ -78,28 +78,12 @@ namespace RiftWorlds.Tests
 			this.client = client;
 		}
 
-		/// <summary>The logged-in player as the stand-in server keeps it.</summary>
-		private PlayerData Server
-		{
-			get { return client.Server.FindByEmail(ModelRegistry.Get<AccountModel>().AccountVO.Email).Data; }
-		}
-
 		private static PlayerVO Player
 		{
 			get { return ServiceRegistry.Get<PlayerService>().GetCurrentPlayer(); }
 		}
 
 		/// <summary>Sends the project's own cheat request and runs frames until it is answered.</summary>
-		private static void Cheat(CheatCommands cheat, string parameters)
-		{
-			bool answered = false;
-			Action onAnswer = () => answered = true;
-			SignalRegistry.Get<CheatResponseSignal>().AddListener(onAnswer);
-			SignalRegistry<CheatCommands, string>.Get<CheatRequestSignal>().Dispatch(cheat, parameters);
-			ClientFixture.RunUntil(() => answered);
-			SignalRegistry.Get<CheatResponseSignal>().RemoveListener(onAnswer);
-		}
-
 		/// <summary>The popups opened from now on, as the window manager receives them.</summary>
 		private static List<KeyValuePair<PopupNames, TransitionContext>> OpenedPopups()
 		{
@@ -148,7 +132,7 @@ namespace RiftWorlds.Tests
 			SignalRegistry<RewardVO>.Get<ChestCollectedSignal>().AddListener(rewards.Add);
 			int softCurrency = Player.CurrencySoft;
 
-			Cheat(CheatCommands.SetChestTimer, "5 0");
+			ClientFixture.Cheat(CheatCommands.SetChestTimer, "5 0");
 			Assert.Equal(ChestStates.Unlocked, chests.ChestInventory.GetItems().Single(chest => chest.Id == 5).State);
 			SignalRegistry<int>.Get<CollectChestSignal>().Dispatch(5);
 			SignalRegistry.Get<CollectFreeChestSignal>().Dispatch();
@@ -173,9 +157,9 @@ namespace RiftWorlds.Tests
 			long seedHeroes = client.Server.Seed.Player.Heroes.Max(hero => hero.HeroId);
 			lock (client.Server)
 			{
-				redeemed = Server.Heroes.Where(hero => hero.HeroId > seedHeroes).ToList();
-				Server.Heroes.RemoveAll(redeemed.Contains);
-				Server.Player.HeroIds.RemoveAll(id => id > seedHeroes);
+				redeemed = client.ServerPlayer.Heroes.Where(hero => hero.HeroId > seedHeroes).ToList();
+				client.ServerPlayer.Heroes.RemoveAll(redeemed.Contains);
+				client.ServerPlayer.Player.HeroIds.RemoveAll(id => id > seedHeroes);
 			}
 			var delta = new DeltaUpdateProto
 			{
@@ -300,7 +284,7 @@ namespace RiftWorlds.Tests
 			Assert.Single(errors);
 
 			int hardCurrency = Player.CurrencyHard;
-			Cheat(CheatCommands.Payment, "100");
+			ClientFixture.Cheat(CheatCommands.Payment, "100");
 			Assert.Equal(hardCurrency + 100, Player.CurrencyHard);
 		}
 
@@ -317,7 +301,7 @@ namespace RiftWorlds.Tests
 			SignalRegistry.Get<GetRewardInboxDataSignal>().Dispatch();
 			ClientFixture.RunUntil(() => updated);
 
-			Cheat(CheatCommands.AddRewardToInbox, "SoftCurrency 100");
+			ClientFixture.Cheat(CheatCommands.AddRewardToInbox, "SoftCurrency 100");
 			int entry = inbox.GetInboxEntries(RewardTypes.SoftCurrency).Max(e => e.Id);
 			int softCurrency = Player.CurrencySoft;
 			SignalRegistry<int>.Get<CollectInboxRewardSignal>().Dispatch(entry);
@@ -325,7 +309,7 @@ namespace RiftWorlds.Tests
 			Assert.Equal(100, collected[0].SoftCurrency);
 			Assert.Equal(softCurrency + 100, Player.CurrencySoft);
 
-			Cheat(CheatCommands.AddRewardToInbox, "HardCurrency 5");
+			ClientFixture.Cheat(CheatCommands.AddRewardToInbox, "HardCurrency 5");
 			int hardEntries = inbox.GetInboxEntryCount(RewardTypes.HardCurrency);
 			int hardCurrency = Player.CurrencyHard;
 			SignalRegistry<RewardTypes>.Get<CollectAllInboxRewardsOfTypeSignal>().Dispatch(RewardTypes.HardCurrency);
@@ -334,9 +318,9 @@ namespace RiftWorlds.Tests
 			Assert.Equal(0, inbox.GetInboxEntryCount(RewardTypes.HardCurrency));
 			Assert.Equal(hardCurrency + collected[1].HardCurrency, Player.CurrencyHard);
 
-			Cheat(CheatCommands.AddRewardToInbox, "SoftCurrency 50");
+			ClientFixture.Cheat(CheatCommands.AddRewardToInbox, "SoftCurrency 50");
 			entry = inbox.GetInboxEntries(RewardTypes.SoftCurrency).Max(e => e.Id);
-			Cheat(CheatCommands.SetInboxTimer, entry + " -1");
+			ClientFixture.Cheat(CheatCommands.SetInboxTimer, entry + " -1");
 			Assert.DoesNotContain(inbox.GetInboxEntries(RewardTypes.SoftCurrency), e => e.Id == entry);
 
 			SignalRegistry<int>.Get<CollectInboxRewardSignal>().Dispatch(entry);
@@ -358,7 +342,7 @@ namespace RiftWorlds.Tests
 			Assert.Equal(QuestStates.Started, quests.GetQuestsOfType(QuestTypes.Weekly).Single(quest => quest.Key == 4).Value.State);
 
 			logUpdated = false;
-			Cheat(CheatCommands.SetQuest, "4 Completed 2");
+			ClientFixture.Cheat(CheatCommands.SetQuest, "4 Completed 2");
 			Assert.True(logUpdated);
 			Assert.Equal(QuestStates.Completed, quests.GetQuestsOfType(QuestTypes.Weekly).Single(quest => quest.Key == 4).Value.State);
 			Assert.Equal(1, quests.NumberOfCompletedWeeklyQuests);
@@ -401,7 +385,7 @@ namespace RiftWorlds.Tests
 			var popups = OpenedPopups();
 			lock (client.Server)
 			{
-				Server.News = new List<int> { 1, 99 };
+				client.ServerPlayer.News = new List<int> { 1, 99 };
 			}
 
 			SignalRegistry.Get<PlayerDataRequestSignal>().Dispatch();
@@ -428,7 +412,7 @@ namespace RiftWorlds.Tests
 			int points = events.GetEvents(GameEventTypes.PointEvent).Single().CurrentProgress;
 
 			updated = false;
-			Cheat(CheatCommands.AddEventPoint, "130");
+			ClientFixture.Cheat(CheatCommands.AddEventPoint, "130");
 			Assert.Equal(new[] { 130 }, gains);
 			Assert.True(updated);
 			Assert.Equal(points + 130, events.GetEvent(GameEventTypes.PointEvent, 1).CurrentProgress);
@@ -445,24 +429,24 @@ namespace RiftWorlds.Tests
 			var popups = OpenedPopups();
 			PrimeDayModel primeDay = ModelRegistry.Get<PrimeDayModel>();
 
-			Cheat(CheatCommands.ResetPrimeday, "1 3600");
+			ClientFixture.Cheat(CheatCommands.ResetPrimeday, "1 3600");
 			Assert.Equal(new[] { PrimeTypes.GlobalPrimeDay }, activated);
 			Assert.Equal(TimestampStates.Active, primeDay.State);
 
-			Cheat(CheatCommands.Payment, "100");
+			ClientFixture.Cheat(CheatCommands.Payment, "100");
 			Assert.Equal(1, primeDay.PrimeDayInfo.ReceivedCount);
 			Assert.Contains(popups, popup => popup.Key == PopupNames.MessageBox);
 			Assert.Contains(ModelRegistry.Get<RewardInboxModel>().GetInboxEntries(RewardTypes.HardCurrency), entry => entry.Sender == "PrimeDay");
 
 			deactivated.Clear();
-			Cheat(CheatCommands.ResetPrimeday, "1 1");
+			ClientFixture.Cheat(CheatCommands.ResetPrimeday, "1 1");
 			ClientFixture.RunUntil(() => deactivated.Count == 2);
 			Assert.Equal(TimestampStates.Expired, primeDay.State);
 
 			lock (client.Server)
 			{
-				Server.PrimeTimeEnd = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 600;
-				Server.PrimeTimeBonus = 20;
+				client.ServerPlayer.PrimeTimeEnd = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 600;
+				client.ServerPlayer.PrimeTimeBonus = 20;
 			}
 			try
 			{
@@ -473,7 +457,7 @@ namespace RiftWorlds.Tests
 			{
 				lock (client.Server)
 				{
-					Server.PrimeTimeEnd = 0;
+					client.ServerPlayer.PrimeTimeEnd = 0;
 				}
 			}
 			Assert.Equal(20, ModelRegistry.Get<PrimeTimeModel>().PrimeTimeInfo.Bonus);

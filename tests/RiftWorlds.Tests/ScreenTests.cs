@@ -83,11 +83,6 @@ namespace RiftWorlds.Tests
 			SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().Dispatch(window, context);
 		}
 
-		private PlayerData ServerPlayer()
-		{
-			return client.Server.FindByEmail(ModelRegistry.Get<AccountModel>().AccountVO.Email).Data;
-		}
-
 		[Fact]
 		public void SidebarAsksForTheShopAndOpensTheQuestLogWhoseCollectShowsTheRewardInAPopupOverIt()
 		{
@@ -133,7 +128,7 @@ namespace RiftWorlds.Tests
 				SignalRegistry<int>.Get<CollectQuestRewardRequestSignal>().RemoveListener(requested.Add);
 				SignalRegistry<SceneStates, TransitionContext>.Get<OpenWindowSignal>().RemoveListener(opened);
 				((IRegistryEntity)sidebar).UnRegister();
-				ServerPlayer().Quests.Find(quest => quest.QuestId == 3).State = QuestStates.Completed;
+				client.ServerPlayer.Quests.Find(quest => quest.QuestId == 3).State = QuestStates.Completed;
 			}
 		}
 
@@ -199,7 +194,7 @@ namespace RiftWorlds.Tests
 		[Fact]
 		public void WorldMapLevelListShowsTheZonesBattlesAndItsPlayButtonStartsTheFurthestReached()
 		{
-			PlayEnergyProto energy = ServerPlayer().Player.PveEnergy;
+			PlayEnergyProto energy = client.ServerPlayer.Player.PveEnergy;
 			int amount = energy.Amount;
 			int sent = client.Sent.Count;
 			try

@@ -115,11 +115,6 @@ namespace RiftWorlds.Tests
 			return logged.Contains("Tracking ClientFunnel event: " + step);
 		}
 
-		private PlayerData ServerData
-		{
-			get { return client.Server.FindByEmail(ModelRegistry.Get<AccountModel>().AccountVO.Email).Data; }
-		}
-
 		private static ApplicationStates State
 		{
 			get { return ModelRegistry.Get<ApplicationStateModel>().ApplicationState; }
@@ -153,41 +148,6 @@ namespace RiftWorlds.Tests
 				SignalRegistry<PopupDataVO>.Get<ShowPopupSignal>().RemoveListener(shown);
 			}
 			return popup;
-		}
-
-		/// <summary>
-		/// Sends a server cheat as the console does and runs frames until its answer; the error the
-		/// server refused it with, if any.
-		/// </summary>
-		private static string Cheat(CheatCommands cheat, string parameters)
-		{
-			bool answered = false;
-			string error = null;
-			Action answer = () => answered = true;
-			Action<int, NetworkErrorContext> failed = (request, context) => { if (request == (int)GameCommands.SendCheat) error = context.Message; };
-			SignalRegistry.Get<CheatResponseSignal>().AddListener(answer);
-			SignalRegistry<int, NetworkErrorContext>.Get<NetworkRequestFailedSignal>().AddListener(failed);
-			try
-			{
-				SignalRegistry<CheatCommands, string>.Get<CheatRequestSignal>().Dispatch(cheat, parameters);
-				ClientFixture.RunUntil(() => answered || error != null);
-				return error;
-			}
-			finally
-			{
-				SignalRegistry.Get<CheatResponseSignal>().RemoveListener(answer);
-				SignalRegistry<int, NetworkErrorContext>.Get<NetworkRequestFailedSignal>().RemoveListener(failed);
-			}
-		}
-
-		private static void ReloadPlayerData()
-		{
-			bool received = false;
-			Action done = () => received = true;
-			SignalRegistry.Get<PlayerDataReceivedSignal>().AddListener(done);
-			SignalRegistry.Get<PlayerDataRequestSignal>().Dispatch();
-			ClientFixture.RunUntil(() => received);
-			SignalRegistry.Get<PlayerDataReceivedSignal>().RemoveListener(done);
 		}
 
 		/// <summary>
@@ -304,18 +264,18 @@ namespace RiftWorlds.Tests
 			{
 				lock (client.Server)
 				{
-					ServerData.Player.Level = 5;
+					client.ServerPlayer.Player.Level = 5;
 				}
-				ReloadPlayerData();
+				ClientFixture.ReloadPlayer();
 				Assert.True(gates.IsContentUnlocked(ContentGateTypes.PvP));
 			}
 			finally
 			{
 				lock (client.Server)
 				{
-					ServerData.Player.Level = 3;
+					client.ServerPlayer.Player.Level = 3;
 				}
-				ReloadPlayerData();
+				ClientFixture.ReloadPlayer();
 			}
 		}
 
@@ -331,7 +291,7 @@ namespace RiftWorlds.Tests
 			var seedHeroes = client.Server.Seed.Player.Heroes;
 			try
 			{
-				Assert.Null(Cheat(CheatCommands.AddHero, "2"));
+				Assert.Null(ClientFixture.Cheat(CheatCommands.AddHero, "2"));
 				Assert.Equal(new[] { before + 1 }, heroBadges);
 				Assert.Equal(seedHeroes.Count + 1, player.HeroIds.Count);
 
@@ -345,7 +305,7 @@ namespace RiftWorlds.Tests
 			finally
 			{
 				SignalRegistry<Tags, int>.Get<TagValueUpdatedSignal>().RemoveListener(updated);
-				Cheat(CheatCommands.RemoveHeroes, string.Join(" ", player.HeroIds.Where(id => id > seedHeroes.Max(hero => hero.HeroId))));
+				ClientFixture.Cheat(CheatCommands.RemoveHeroes, string.Join(" ", player.HeroIds.Where(id => id > seedHeroes.Max(hero => hero.HeroId))));
 			}
 			Assert.Equal(seedHeroes.Count, player.HeroIds.Count);
 		}
@@ -362,10 +322,10 @@ namespace RiftWorlds.Tests
 			SignalRegistry.Get<CancelAllLocalNotificationsSignal>().AddListener(cancelAll);
 			try
 			{
-				Cheat(CheatCommands.SetEnergy, "PvE 10");
+				ClientFixture.Cheat(CheatCommands.SetEnergy, "PvE 10");
 				Assert.Equal(1, energyScheduled);
 				Assert.DoesNotContain(LocalNotificationTypes.PvEEnergyFull, cancelled);
-				Cheat(CheatCommands.SetEnergy, "PvE 30");
+				ClientFixture.Cheat(CheatCommands.SetEnergy, "PvE 30");
 				Assert.Contains(LocalNotificationTypes.PvEEnergyFull, cancelled);
 
 				// No chest is unlocking: its reminder is cancelled.
@@ -386,7 +346,7 @@ namespace RiftWorlds.Tests
 				SignalRegistry.Get<SchedulePvEEnergyLocalNotificationSignal>().RemoveListener(scheduled);
 				SignalRegistry.Get<CancelAllLocalNotificationsSignal>().RemoveListener(cancelAll);
 				ExternalDependenciesRegistry.Get<ILocalKeyValueStorageProvider>().DeleteKey("notificationsSetting");
-				Cheat(CheatCommands.SetEnergy, "PvE 30");
+				ClientFixture.Cheat(CheatCommands.SetEnergy, "PvE 30");
 			}
 		}
 
@@ -401,9 +361,9 @@ namespace RiftWorlds.Tests
 			{
 				lock (client.Server)
 				{
-					ServerData.IsRatingEnabled = true;
+					client.ServerPlayer.IsRatingEnabled = true;
 				}
-				ReloadPlayerData();
+				ClientFixture.ReloadPlayer();
 				// As the quest log reply sets it: the daily quests refresh in half a day.
 				quests.DailyQuestRefreshTimestamp = DateTimeOffset.UtcNow.AddHours(12).ToUnixTimeSeconds();
 
@@ -425,7 +385,7 @@ namespace RiftWorlds.Tests
 				ClientFixture.RunUntil(() => rated);
 				SignalRegistry.Get<GameRatedResponseSignal>().RemoveListener(answered);
 				Assert.False(rating.CanShowRating());
-				Assert.False(ServerData.IsRatingEnabled);
+				Assert.False(client.ServerPlayer.IsRatingEnabled);
 			}
 			finally
 			{
@@ -519,7 +479,7 @@ namespace RiftWorlds.Tests
 				ModelRegistry.Get<InitializationStateModel>().ContentUpdateIsRequired = true;
 				tutorialBundle.Version = 2;
 				SignalRegistry<ContentStage>.Get<SetRequiredContentStageSignal>().Dispatch(ContentStage.EARLY);
-				ClientFixture.RunUntil(() => ServerData.Player.StageInfo == StageInfos.EarlyStage);
+				ClientFixture.RunUntil(() => client.ServerPlayer.Player.StageInfo == StageInfos.EarlyStage);
 
 				SignalRegistry.Get<PrepareAllContentSignal>().Dispatch();
 				// A second start while the download runs is ignored.
@@ -535,7 +495,7 @@ namespace RiftWorlds.Tests
 				SignalRegistry<ContentStage, bool>.Get<TrackClientFunnelDownloadSignal>().RemoveListener(tracked);
 				tutorialBundle.Version = 1;
 				SignalRegistry<ContentStage>.Get<SetRequiredContentStageSignal>().Dispatch(ContentStage.EVERYTHING);
-				ClientFixture.RunUntil(() => ServerData.Player.StageInfo == StageInfos.Everything);
+				ClientFixture.RunUntil(() => client.ServerPlayer.Player.StageInfo == StageInfos.Everything);
 			}
 		}
 
@@ -551,9 +511,9 @@ namespace RiftWorlds.Tests
 				// A new player: not finished in the server's data, at the first step on the device.
 				lock (client.Server)
 				{
-					ServerData.Player.TutorialFinished = false;
+					client.ServerPlayer.Player.TutorialFinished = false;
 				}
-				ReloadPlayerData();
+				ClientFixture.ReloadPlayer();
 				SignalRegistry<TutorialGroups, int>.Get<SetTutorialStepSignal>().Dispatch(TutorialGroups.InitialTutorial, 0);
 				Assert.False(tutorial.IsTutorialFinished(TutorialGroups.InitialTutorial));
 				Assert.Equal(0, storage.GetInt("tutorial_InitialTutorial_step", -1));
@@ -572,28 +532,28 @@ namespace RiftWorlds.Tests
 				StartBattle();
 				ClientFixture.RunUntil(() => step() == 2);
 				LeaveBattle();
-				ClientFixture.RunUntil(() => ServerData.Player.TutorialFinished && tutorial.IsTutorialFinished(TutorialGroups.InitialTutorial));
+				ClientFixture.RunUntil(() => client.ServerPlayer.Player.TutorialFinished && tutorial.IsTutorialFinished(TutorialGroups.InitialTutorial));
 				Assert.Equal(3, storage.GetInt("tutorial_InitialTutorial_step"));
 				ClientFixture.RunUntil(() => ServiceRegistry.Get<PlayerService>().GetCurrentPlayer().TutorialFinished);
 
 				// The cheat finishes it on both sides and keeps all content required.
 				lock (client.Server)
 				{
-					ServerData.Player.TutorialFinished = false;
+					client.ServerPlayer.Player.TutorialFinished = false;
 				}
 				SignalRegistry<TutorialGroups, int>.Get<SetTutorialStepSignal>().Dispatch(TutorialGroups.InitialTutorial, 1);
 				SignalRegistry<TutorialGroups>.Get<FinishTutorialCheatSignal>().Dispatch(TutorialGroups.InitialTutorial);
 				Assert.True(tutorial.IsTutorialFinished(TutorialGroups.InitialTutorial));
-				ClientFixture.RunUntil(() => ServerData.Player.TutorialFinished);
-				Assert.Equal(StageInfos.Everything, ServerData.Player.StageInfo);
+				ClientFixture.RunUntil(() => client.ServerPlayer.Player.TutorialFinished);
+				Assert.Equal(StageInfos.Everything, client.ServerPlayer.Player.StageInfo);
 			}
 			finally
 			{
 				lock (client.Server)
 				{
-					ServerData.Player.TutorialFinished = true;
+					client.ServerPlayer.Player.TutorialFinished = true;
 				}
-				ReloadPlayerData();
+				ClientFixture.ReloadPlayer();
 			}
 		}
 
@@ -605,16 +565,16 @@ namespace RiftWorlds.Tests
 			int hard = player.CurrencyHard;
 			try
 			{
-				Cheat(CheatCommands.AddCurrency, "Hard 100");
+				ClientFixture.Cheat(CheatCommands.AddCurrency, "Hard 100");
 				Assert.Equal(hard + 100, player.CurrencyHard);
-				Assert.Equal(hard + 100, ServerData.Player.CurrencyHard);
-				Cheat(CheatCommands.SetEnergy, "PvP 2");
+				Assert.Equal(hard + 100, client.ServerPlayer.Player.CurrencyHard);
+				ClientFixture.Cheat(CheatCommands.SetEnergy, "PvP 2");
 				Assert.Equal(2, player.PvpEnergyVO.Amount);
-				Cheat(CheatCommands.SetHeroLevel, "3 4");
+				ClientFixture.Cheat(CheatCommands.SetHeroLevel, "3 4");
 				Assert.Equal(4, hero.GetPlayerHeroes(player.Id)[3].Level);
 
-				Assert.Equal("InvalidParameters", Cheat(CheatCommands.AddCurrency, "Gold 5"));
-				Assert.Equal("NoHero", Cheat(CheatCommands.SetHeroLevel, "99 4"));
+				Assert.Equal("InvalidParameters", ClientFixture.Cheat(CheatCommands.AddCurrency, "Gold 5"));
+				Assert.Equal("NoHero", ClientFixture.Cheat(CheatCommands.SetHeroLevel, "99 4"));
 
 				// The client's own cheats: an application state, and network state changes ignored.
 				SignalRegistry<ApplicationStates>.Get<UpdateApplicationStateCheatSignal>().Dispatch(ApplicationStates.Test);
@@ -626,9 +586,9 @@ namespace RiftWorlds.Tests
 			{
 				ModelRegistry.Get<NetworkConnectionStateCommandMappingModel>().IgnoreNetworkConnectionStateUpdates = false;
 				SignalRegistry<ApplicationStates>.Get<UpdateApplicationStateCheatSignal>().Dispatch(ApplicationStates.Meta);
-				Cheat(CheatCommands.SetCurrency, "Hard " + hard);
-				Cheat(CheatCommands.SetEnergy, "PvP 5");
-				Cheat(CheatCommands.SetHeroLevel, "3 1");
+				ClientFixture.Cheat(CheatCommands.SetCurrency, "Hard " + hard);
+				ClientFixture.Cheat(CheatCommands.SetEnergy, "PvP 5");
+				ClientFixture.Cheat(CheatCommands.SetHeroLevel, "3 1");
 			}
 		}
 
