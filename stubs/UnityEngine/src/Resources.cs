@@ -3,6 +3,7 @@
 // hierarchy: { "Active": false (a root that awakes once instantiated and activated), "Components": [ assembly-qualified
 // type names ], "Children": [ { "Name": ..., "LocalPosition": ... } ] }.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
@@ -33,12 +34,16 @@ namespace UnityEngine
             }
         }
 
+        private static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+
         /// <summary>
-        /// The asset at the path, or null when there is none.
+        /// The asset at the path, or null when there is none. Like the engine, an asset is read once
+        /// and the same object handed out again; a prefab comes as a new object each time.
         /// </summary>
         public static T Load<T>(string path) where T : Object
         {
             string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json");
+            Object asset;
             if (!File.Exists(file))
             {
                 return null;
@@ -47,10 +52,17 @@ namespace UnityEngine
             {
                 return (T)(Object)Prefab(path, JObject.Parse(File.ReadAllText(file)), null);
             }
-            T asset = (T)Activator.CreateInstance(typeof(T));
-            asset.name = path;
-            JsonConvert.PopulateObject(File.ReadAllText(file), asset, settings);
-            return asset;
+            lock (loaded)
+            {
+                if (!loaded.TryGetValue(path, out asset))
+                {
+                    asset = (T)Activator.CreateInstance(typeof(T));
+                    asset.name = path;
+                    JsonConvert.PopulateObject(File.ReadAllText(file), asset, settings);
+                    loaded[path] = asset;
+                }
+            }
+            return (T)asset;
         }
 
         /// <summary>
