@@ -23,8 +23,8 @@ namespace RiftWorlds.Server
 		#region Cheats
 
 		/// <summary>
-		/// The parameters are separated by spaces or commas; a cheat that cannot read them, or an
-		/// unknown cheat, is refused.
+		/// The parameters of the cheats below are separated by spaces or commas, those of the system
+		/// cheats by spaces; a cheat that cannot read them, or an unknown cheat, is refused.
 		/// </summary>
 		private IProtoBuf SendCheat(Session session, byte[] payload)
 		{

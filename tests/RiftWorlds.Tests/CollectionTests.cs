@@ -128,11 +128,6 @@ namespace RiftWorlds.Tests
 			box.OnResultAction(new MessageBoxResultContext(MessageBoxResultActionTypes.Ok, input));
 		}
 
-		private static void LoadPlayer()
-		{
-			Await(GameCommands.GetPlayerData, SignalRegistry.Get<PlayerDataRequestSignal>().Dispatch);
-		}
-
 		private void SetName(string name, Signal nameSet)
 		{
 			ServiceRegistry.Get<PlayerService>().StartSetPlayerNameFlow(nameSet, false);
@@ -200,7 +195,7 @@ namespace RiftWorlds.Tests
 			data.Player.PveEnergy = new PlayEnergyProto { Type = EnergyTypes.PvEEnergy, Amount = 20, Limit = 30, TimestampNextRegen = now - 100 };
 			try
 			{
-				LoadPlayer();
+				ClientFixture.ReloadPlayer();
 				// One point every 900 seconds: the point due 100 seconds ago is added.
 				ClientFixture.RunUntil(() => Player.PveEnergyVO.Amount == 21);
 				Assert.Equal(now + 800, Player.PveEnergyVO.TimestampNextRegen);
@@ -208,7 +203,7 @@ namespace RiftWorlds.Tests
 			finally
 			{
 				data.Player.PveEnergy = full;
-				LoadPlayer();
+				ClientFixture.ReloadPlayer();
 			}
 		}
 

@@ -83,7 +83,6 @@ namespace RiftWorlds.Tests
 			get { return ServiceRegistry.Get<PlayerService>().GetCurrentPlayer(); }
 		}
 
-		/// <summary>Sends the project's own cheat request and runs frames until it is answered.</summary>
 		/// <summary>The popups opened from now on, as the window manager receives them.</summary>
 		private static List<KeyValuePair<PopupNames, TransitionContext>> OpenedPopups()
 		{
@@ -107,21 +106,29 @@ namespace RiftWorlds.Tests
 			var popups = OpenedPopups();
 			int hardCurrency = Player.CurrencyHard;
 
-			SignalRegistry<int>.Get<UnlockChestSignal>().Dispatch(1);
-			ClientFixture.RunUntil(() => chests.IsUnlockingChest);
-			Assert.Equal(1, chests.UnlockingChest.Id);
+			try
+			{
+				SignalRegistry<int>.Get<UnlockChestSignal>().Dispatch(1);
+				ClientFixture.RunUntil(() => chests.IsUnlockingChest);
+				Assert.Equal(1, chests.UnlockingChest.Id);
 
-			SignalRegistry<int>.Get<UnlockChestSignal>().Dispatch(4);
-			var confirmation = (MessageBoxContext)popups.Single(popup => popup.Key == PopupNames.ConfirmationPopup).Value;
-			int price = chests.UnlockingChest.HardCurrencyUnlockPrice;
-			Assert.Equal(20, price);
+				SignalRegistry<int>.Get<UnlockChestSignal>().Dispatch(4);
+				var confirmation = (MessageBoxContext)popups.Single(popup => popup.Key == PopupNames.ConfirmationPopup).Value;
+				int price = chests.UnlockingChest.HardCurrencyUnlockPrice;
+				Assert.Equal(20, price);
 
-			confirmation.OnResultAction(new MessageBoxResultContext(MessageBoxResultActionTypes.Positive));
-			ClientFixture.RunUntil(() => chests.IsUnlockingChest && chests.UnlockingChest.Id == 4);
+				confirmation.OnResultAction(new MessageBoxResultContext(MessageBoxResultActionTypes.Positive));
+				ClientFixture.RunUntil(() => chests.IsUnlockingChest && chests.UnlockingChest.Id == 4);
 
-			Assert.DoesNotContain(chests.GetItems(), chest => chest.Id == 1);
-			Assert.Equal(hardCurrency - price, Player.CurrencyHard);
-			Assert.Contains(popups, popup => popup.Key == PopupNames.Reward);
+				Assert.DoesNotContain(chests.GetItems(), chest => chest.Id == 1);
+				Assert.Equal(hardCurrency - price, Player.CurrencyHard);
+				Assert.Contains(popups, popup => popup.Key == PopupNames.Reward);
+			}
+			finally
+			{
+				// No chest stays unlocking for the other tests.
+				ClientFixture.Cheat(CheatCommands.SetChestTimer, "4 0");
+			}
 		}
 
 		[Fact]

@@ -154,7 +154,12 @@ namespace RiftWorlds.Tests
 				Assert.Equal(hero.Level + "/" + maxLevel, details.GetUIComponent<HeroStatsController>("UICanvas/HeroDetailsTabSelection/TabPanel1/StatsGroup").LevelLabel.Text);
 				var overview = details.GetUIComponent<HeroOverviewController>("UICanvas/OverviewPanel");
 				int manaCost = ServiceRegistry.Get<HeroConfigurationService>().GetHeroConfiguration(hero.ConfigId).Balancing.BaseManaValue;
-				Assert.Equal(new object[] { "hero_name_" + hero.ConfigId, manaCost.ToString(), hero.StarValue }, new object[] { overview.NameLabel.Text, overview.ManacostLabel.Text, overview.StarCount });
+				Assert.Equal(new[] { "hero_name_" + hero.ConfigId, manaCost.ToString() }, new[] { overview.NameLabel.Text, overview.ManacostLabel.Text });
+				// With the prefab's five star images in place, the details opened again show the hero's stars.
+				overview.Stars = Enumerable.Range(0, 5).Select(star => new GameObject("Star" + star)).ToArray();
+				SignalRegistry.Get<CloseWindowSignal>().Dispatch();
+				SignalRegistry<DialogNames, TransitionContext>.Get<OpenDialogSignal>().Dispatch(DialogNames.HeroDetails, new HeroContext(5));
+				Assert.Equal(hero.StarValue, overview.Stars.Count(star => star.activeSelf));
 
 				Press(details, "UICanvas/BottomBar/FavoriteButton");
 				Assert.Equal(new[] { true }, favorites);

@@ -151,14 +151,13 @@ namespace RiftWorlds.Tests
 		}
 
 		/// <summary>
-		/// Starts battle 1 with team 1 the way the battle selection does, and runs frames until the
-		/// fight; without PvE balancing the battle is built as the balancing would give it.
+		/// Starts battle 1 with team 1 and full energy the way the battle selection does, and runs
+		/// frames until the fight.
 		/// </summary>
 		private static void StartBattle()
 		{
-			var battles = ServiceRegistry.Get<BattleEntityService>();
-			var wave = new WaveConfigurationVO { Id = 1, LayoutId = 1, Enemies = new[] { new BattleEntityConfigurationVO { ConfigurationId = 1, Level = 1, Stars = 1 } } };
-			IBattleEntity battle = battles.IsBattleIdValid(1) ? battles.GetBattle(1) : new BattleEntity(new BattleConfigurationVO { Id = 1, Name = "forest_1", Waves = new[] { wave } });
+			ClientFixture.Cheat(CheatCommands.SetEnergy, "PvE 30");
+			IBattleEntity battle = ServiceRegistry.Get<BattleEntityService>().GetBattle(1);
 			SignalRegistry<IPvEBattleEntity>.Get<SetPvEBattleSignal>().Dispatch(new SinglePvEBattleEntity(battle));
 			SignalRegistry<int>.Get<StartPvEBattleSignal>().Dispatch(1);
 			ClientFixture.RunUntil(() => State == ApplicationStates.Fight);

@@ -25,7 +25,7 @@ namespace ElroRia.RiftWorlds.General
         private void Awake()
         {
             new CoreContext(true, GameConfig.Create());
-            // The localization hands the languages the game ships to the settings.
+            // Hands the languages the game ships (the localization's) to the settings.
             ServiceRegistry.Get<SettingsService>().SetAvailableLanguages(ResourceManager.Get<LanguagesSO>(LanguagesPath).Languages);
             gameObject.AddComponent<TutorialController>();
         }

@@ -15,8 +15,6 @@ namespace ElroRia.RiftWorlds.HomerunPlot.UI
 
         public HeroTypes Role { get; private set; }
 
-        public int StarCount { get; private set; }
-
         public void SetHeroName(string heroName)
         {
             NameLabel.SetLabel(heroName);
@@ -32,7 +30,6 @@ namespace ElroRia.RiftWorlds.HomerunPlot.UI
         /// </summary>
         public void SetStars(int stars)
         {
-            StarCount = stars;
             for (int i = 0; i < Stars.Length; i++)
             {
                 Stars[i].SetActive(i < stars);

@@ -1,20 +1,18 @@
 using ElroRia.RiftWorlds.Assets.Scripts.Config;
+using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources;
+using ElroRia.RiftWorlds.Communication.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.Balancing.VOs;
 
 namespace ElroRia.RiftWorlds.Assets.Scripts.Balancing
 {
-    public class UnityRewardConfigurationProvider : UnityConfigurationProvider<RewardConfigurationsSO>, IRewardConfigurationProvider
+  public class UnityRewardConfigurationProvider : ExternalService, IRewardConfigurationProvider
+  {
+    public const string RewardConfigurationPath = "Configuration/Reward/RewardConfiguration";
+
+    public RewardConfigurationVO[] LoadRewardConfigurations()
     {
-        public const string RewardConfigurationPath = "Configuration/Reward/RewardConfiguration";
-
-        public UnityRewardConfigurationProvider() : base(RewardConfigurationPath)
-        {
-        }
-
-        public RewardConfigurationVO[] LoadRewardConfigurations()
-        {
-            return Asset.Rewards;
-        }
+      return ResourceManager.Get<RewardConfigurationsSO>(RewardConfigurationPath).Rewards;
     }
+  }
 }

@@ -1,20 +1,18 @@
 using ElroRia.RiftWorlds.Assets.Scripts.Config;
+using ElroRia.RiftWorlds.Assets.Scripts.Helpers.Resources;
+using ElroRia.RiftWorlds.Communication.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Balancing.Services.External.api;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Balancing.VOs;
 
 namespace ElroRia.RiftWorlds.Assets.Scripts.Balancing
 {
-    public class UnityShopConfigurationProvider : UnityConfigurationProvider<ShopConfigurationsSO>, IShopConfigurationProvider
+  public class UnityShopConfigurationProvider : ExternalService, IShopConfigurationProvider
+  {
+    public const string ShopConfigurationPath = "Configuration/Shop/ShopConfiguration";
+
+    public ShopPackageConfigurationVO[] LoadShopPackages()
     {
-        public const string ShopConfigurationPath = "Configuration/Shop/ShopConfiguration";
-
-        public UnityShopConfigurationProvider() : base(ShopConfigurationPath)
-        {
-        }
-
-        public ShopPackageConfigurationVO[] LoadShopPackages()
-        {
-            return Asset.Packages;
-        }
+      return ResourceManager.Get<ShopConfigurationsSO>(ShopConfigurationPath).Packages;
     }
+  }
 }
