@@ -1,9 +1,10 @@
 // Stand-in for the game server's battles (not the real one): PvE and daily dungeon battle start and
-// finish, PvP matchmaking, finish, leaderboards and records, answered from the request, the seed's
-// zones, battles and opponents and the player's state.
+// finish, PvP matchmaking, finish, leaderboards and records, answered from the request, the zones and
+// battles of the client's balancing assets, the seed's opponents and the player's state.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json.Nodes;
 using Com.Elroria.Riftworlds.Protobuf;
 using Com.Elroria.Riftworlds.Protobuf.Battle;
 using Com.Elroria.Riftworlds.Protobuf.Data.Currencies;
@@ -18,10 +19,9 @@ namespace RiftWorlds.Server
 	{
 		/// <summary>The client reports 300 points for a won PvE battle and 10 for a lost one.</summary>
 		private const int PvEWinPoints = 300;
-		/// <summary>Seconds per regenerated energy point, as in the client's energy configuration.</summary>
-		private const int EnergyRegenerationSeconds = 900;
 		/// <summary>Score per league, as in the client's league configuration.</summary>
 		private const int LeagueScore = 100;
+		private const string BattleConfiguration = "Battle/BattleConfiguration";
 
 		private long nextBattleId = 1;
 
@@ -39,17 +39,17 @@ namespace RiftWorlds.Server
 			}
 			StartPvEBattleRequest request = StartPvEBattleRequest.Deserialize(payload);
 			PlayerData data = session.Account.Data;
-			PvEZoneData zone;
-			PvEBattleData battle = FindPvEBattle(request.PveBattleId, out zone);
-			if (battle == null)
+			int battleId = request.PveBattleId;
+			JsonNode zone = PvEZone(battleId);
+			if (zone == null)
 			{
 				return new StartPvEBattleResponse { Error = Error(ErrorCodes.InvalidBattle) };
 			}
-			if (zone.Id == data.Dungeon.Id && data.DungeonExpires <= Now())
+			if ((int)zone["Id"] == data.Dungeon.Id && data.DungeonExpires <= Now())
 			{
 				return new StartPvEBattleResponse { Error = Error(ErrorCodes.InvalidDailyDungeon) };
 			}
-			PvEBattleProto progress = FindProgress(data, zone.Id)?.Battles.FirstOrDefault(b => b.Id == battle.Id);
+			PvEBattleProto progress = FindProgress(data, (int)zone["Id"])?.Battles.FirstOrDefault(b => b.Id == battleId);
 			if (progress == null || progress.Progress == PvEBattleProgress.Locked)
 			{
 				return new StartPvEBattleResponse { Error = Error(ErrorCodes.BattleIsLocked) };
@@ -58,14 +58,14 @@ namespace RiftWorlds.Server
 			{
 				return new StartPvEBattleResponse { Error = Error(ErrorCodes.InvalidTeam) };
 			}
-			if (!Spend(data.Player.PveEnergy, battle.Energy))
+			if (!Spend(data.Player.PveEnergy, (int)BalancingRow(BattleConfiguration, "Battles", battleId)["Energy"]))
 			{
 				return new StartPvEBattleResponse { Error = Error(ErrorCodes.NotEnoughPvEEnergy) };
 			}
 
-			long battleId = nextBattleId++;
-			data.PvEBattles[battleId] = battle.Id;
-			return new StartPvEBattleResponse { BattleId = battleId, Deltas = new DeltaUpdateProto { Players = new List<PlayerProto> { data.Player } } };
+			long started = nextBattleId++;
+			data.PvEBattles[started] = battleId;
+			return new StartPvEBattleResponse { BattleId = started, Deltas = new DeltaUpdateProto { Players = new List<PlayerProto> { data.Player } } };
 		}
 
 		/// <summary>
@@ -91,10 +91,9 @@ namespace RiftWorlds.Server
 				return new FinishPvEBattleResponse { Reward = new RewardProto() };
 			}
 
-			PvEZoneData zone;
-			PvEBattleData battle = FindPvEBattle(configId, out zone);
-			PvEZoneProgressProto zoneProgress = FindProgress(data, zone.Id);
-			PvEBattleProto won = zoneProgress.Battles.First(b => b.Id == battle.Id);
+			JsonNode zone = PvEZone(configId);
+			PvEZoneProgressProto zoneProgress = FindProgress(data, (int)zone["Id"]);
+			PvEBattleProto won = zoneProgress.Battles.First(b => b.Id == configId);
 			won.Progress = (PvEBattleProgress)Math.Max((int)won.Progress, (int)PvEBattleProgress.Won);
 			PvEZoneProgressProto changed = new PvEZoneProgressProto
 			{
@@ -102,14 +101,16 @@ namespace RiftWorlds.Server
 				BattlesModified = new List<PvEBattleProto> { won }, BattlesAdded = new List<PvEBattleProto>()
 			};
 
-			PvEBattleData next = zone.Battles.SkipWhile(b => b != battle).Skip(1).FirstOrDefault();
-			if (next != null && !zoneProgress.Battles.Any(b => b.Id == next.Id))
+			int? next = zone["Battles"].AsArray().Select(id => (int?)id).SkipWhile(id => id != configId).Skip(1).FirstOrDefault();
+			if (next != null && !zoneProgress.Battles.Any(b => b.Id == next))
 			{
-				PvEBattleProto unlocked = new PvEBattleProto { Id = next.Id, Progress = PvEBattleProgress.Unlocked };
+				PvEBattleProto unlocked = new PvEBattleProto { Id = next.Value, Progress = PvEBattleProgress.Unlocked };
 				zoneProgress.Battles.Add(unlocked);
 				changed.BattlesAdded.Add(unlocked);
 			}
-			Pay(data.Player, battle.Reward);
+			RewardProto reward = BalancingReward((int)BalancingRow(BattleConfiguration, "Battles", configId)["RewardId"]);
+			// The reply carries the whole player rather than Grant's delta.
+			Grant(data.Player, reward);
 
 			DeltaUpdateProto deltas = new DeltaUpdateProto { Players = new List<PlayerProto> { data.Player } };
 			// The dungeon's progress comes with the dungeon's own data, not with the campaign's.
@@ -117,13 +118,16 @@ namespace RiftWorlds.Server
 			{
 				deltas.PveProgress = new PvEProgressProto { ZonesModified = new List<PvEZoneProgressProto> { changed } };
 			}
-			return new FinishPvEBattleResponse { Reward = battle.Reward, Deltas = deltas };
+			return new FinishPvEBattleResponse { Reward = reward, Deltas = deltas };
 		}
 
-		private PvEBattleData FindPvEBattle(int battleId, out PvEZoneData zone)
+		/// <summary>
+		/// The campaign zone or daily dungeon whose battles, in the order they unlock, hold the
+		/// battle; null for a battle of no zone.
+		/// </summary>
+		private static JsonNode PvEZone(int battleId)
 		{
-			zone = state.Seed.PvEZones.FirstOrDefault(z => z.Battles.Any(b => b.Id == battleId));
-			return zone?.Battles.First(b => b.Id == battleId);
+			return BalancingRow("PvE/ZoneConfiguration", "Zones", zone => zone["Battles"].AsArray().Any(id => (int)id == battleId));
 		}
 
 		private static PvEZoneProgressProto FindProgress(PlayerData data, int zoneId)
@@ -135,7 +139,7 @@ namespace RiftWorlds.Server
 		/// Takes the amount when there is enough; energy that falls below its limit starts to
 		/// regenerate.
 		/// </summary>
-		private static bool Spend(PlayEnergyProto energy, int amount)
+		private bool Spend(PlayEnergyProto energy, int amount)
 		{
 			if (energy.Amount < amount)
 			{
@@ -143,16 +147,10 @@ namespace RiftWorlds.Server
 			}
 			if (energy.Amount >= energy.Limit)
 			{
-				energy.TimestampNextRegen = Now() + EnergyRegenerationSeconds;
+				energy.TimestampNextRegen = Now() + state.Seed.EnergyRegenerationSeconds;
 			}
 			energy.Amount -= amount;
 			return true;
-		}
-
-		private static void Pay(PlayerProto player, RewardProto reward)
-		{
-			player.CurrencySoft += reward.SoftCurrency ?? 0;
-			player.CurrencyHard += reward.HardCurrency ?? 0;
 		}
 
 		#endregion
@@ -186,11 +184,10 @@ namespace RiftWorlds.Server
 			}
 			if (request.UseHardCurrency)
 			{
-				if (data.Player.CurrencyHard < state.Seed.PvPHardCurrencyCost)
+				if (!Pay(data.Player, CurrencyTypes.HardCurrency, state.Seed.PvPHardCurrencyCost))
 				{
 					return new StartMatchMakingResponse { Error = Error(ErrorCodes.NotEnoughHardCurrency) };
 				}
-				data.Player.CurrencyHard -= state.Seed.PvPHardCurrencyCost;
 			}
 			else if (!Spend(data.Player.PvpEnergy, state.Seed.PvPEnergyCost))
 			{
@@ -249,7 +246,7 @@ namespace RiftWorlds.Server
 			rank.League = (PvPLeagues)Math.Min(rank.Score / LeagueScore, (int)PvPLeagues.Champion_1);
 			rank.Rank = 1 + Ranks().Count(other => other.PlayerId != rank.PlayerId && other.Score > rank.Score);
 			record.HighestRank = record.HighestRank == 0 ? rank.Rank : Math.Min(record.HighestRank, rank.Rank);
-			Pay(data.Player, reward);
+			Grant(data.Player, reward);
 
 			return new FinishPvPBattleResponse
 			{

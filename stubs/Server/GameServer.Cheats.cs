@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json.Nodes;
 using Com.Elroria.Riftworlds.Protobuf;
 using Com.Elroria.Riftworlds.Protobuf.Basic;
 using Com.Elroria.Riftworlds.Protobuf.Battle;
@@ -20,11 +21,13 @@ namespace RiftWorlds.Server
 {
 	public partial class GameServer
 	{
+		private const string PrimeDayConfiguration = "PrimeDay/PrimeDayConfiguration";
+
 		#region Cheats
 
 		/// <summary>
-		/// The parameters of the cheats below are separated by spaces or commas, those of the system
-		/// cheats by spaces; a cheat that cannot read them, or an unknown cheat, is refused.
+		/// The parameters of every cheat, these and the system cheats, are separated by spaces or
+		/// commas; a cheat that cannot read them, or an unknown cheat, is refused.
 		/// </summary>
 		private IProtoBuf SendCheat(Session session, byte[] payload)
 		{
@@ -46,10 +49,10 @@ namespace RiftWorlds.Server
 					case CheatCommands.Payment: response = Payment(session, args); break;
 					case CheatCommands.ResetPrimeday: response = ResetPrimeday(session, args); break;
 					case CheatCommands.AddEventPoint: response = AddEventPoint(session, args); break;
-					default: return SendSystemCheat(session, request);
+					default: return SendSystemCheat(session, request.Cheat, args);
 				}
 			}
-			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException)
+			catch (Exception e) when (e is FormatException || e is OverflowException || e is IndexOutOfRangeException || e is ArgumentException)
 			{
 				return new SendCheatResponse { Error = Error(ErrorCodes.InvalidParameters) };
 			}
@@ -138,25 +141,25 @@ namespace RiftWorlds.Server
 		/// <summary>
 		/// "hardCurrency": a payment of that much hard currency, told by the payment push. During a
 		/// prime day, each of its required amounts bought gives its reward into the inbox, up to its
-		/// maximum, told by the prime day reward push.
+		/// maximum buy amount, told by the prime day reward push.
 		/// </summary>
 		private SendCheatResponse Payment(Session session, string[] args)
 		{
 			int amount = int.Parse(args[0]);
 			PlayerData data = session.Account.Data;
-			data.Player.CurrencyHard += amount;
-			DeltaUpdateProto deltas = new DeltaUpdateProto { Players = new List<PlayerProto> { PlayerDelta(data.Player) } };
+			DeltaUpdateProto deltas = new DeltaUpdateProto { Players = new List<PlayerProto> { Grant(data.Player, new RewardProto { HardCurrency = amount }) } };
 			List<RewardInboxEntryProto> rewards = new List<RewardInboxEntryProto>();
 
 			PrimeDayState day = data.PrimeDay;
-			PrimeDayBalancing config = day == null || day.End <= Now() ? null : Economy.PrimeDays.FirstOrDefault(p => p.Id == day.ConfigId);
+			JsonNode config = day == null || day.End <= Now() ? null : BalancingRow(PrimeDayConfiguration, "PrimeDays", day.ConfigId);
+			RewardProto reward = config == null ? null : BalancingReward((int)config["RewardId"]);
 			if (config != null)
 			{
 				day.BoughtHC += amount;
-				while (day.ReceivedCount < config.MaxBuyAmount && day.BoughtHC >= config.RequiredHC * (day.ReceivedCount + 1))
+				while (day.ReceivedCount < (int)config["MaximalBuyAmount"] && day.BoughtHC >= (int)config["RequiredHardCurrencyAmount"] * (day.ReceivedCount + 1))
 				{
 					day.ReceivedCount++;
-					rewards.Add(AddInboxEntry(data, config.Reward, "PrimeDay"));
+					rewards.Add(AddInboxEntry(data, reward, "PrimeDay"));
 				}
 			}
 			if (rewards.Count > 0)
@@ -173,7 +176,7 @@ namespace RiftWorlds.Server
 					RemainingTime = (int)(day.End - Now()),
 					ReceivedCount = day.ReceivedCount,
 					BoughtHC = day.BoughtHC,
-					Reward = config.Reward
+					Reward = reward
 				});
 			}
 			return new SendCheatResponse();
@@ -185,9 +188,9 @@ namespace RiftWorlds.Server
 		/// </summary>
 		private SendCheatResponse ResetPrimeday(Session session, string[] args)
 		{
-			int configId = args.Length > 0 ? int.Parse(args[0]) : Economy.PrimeDays[0].Id;
+			int configId = args.Length > 0 ? int.Parse(args[0]) : (int)BalancingAsset(PrimeDayConfiguration)["PrimeDays"][0]["Id"];
 			int seconds = args.Length > 1 ? int.Parse(args[1]) : Economy.PrimeDaySeconds;
-			if (Economy.PrimeDays.All(p => p.Id != configId))
+			if (BalancingRow(PrimeDayConfiguration, "PrimeDays", configId) == null)
 			{
 				return new SendCheatResponse { Error = Error(ErrorCodes.InvalidParameters) };
 			}

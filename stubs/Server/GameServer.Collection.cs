@@ -1,12 +1,14 @@
 // Stand-in for the game server (not the real one): the player's collection requests (name, heroes,
 // hero upgrades, teams, runes), answered from the player's data and the balancing assets the client
-// ships (006 Resources, copied beside the server), with the deltas the client's delta commands apply.
+// ships (006 Resources, copied beside the server), with the deltas the client's delta commands apply;
+// and the helpers every handler reads those assets with.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 using Com.Elroria.Riftworlds.Protobuf;
+using Com.Elroria.Riftworlds.Protobuf.Data.Currencies;
 using Com.Elroria.Riftworlds.Protobuf.Data.Entities;
 using Com.Elroria.Riftworlds.Protobuf.Data.Runeeffectdata;
 using Com.Elroria.Riftworlds.Protobuf.Entities.Hero;
@@ -22,7 +24,7 @@ namespace RiftWorlds.Server
 
 		private static readonly Dictionary<string, JsonNode> balancingAssets = new Dictionary<string, JsonNode>();
 
-		#region Collection balancing
+		#region Balancing assets
 
 		/// <summary>
 		/// A balancing asset by its path below Resources/Configuration, read once.
@@ -51,6 +53,31 @@ namespace RiftWorlds.Server
 			return BalancingAsset(path)[table].AsArray().FirstOrDefault(match);
 		}
 
+		/// <summary>
+		/// The configuration with the id; null when there is none.
+		/// </summary>
+		private static JsonNode BalancingRow(string path, string table, int id)
+		{
+			return BalancingRow(path, table, row => (int)row["Id"] == id);
+		}
+
+		/// <summary>
+		/// A reward configuration as the reward the server gives: the Min amount of its rows by type,
+		/// tickets by their ItemId; a currency without a row stays unset.
+		/// </summary>
+		private static RewardProto BalancingReward(int rewardId)
+		{
+			JsonArray rows = BalancingRow("Reward/RewardConfiguration", "Rewards", rewardId)["PossibleRewards"].AsArray();
+			Func<string, IEnumerable<JsonNode>> ofType = type => rows.Where(row => (string)row["RewardType"] == type);
+			Func<string, int?> amount = type => ofType(type).Any() ? ofType(type).Sum(row => (int)row["Min"]) : (int?)null;
+			return new RewardProto
+			{
+				SoftCurrency = amount("SoftCurrency"),
+				HardCurrency = amount("HardCurrency"),
+				Tickets = ofType("Ticket").Select(row => new TicketProto { ConfigId = (int)row["ItemId"], Amount = (int)row["Min"] }).ToList()
+			};
+		}
+
 		private static int MaxHeroLevel(int starValue)
 		{
 			return BalancingAsset("Hero/HeroProgression")["AttributeProgression"][starValue.ToString()].AsObject().Max(level => int.Parse(level.Key));
@@ -72,26 +99,24 @@ namespace RiftWorlds.Server
 		private DeltaUpdateProto PlayerDelta(PlayerData data, List<long> heroesRemoved = null)
 		{
 			PlayerProto player = data.Player;
-			DeltaUpdateProto deltas = new DeltaUpdateProto();
+			PlayerProto delta = PlayerDelta(player);
+			DeltaUpdateProto deltas = new DeltaUpdateProto { Players = new List<PlayerProto> { delta } };
 			PlayerLevel next;
 			while ((next = state.Seed.PlayerLevels.FirstOrDefault(l => l.Level == player.Level + 1)) != null && player.Xp >= next.RequiredXp)
 			{
 				player.Xp -= next.RequiredXp;
 				player.Level = next.Level;
-				player.CurrencySoft += next.Reward.SoftCurrency ?? 0;
-				player.CurrencyHard += next.Reward.HardCurrency ?? 0;
+				Grant(player, next.Reward, delta);
 				deltas.LevelUp = new LevelUpProto { NewLevel = next.Level, Reward = next.Reward };
 			}
-			deltas.Players = new List<PlayerProto>
-			{
-				new PlayerProto
-				{
-					PlayerId = player.PlayerId, Name = player.Name, Level = player.Level, Xp = player.Xp, StageInfo = player.StageInfo,
-					TutorialFinished = player.TutorialFinished, CurrencyHard = player.CurrencyHard, CurrencySoft = player.CurrencySoft,
-					HeroCollectionLimit = player.HeroCollectionLimit, PveEnergy = player.PveEnergy, PvpEnergy = player.PvpEnergy,
-					HeroIdsRemoved = heroesRemoved ?? new List<long>()
-				}
-			};
+			delta.Name = player.Name;
+			delta.Level = player.Level;
+			delta.Xp = player.Xp;
+			delta.StageInfo = player.StageInfo;
+			delta.HeroCollectionLimit = player.HeroCollectionLimit;
+			delta.PveEnergy = player.PveEnergy;
+			delta.PvpEnergy = player.PvpEnergy;
+			delta.HeroIdsRemoved = heroesRemoved ?? new List<long>();
 			return deltas;
 		}
 
@@ -158,11 +183,10 @@ namespace RiftWorlds.Server
 		}
 
 		/// <summary>
-		/// The food heroes are used up and the price paid; the reply names the upgraded hero first.
+		/// The food heroes are used up (the price is paid); the reply names the upgraded hero first.
 		/// </summary>
-		private DeltaUpdateProto Upgrade(PlayerData data, HeroProto target, List<HeroProto> food, int price)
+		private DeltaUpdateProto Upgrade(PlayerData data, HeroProto target, List<HeroProto> food)
 		{
-			data.Player.CurrencySoft -= price;
 			data.Heroes.RemoveAll(food.Contains);
 			List<long> foodIds = food.Select(hero => hero.HeroId).ToList();
 			data.Player.HeroIds.RemoveAll(foodIds.Contains);
@@ -200,7 +224,7 @@ namespace RiftWorlds.Server
 				return new PowerUpHeroResponse { Error = Error(ErrorCodes.InvalidFoodHero) };
 			}
 			int price = food.Sum(hero => (int)BalancingCell("Hero/HeroProgression", "PowerUpCosts", star, hero.StarValue.Value));
-			if (data.Player.CurrencySoft < price)
+			if (!Pay(data.Player, CurrencyTypes.SoftCurrency, price))
 			{
 				return new PowerUpHeroResponse { Error = Error(ErrorCodes.NotEnoughSoftCurrency) };
 			}
@@ -218,7 +242,7 @@ namespace RiftWorlds.Server
 			}
 			target.Level = level;
 			target.Xp = level == maxLevel ? 0 : xp;
-			return new PowerUpHeroResponse { Deltas = Upgrade(data, target, food, price) };
+			return new PowerUpHeroResponse { Deltas = Upgrade(data, target, food) };
 		}
 
 		/// <summary>
@@ -249,8 +273,7 @@ namespace RiftWorlds.Server
 			{
 				return new EvolveHeroResponse { Error = Error(ErrorCodes.InvalidFoodHero) };
 			}
-			int price = (int)evolution["SCCost"];
-			if (data.Player.CurrencySoft < price)
+			if (!Pay(data.Player, CurrencyTypes.SoftCurrency, (int)evolution["SCCost"]))
 			{
 				return new EvolveHeroResponse { Error = Error(ErrorCodes.NotEnoughSoftCurrency) };
 			}
@@ -258,7 +281,7 @@ namespace RiftWorlds.Server
 			target.StarValue = star + 1;
 			target.Level = 1;
 			target.Xp = 0;
-			return new EvolveHeroResponse { Deltas = Upgrade(data, target, food, price) };
+			return new EvolveHeroResponse { Deltas = Upgrade(data, target, food) };
 		}
 
 		#endregion
@@ -388,12 +411,10 @@ namespace RiftWorlds.Server
 			}
 			RuneProto rune = slots[slot];
 			JsonNode cost = BalancingRow("Rune/RuneUnequipCosts", "Costs", c => (int)c["Stars"] == rune.RuneStars) ?? BalancingAsset("Rune/RuneUnequipCosts")["Costs"][0];
-			int price = (int)cost["Cost"];
-			if (data.Player.CurrencySoft < price)
+			if (!Pay(data.Player, CurrencyTypes.SoftCurrency, (int)cost["Cost"]))
 			{
 				return new UnequipRuneResponse { Error = Error(ErrorCodes.NotEnoughSoftCurrency) };
 			}
-			data.Player.CurrencySoft -= price;
 			slots[slot] = null;
 			SetRuneSlots(hero, slots);
 			data.Runes.Add(rune);
@@ -431,17 +452,10 @@ namespace RiftWorlds.Server
 				return new PowerUpRuneResponse { Error = Error(ErrorCodes.AlreadyMaxLevel) };
 			}
 			int price = (int)BalancingCell(upgrade, request.IsGuaranteed ? "HCCost" : "SCCost", stars, level);
-			if ((request.IsGuaranteed ? data.Player.CurrencyHard : data.Player.CurrencySoft) < price)
+			CurrencyTypes currency = request.IsGuaranteed ? CurrencyTypes.HardCurrency : CurrencyTypes.SoftCurrency;
+			if (!Pay(data.Player, currency, price))
 			{
-				return new PowerUpRuneResponse { Error = Error(request.IsGuaranteed ? ErrorCodes.NotEnoughHardCurrency : ErrorCodes.NotEnoughSoftCurrency) };
-			}
-			if (request.IsGuaranteed)
-			{
-				data.Player.CurrencyHard -= price;
-			}
-			else
-			{
-				data.Player.CurrencySoft -= price;
+				return new PowerUpRuneResponse { Error = Error(NotEnough(currency)) };
 			}
 
 			bool success = request.IsGuaranteed || Random.Shared.NextDouble() < (double)BalancingCell(upgrade, "Probabilities", stars, level);
@@ -505,7 +519,7 @@ namespace RiftWorlds.Server
 			price = price + (float)row("Sets", "RuneSetId", 1)["BaseValue"] * position * grade * status;
 
 			data.Runes.Remove(rune);
-			data.Player.CurrencySoft += (int)price;
+			Grant(data.Player, new RewardProto { SoftCurrency = (int)price });
 			return new SellRuneResponse { Deltas = RuneDelta(PlayerDelta(data), null, removed: rune) };
 		}
 

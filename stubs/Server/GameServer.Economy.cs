@@ -1,9 +1,11 @@
 // Stand-in for the game server (not the real one): the economy requests (chests, gacha, shop, in-game
 // store, reward inbox, quest logs, payment packages, point events) and the pushes that go with them,
-// answered from the request, the player's data and the economy balancing in seed.json.
+// answered from the request, the player's data, the client's balancing assets (chests, gacha, shop,
+// in-game store, rewards) and what of the economy has no place in them (seed.json's "Economy").
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json.Nodes;
 using Com.Elroria.Riftworlds.Data.Rewards;
 using Com.Elroria.Riftworlds.Protobuf;
 using Com.Elroria.Riftworlds.Protobuf.Async;
@@ -23,6 +25,9 @@ namespace RiftWorlds.Server
 {
 	public partial class GameServer
 	{
+		private const string ChestConfiguration = "Chest/ChestConfiguration";
+		private const string InGameStoreConfiguration = "InGameStore/InGameStoreConfiguration";
+
 		private static readonly Random random = new Random();
 
 		/// <summary>
@@ -64,10 +69,12 @@ namespace RiftWorlds.Server
 		}
 
 		/// <summary>
-		/// Gives the reward's currencies and tickets to the player and writes them into the delta.
+		/// Gives the reward's currencies and tickets to the player and writes them into the delta (a
+		/// new one when none is given), which it returns.
 		/// </summary>
-		private static void Grant(PlayerProto player, RewardProto reward, PlayerProto delta)
+		private static PlayerProto Grant(PlayerProto player, RewardProto reward, PlayerProto delta = null)
 		{
+			delta = delta ?? PlayerDelta(player);
 			player.CurrencySoft += reward.SoftCurrency ?? 0;
 			player.CurrencyHard += reward.HardCurrency ?? 0;
 			delta.CurrencySoft = player.CurrencySoft;
@@ -87,6 +94,7 @@ namespace RiftWorlds.Server
 				}
 				owned.Amount += ticket.Amount;
 			}
+			return delta;
 		}
 
 		/// <summary>
@@ -141,16 +149,30 @@ namespace RiftWorlds.Server
 		/// </summary>
 		private void UpdateChestTimers(PlayerChestsProto chests)
 		{
-			while (chests.NextFreeChestTimeStamp <= Now() && chests.FreeChests.Count < Economy.FreeChestSlots)
+			int slots = ChestSetting("FreeChestSlotAmount");
+			while (chests.NextFreeChestTimeStamp <= Now() && chests.FreeChests.Count < slots)
 			{
-				chests.FreeChests.Add(new ChestProto { ChestId = NextChestId(chests), ConfigId = Economy.FreeChestConfigId });
-				chests.NextFreeChestTimeStamp = chests.FreeChests.Count < Economy.FreeChestSlots ? chests.NextFreeChestTimeStamp + Economy.FreeChestInterval : null;
+				chests.FreeChests.Add(new ChestProto { ChestId = NextChestId(chests), ConfigId = ChestOfRarity("Free") });
+				chests.NextFreeChestTimeStamp = chests.FreeChests.Count < slots ? chests.NextFreeChestTimeStamp + ChestSetting("FreeChestInterval") : null;
 			}
 			CrownChestProto crown = chests.CrownChest;
-			if (crown.Chest == null && !(crown.CooldownEndTimestamp > Now()) && crown.Points >= Economy.RequiredCrownPoints)
+			if (crown.Chest == null && !(crown.CooldownEndTimestamp > Now()) && crown.Points >= ChestSetting("RequiredCrownChestPoints"))
 			{
-				chests.CrownChest = new CrownChestProto { Points = crown.Points, Chest = new ChestProto { ChestId = NextChestId(chests), ConfigId = Economy.CrownChestConfigId } };
+				chests.CrownChest = new CrownChestProto { Points = crown.Points, Chest = new ChestProto { ChestId = NextChestId(chests), ConfigId = ChestOfRarity("Crown") } };
 			}
+		}
+
+		private static int ChestSetting(string name)
+		{
+			return (int)BalancingAsset(ChestConfiguration)["ChestSystem"][name];
+		}
+
+		/// <summary>
+		/// The configuration id of the free or the crown chest.
+		/// </summary>
+		private static int ChestOfRarity(string rarity)
+		{
+			return (int)BalancingRow(ChestConfiguration, "Chests", chest => (string)chest["Rarity"] == rarity)["Id"];
 		}
 
 		private static int NextChestId(PlayerChestsProto chests)
@@ -170,7 +192,7 @@ namespace RiftWorlds.Server
 			int chestId = UnlockChestRequest.Deserialize(payload).EntryId;
 			PlayerChestsProto chests = session.Account.Data.Chests;
 			ChestProto chest = chests.Chests.FirstOrDefault(c => c.ChestId == chestId);
-			ChestBalancing config = chest == null ? null : Economy.Chests.FirstOrDefault(c => c.ConfigId == chest.ConfigId);
+			JsonNode config = chest == null ? null : BalancingRow(ChestConfiguration, "Chests", chest.ConfigId);
 			if (config == null)
 			{
 				return new UnlockChestResponse { Error = Error(ErrorCodes.InvalidChest) };
@@ -183,7 +205,7 @@ namespace RiftWorlds.Server
 			{
 				return new UnlockChestResponse { Error = Error(ErrorCodes.OtherChestUnlockingInProgress) };
 			}
-			chest.UnlockTimeStamp = Now() + config.UnlockDuration;
+			chest.UnlockTimeStamp = Now() + (int)config["UnlockDuration"];
 			return new UnlockChestResponse { Deltas = new DeltaUpdateProto { Chests = ChestDelta(chests, new List<ChestProto> { chest }, null) } };
 		}
 
@@ -214,7 +236,7 @@ namespace RiftWorlds.Server
 						return new CollectChestResponse { Error = Error(ErrorCodes.CannotCollectYet) };
 					}
 					chests.FreeChests.Remove(chest);
-					chests.NextFreeChestTimeStamp = chests.NextFreeChestTimeStamp ?? Now() + Economy.FreeChestInterval;
+					chests.NextFreeChestTimeStamp = chests.NextFreeChestTimeStamp ?? Now() + ChestSetting("FreeChestInterval");
 					break;
 				case ChestTypes.CrownChest:
 					chest = chests.CrownChest == null ? null : chests.CrownChest.Chest;
@@ -250,9 +272,8 @@ namespace RiftWorlds.Server
 					break;
 			}
 
-			RewardProto reward = Economy.Chests.First(c => c.ConfigId == chest.ConfigId).Reward;
-			PlayerProto player = PlayerDelta(data.Player);
-			Grant(data.Player, reward, player);
+			RewardProto reward = BalancingReward((int)BalancingRow(ChestConfiguration, "Chests", chest.ConfigId)["RewardId"]);
+			PlayerProto player = Grant(data.Player, reward);
 			return new CollectChestResponse
 			{
 				Reward = reward,
@@ -265,13 +286,14 @@ namespace RiftWorlds.Server
 		/// </summary>
 		private int UnlockPrice(ChestProto chest)
 		{
-			ChestBalancing config = Economy.Chests.First(c => c.ConfigId == chest.ConfigId);
+			JsonNode config = BalancingRow(ChestConfiguration, "Chests", chest.ConfigId);
+			int price = (int)config["StartHardCurrencyUnlockPrice"];
 			if (chest.UnlockTimeStamp == null)
 			{
-				return config.StartHcUnlockPrice;
+				return price;
 			}
 			int left = Math.Max(0, chest.UnlockTimeStamp.Value - Now());
-			return (int)Math.Ceiling(config.StartHcUnlockPrice * left / (double)config.UnlockDuration);
+			return (int)Math.Ceiling(price * left / (double)config["UnlockDuration"]);
 		}
 
 		#endregion
@@ -292,8 +314,9 @@ namespace RiftWorlds.Server
 			PlayerData data = session.Account.Data;
 			PlayerProto player = data.Player;
 			GachaTicketBalancing config = Economy.GachaTickets.FirstOrDefault(t => t.ConfigId == wanted.ConfigId);
+			JsonNode ticket = BalancingRow("Gacha/GachaConfiguration", "Tickets", wanted.ConfigId);
 			TicketProto owned = player.Tickets.FirstOrDefault(t => t.ConfigId == wanted.ConfigId);
-			if (config == null || wanted.Amount != 1)
+			if (config == null || ticket == null || wanted.Amount != 1)
 			{
 				return new RedeemHeroGachaTicketResponse { Error = Error(ErrorCodes.InvalidTicketAmount) };
 			}
@@ -305,7 +328,7 @@ namespace RiftWorlds.Server
 			{
 				return new RedeemHeroGachaTicketResponse { Error = Error(ErrorCodes.ReachedHeroLimit) };
 			}
-			if (!Pay(player, CurrencyTypes.SoftCurrency, config.SoftCurrencyCost))
+			if (!Pay(player, CurrencyTypes.SoftCurrency, (int)ticket["SoftCurrencyCost"]))
 			{
 				return new RedeemHeroGachaTicketResponse { Error = Error(ErrorCodes.NotEnoughSoftCurrency) };
 			}
@@ -317,7 +340,7 @@ namespace RiftWorlds.Server
 				PlayerId = player.PlayerId,
 				ConfigId = config.HeroConfigIds[random.Next(config.HeroConfigIds.Count)],
 				Level = 1,
-				StarValue = config.StarValue,
+				StarValue = (int)ticket["MinStars"],
 				Xp = 0,
 				Favorite = false
 			};
@@ -342,19 +365,19 @@ namespace RiftWorlds.Server
 			}
 			int packageId = BuyIngameShopPackageRequest.Deserialize(payload).PackageId;
 			PlayerProto player = session.Account.Data.Player;
-			ShopPackageBalancing package = Economy.ShopPackages.FirstOrDefault(p => p.Id == packageId);
+			JsonNode package = BalancingRow("Shop/ShopConfiguration", "Packages", packageId);
 			if (package == null)
 			{
 				return new BuyIngameShopPackageResponse { Error = Error(ErrorCodes.InvalidShopPackage) };
 			}
-			if (player.CurrencyHard < package.HardCurrencyCost || player.CurrencySoft < package.SoftCurrencyCost)
+			int hard = (int)package["HardCurrencyCost"], soft = (int)package["SoftCurrencyCost"];
+			if (player.CurrencyHard < hard || player.CurrencySoft < soft)
 			{
-				return new BuyIngameShopPackageResponse { Error = Error(NotEnough(player.CurrencyHard < package.HardCurrencyCost ? CurrencyTypes.HardCurrency : CurrencyTypes.SoftCurrency)) };
+				return new BuyIngameShopPackageResponse { Error = Error(NotEnough(player.CurrencyHard < hard ? CurrencyTypes.HardCurrency : CurrencyTypes.SoftCurrency)) };
 			}
-			player.CurrencyHard -= package.HardCurrencyCost;
-			player.CurrencySoft -= package.SoftCurrencyCost;
-			PlayerProto delta = PlayerDelta(player);
-			Grant(player, package.Reward, delta);
+			Pay(player, CurrencyTypes.HardCurrency, hard);
+			Pay(player, CurrencyTypes.SoftCurrency, soft);
+			PlayerProto delta = Grant(player, BalancingReward((int)package["RewardId"]));
 			return new BuyIngameShopPackageResponse { PackageId = packageId, Deltas = new DeltaUpdateProto { Players = new List<PlayerProto> { delta } } };
 		}
 
@@ -369,6 +392,19 @@ namespace RiftWorlds.Server
 		{
 			IngameStoreItemProto offer = Economy.StoreOffers[random.Next(Economy.StoreOffers.Count)];
 			return new IngameStoreItemProto { SlotNo = slot, Price = offer.Price, CurrencyType = offer.CurrencyType, Sold = false, Reward = offer.Reward };
+		}
+
+		/// <summary>
+		/// The slot's unlock rule; null for no such slot.
+		/// </summary>
+		private static JsonNode StoreSlot(int slot)
+		{
+			return BalancingRow(InGameStoreConfiguration, "Slots", s => (int)s["Slot"] == slot);
+		}
+
+		private static int StoreSetting(string name)
+		{
+			return (int)BalancingAsset(InGameStoreConfiguration)["Store"][name];
 		}
 
 		/// <summary>
@@ -392,7 +428,7 @@ namespace RiftWorlds.Server
 			if (store.NextRefreshTimestamp <= Now())
 			{
 				store.Items = store.Items.Select(item => StoreItem(item.SlotNo)).ToList();
-				store.NextRefreshTimestamp = Now() + Economy.StoreRefreshSeconds;
+				store.NextRefreshTimestamp = Now() + StoreSetting("RefreshInterval");
 			}
 			return new GetIngameStoreResponse { Store = store };
 		}
@@ -408,7 +444,7 @@ namespace RiftWorlds.Server
 			IngameStoreItemProto item = data.IngameStore.Items.FirstOrDefault(i => i.SlotNo == slot);
 			if (item == null)
 			{
-				return new BuyIngameStoreItemResponse { Error = Error(Economy.StoreSlots.Any(s => s.Slot == slot) ? ErrorCodes.LockedIngameStoreSlot : ErrorCodes.InvalidIngameStoreSlot) };
+				return new BuyIngameStoreItemResponse { Error = Error(StoreSlot(slot) != null ? ErrorCodes.LockedIngameStoreSlot : ErrorCodes.InvalidIngameStoreSlot) };
 			}
 			if (item.Sold)
 			{
@@ -419,8 +455,7 @@ namespace RiftWorlds.Server
 				return new BuyIngameStoreItemResponse { Error = Error(NotEnough(item.CurrencyType)) };
 			}
 			item.Sold = true;
-			PlayerProto delta = PlayerDelta(data.Player);
-			Grant(data.Player, item.Reward, delta);
+			PlayerProto delta = Grant(data.Player, item.Reward);
 			return new BuyIngameStoreItemResponse
 			{
 				Slot = slot,
@@ -445,7 +480,7 @@ namespace RiftWorlds.Server
 			int slot = UnlockIngameStoreSlotRequest.Deserialize(payload).Slot;
 			PlayerData data = session.Account.Data;
 			IngameStoreProto store = data.IngameStore;
-			StoreSlotBalancing config = Economy.StoreSlots.FirstOrDefault(s => s.Slot == slot);
+			JsonNode config = StoreSlot(slot);
 			ErrorCodes? refusal = null;
 			if (config == null)
 			{
@@ -455,17 +490,17 @@ namespace RiftWorlds.Server
 			{
 				refusal = ErrorCodes.IngameStoreAlreadyUnlocked;
 			}
-			else if (Economy.StoreSlots.Any(s => s.Slot < slot && store.Items.All(i => i.SlotNo != s.Slot)))
+			else if (BalancingAsset(InGameStoreConfiguration)["Slots"].AsArray().Any(s => (int)s["Slot"] < slot && store.Items.All(i => i.SlotNo != (int)s["Slot"])))
 			{
 				refusal = ErrorCodes.UnlockPreviousSlotsFirst;
 			}
-			else if (data.Player.Level < config.RequiredPlayerLevel)
+			else if (data.Player.Level < (int)config["RequiredPlayerLevel"])
 			{
 				refusal = ErrorCodes.LevelIsTooLow;
 			}
-			else if (!Pay(data.Player, config.UnlockCurrencyType, config.UnlockAmount))
+			else if (!Pay(data.Player, Enum.Parse<CurrencyTypes>((string)config["UnlockCurrencyType"]), (int)config["UnlockAmount"]))
 			{
-				refusal = NotEnough(config.UnlockCurrencyType);
+				refusal = NotEnough(Enum.Parse<CurrencyTypes>((string)config["UnlockCurrencyType"]));
 			}
 			if (refusal != null)
 			{
@@ -497,12 +532,12 @@ namespace RiftWorlds.Server
 			}
 			PlayerData data = session.Account.Data;
 			IngameStoreProto store = data.IngameStore;
-			if (!Pay(data.Player, CurrencyTypes.HardCurrency, Economy.StoreRefreshHcCost))
+			if (!Pay(data.Player, CurrencyTypes.HardCurrency, StoreSetting("RefreshHcCost")))
 			{
 				return new RefreshIngameStoreResponse { Error = Error(ErrorCodes.NotEnoughHardCurrency) };
 			}
 			store.Items = store.Items.Select(item => StoreItem(item.SlotNo)).ToList();
-			store.NextRefreshTimestamp = Now() + Economy.StoreRefreshSeconds;
+			store.NextRefreshTimestamp = Now() + StoreSetting("RefreshInterval");
 			return new RefreshIngameStoreResponse
 			{
 				Deltas = new DeltaUpdateProto
@@ -620,9 +655,15 @@ namespace RiftWorlds.Server
 		/// </summary>
 		private IProtoBuf PaymentPackageList(Session session, byte[] payload)
 		{
-			if (session.Account != null && session.Account.Data.PrimeTimeEnd > Now())
+			if (session.Account == null)
 			{
-				PlayerData data = session.Account.Data;
+				// The payment protocol's reply holds a code, not an error message; NoPlayer is 0, as
+				// is success, so the refusal shows as the missing package list.
+				return new PaymentPackageListResponseMsg { ErrorCode = (uint)ErrorCodes.NoPlayer };
+			}
+			PlayerData data = session.Account.Data;
+			if (data.PrimeTimeEnd > Now())
+			{
 				Push(session, GameCommands.Core_PrimeOffer, new PrimeOfferResponseMsg { RemainingTime = (int)(data.PrimeTimeEnd - Now()), BonusPremium = data.PrimeTimeBonus });
 			}
 			return new PaymentPackageListResponseMsg { ErrorCode = 0, PackageListJson = Economy.PaymentPackages.GetRawText() };

@@ -1,7 +1,7 @@
 // Stand-in for the game server's cheats (not the real server): the SendCheat cheats on the player's
 // currencies, tickets, energy, heroes, experience and tutorial flag, each answered with the deltas of
-// what it changed. Parameters are separated by spaces: the target first (Soft or Hard currency, PvE or
-// PvP energy, a ticket config id, a hero id), the amount last.
+// what it changed. SendCheat hands on the parameters it split: the target first (Soft or Hard currency,
+// PvE or PvP energy, a ticket config id, a hero id), the amount last.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,22 +19,22 @@ namespace RiftWorlds.Server
 		/// <summary>
 		/// The cheats of this file by cheat command.
 		/// </summary>
-		private static readonly Dictionary<CheatCommands, Func<GameServer, Session, string, IProtoBuf>> systemCheats = new Dictionary<CheatCommands, Func<GameServer, Session, string, IProtoBuf>>
+		private static readonly Dictionary<CheatCommands, Func<GameServer, Session, string[], IProtoBuf>> systemCheats = new Dictionary<CheatCommands, Func<GameServer, Session, string[], IProtoBuf>>
 		{
-			{ CheatCommands.AddCurrency, (server, session, parameters) => server.CheatCurrency(session, parameters, true) },
-			{ CheatCommands.SetCurrency, (server, session, parameters) => server.CheatCurrency(session, parameters, false) },
-			{ CheatCommands.AddTickets, (server, session, parameters) => server.CheatTickets(session, parameters, true) },
-			{ CheatCommands.SetTickets, (server, session, parameters) => server.CheatTickets(session, parameters, false) },
-			{ CheatCommands.AddEnergy, (server, session, parameters) => server.CheatEnergy(session, parameters, (energy, amount) => energy.Amount += amount) },
-			{ CheatCommands.SetEnergy, (server, session, parameters) => server.CheatEnergy(session, parameters, (energy, amount) => energy.Amount = amount) },
-			{ CheatCommands.AddEnergyLimit, (server, session, parameters) => server.CheatEnergy(session, parameters, (energy, amount) => energy.Limit += amount) },
-			{ CheatCommands.AddHero, (server, session, parameters) => server.CheatAddHero(session, parameters) },
-			{ CheatCommands.RemoveHeroes, (server, session, parameters) => server.CheatRemoveHeroes(session, parameters) },
-			{ CheatCommands.SetHeroLevel, (server, session, parameters) => server.CheatHero(session, parameters, (hero, value) => hero.Level = value) },
-			{ CheatCommands.SetHeroStarLevel, (server, session, parameters) => server.CheatHero(session, parameters, (hero, value) => hero.StarValue = value) },
-			{ CheatCommands.AddHeroXP, (server, session, parameters) => server.CheatHero(session, parameters, (hero, value) => hero.Xp = (hero.Xp ?? 0) + value) },
-			{ CheatCommands.AddPlayerXp, (server, session, parameters) => server.CheatAddPlayerXp(session, parameters) },
-			{ CheatCommands.SetTutorial, (server, session, parameters) => server.CheatSetTutorial(session, parameters) }
+			{ CheatCommands.AddCurrency, (server, session, args) => server.CheatCurrency(session, args, true) },
+			{ CheatCommands.SetCurrency, (server, session, args) => server.CheatCurrency(session, args, false) },
+			{ CheatCommands.AddTickets, (server, session, args) => server.CheatTickets(session, args, true) },
+			{ CheatCommands.SetTickets, (server, session, args) => server.CheatTickets(session, args, false) },
+			{ CheatCommands.AddEnergy, (server, session, args) => server.CheatEnergy(session, args, (energy, amount) => energy.Amount += amount) },
+			{ CheatCommands.SetEnergy, (server, session, args) => server.CheatEnergy(session, args, (energy, amount) => energy.Amount = amount) },
+			{ CheatCommands.AddEnergyLimit, (server, session, args) => server.CheatEnergy(session, args, (energy, amount) => energy.Limit += amount) },
+			{ CheatCommands.AddHero, (server, session, args) => server.CheatAddHero(session, args) },
+			{ CheatCommands.RemoveHeroes, (server, session, args) => server.CheatRemoveHeroes(session, args) },
+			{ CheatCommands.SetHeroLevel, (server, session, args) => server.CheatHero(session, args, (hero, value) => hero.Level = value) },
+			{ CheatCommands.SetHeroStarLevel, (server, session, args) => server.CheatHero(session, args, (hero, value) => hero.StarValue = value) },
+			{ CheatCommands.AddHeroXP, (server, session, args) => server.CheatHero(session, args, (hero, value) => hero.Xp = (hero.Xp ?? 0) + value) },
+			{ CheatCommands.AddPlayerXp, (server, session, args) => server.CheatAddPlayerXp(session, args) },
+			{ CheatCommands.SetTutorial, (server, session, args) => server.CheatSetTutorial(session, args) }
 		};
 
 		#region System cheats
@@ -42,28 +42,27 @@ namespace RiftWorlds.Server
 		/// <summary>
 		/// The cheats of this file; any other is refused.
 		/// </summary>
-		private IProtoBuf SendSystemCheat(Session session, SendCheatRequest request)
+		private IProtoBuf SendSystemCheat(Session session, CheatCommands command, string[] args)
 		{
-			Func<GameServer, Session, string, IProtoBuf> cheat;
-			if (!systemCheats.TryGetValue(request.Cheat, out cheat))
+			Func<GameServer, Session, string[], IProtoBuf> cheat;
+			if (!systemCheats.TryGetValue(command, out cheat))
 			{
 				return new SendCheatResponse { Error = Error(ErrorCodes.InvalidCheat) };
 			}
-			return cheat(this, session, request.Parameters ?? "");
+			return cheat(this, session, args);
 		}
 
-		private IProtoBuf CheatCurrency(Session session, string parameters, bool add)
+		private IProtoBuf CheatCurrency(Session session, string[] args, bool add)
 		{
-			string[] values = parameters.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			int amount;
-			if (values.Length != 2 || !int.TryParse(values[1], out amount) || (values[0] != "Soft" && values[0] != "Hard"))
+			if (args.Length != 2 || (args[0] != "Soft" && args[0] != "Hard"))
 			{
 				return InvalidCheatParameters();
 			}
+			int amount = int.Parse(args[1]);
 
 			PlayerProto player = session.Account.Data.Player;
 			PlayerProto delta = PlayerDelta(player);
-			if (values[0] == "Soft")
+			if (args[0] == "Soft")
 			{
 				player.CurrencySoft = delta.CurrencySoft = Math.Max(0, (add ? player.CurrencySoft ?? 0 : 0) + amount);
 			}
@@ -74,20 +73,20 @@ namespace RiftWorlds.Server
 			return CheatAnswer(new DeltaUpdateProto { Players = new List<PlayerProto> { delta } });
 		}
 
-		private IProtoBuf CheatTickets(Session session, string parameters, bool add)
+		private IProtoBuf CheatTickets(Session session, string[] args, bool add)
 		{
-			int[] values;
-			if (!TryParseNumbers(parameters, 2, out values))
+			if (args.Length != 2)
 			{
 				return InvalidCheatParameters();
 			}
+			int configId = int.Parse(args[0]), amount = int.Parse(args[1]);
 
 			PlayerProto player = session.Account.Data.Player;
 			PlayerProto delta = PlayerDelta(player);
-			TicketProto ticket = player.Tickets.FirstOrDefault(t => t.ConfigId == values[0]);
+			TicketProto ticket = player.Tickets.FirstOrDefault(t => t.ConfigId == configId);
 			if (ticket == null)
 			{
-				ticket = new TicketProto { ConfigId = values[0] };
+				ticket = new TicketProto { ConfigId = configId };
 				player.Tickets.Add(ticket);
 				delta.TicketsAdded = new List<TicketProto> { ticket };
 			}
@@ -95,29 +94,28 @@ namespace RiftWorlds.Server
 			{
 				delta.TicketsModified = new List<TicketProto> { ticket };
 			}
-			ticket.Amount = Math.Max(0, (add ? ticket.Amount : 0) + values[1]);
+			ticket.Amount = Math.Max(0, (add ? ticket.Amount : 0) + amount);
 			return CheatAnswer(new DeltaUpdateProto { Players = new List<PlayerProto> { delta } });
 		}
 
 		/// <summary>
 		/// Energy below its limit regenerates: a next regeneration time is set when there was none.
 		/// </summary>
-		private IProtoBuf CheatEnergy(Session session, string parameters, Action<PlayEnergyProto, int> change)
+		private IProtoBuf CheatEnergy(Session session, string[] args, Action<PlayEnergyProto, int> change)
 		{
-			string[] values = parameters.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			int amount;
-			if (values.Length != 2 || !int.TryParse(values[1], out amount) || (values[0] != "PvE" && values[0] != "PvP"))
+			if (args.Length != 2 || (args[0] != "PvE" && args[0] != "PvP"))
 			{
 				return InvalidCheatParameters();
 			}
+			int amount = int.Parse(args[1]);
 
 			PlayerProto player = session.Account.Data.Player;
 			PlayerProto delta = PlayerDelta(player);
-			PlayEnergyProto energy = values[0] == "PvE" ? player.PveEnergy : player.PvpEnergy;
+			PlayEnergyProto energy = args[0] == "PvE" ? player.PveEnergy : player.PvpEnergy;
 			change(energy, amount);
 			energy.Amount = Math.Max(0, energy.Amount);
 			energy.TimestampNextRegen = energy.Amount >= energy.Limit ? 0 : energy.TimestampNextRegen > 0 ? energy.TimestampNextRegen : Now() + state.Seed.EnergyRegenerationSeconds;
-			if (values[0] == "PvE")
+			if (args[0] == "PvE")
 			{
 				delta.PveEnergy = energy;
 			}
@@ -131,13 +129,13 @@ namespace RiftWorlds.Server
 		/// <summary>
 		/// A new hero of the config id, at level and star level 1, within the hero collection limit.
 		/// </summary>
-		private IProtoBuf CheatAddHero(Session session, string parameters)
+		private IProtoBuf CheatAddHero(Session session, string[] args)
 		{
-			int[] values;
-			if (!TryParseNumbers(parameters, 1, out values))
+			if (args.Length != 1)
 			{
 				return InvalidCheatParameters();
 			}
+			int configId = int.Parse(args[0]);
 
 			PlayerData data = session.Account.Data;
 			if (data.Heroes.Count >= data.Player.HeroCollectionLimit)
@@ -149,7 +147,7 @@ namespace RiftWorlds.Server
 			{
 				HeroId = data.Heroes.Max(h => h.HeroId) + 1,
 				PlayerId = data.Player.PlayerId,
-				ConfigId = values[0],
+				ConfigId = configId,
 				Level = 1,
 				StarValue = 1,
 				Xp = 0,
@@ -170,18 +168,10 @@ namespace RiftWorlds.Server
 		/// <summary>
 		/// Heroes of a team cannot be removed.
 		/// </summary>
-		private IProtoBuf CheatRemoveHeroes(Session session, string parameters)
+		private IProtoBuf CheatRemoveHeroes(Session session, string[] args)
 		{
 			PlayerData data = session.Account.Data;
-			long[] heroIds;
-			try
-			{
-				heroIds = parameters.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(long.Parse).ToArray();
-			}
-			catch (FormatException)
-			{
-				return InvalidCheatParameters();
-			}
+			long[] heroIds = args.Select(long.Parse).ToArray();
 			if (heroIds.Length == 0)
 			{
 				return InvalidCheatParameters();
@@ -208,68 +198,54 @@ namespace RiftWorlds.Server
 			});
 		}
 
-		private IProtoBuf CheatHero(Session session, string parameters, Action<HeroProto, int> change)
+		private IProtoBuf CheatHero(Session session, string[] args, Action<HeroProto, int> change)
 		{
-			int[] values;
-			if (!TryParseNumbers(parameters, 2, out values) || values[1] < 0)
+			if (args.Length != 2 || int.Parse(args[1]) < 0)
 			{
 				return InvalidCheatParameters();
 			}
+			int heroId = int.Parse(args[0]), value = int.Parse(args[1]);
 
-			HeroProto hero = session.Account.Data.Heroes.FirstOrDefault(h => h.HeroId == values[0]);
+			HeroProto hero = session.Account.Data.Heroes.FirstOrDefault(h => h.HeroId == heroId);
 			if (hero == null)
 			{
 				return new SendCheatResponse { Error = Error(ErrorCodes.NoHero) };
 			}
-			change(hero, values[1]);
+			change(hero, value);
 			return CheatAnswer(new DeltaUpdateProto { Heroes = new HeroesDeltaProto { HeroesModified = new List<HeroProto> { hero } } });
 		}
 
 		/// <summary>
 		/// The stand-in keeps no player level table: the experience grows, the level stays.
 		/// </summary>
-		private IProtoBuf CheatAddPlayerXp(Session session, string parameters)
+		private IProtoBuf CheatAddPlayerXp(Session session, string[] args)
 		{
-			int[] values;
-			if (!TryParseNumbers(parameters, 1, out values) || values[0] < 0)
+			int xp = args.Length == 1 ? int.Parse(args[0]) : -1;
+			if (xp < 0)
 			{
 				return InvalidCheatParameters();
 			}
 
 			PlayerProto player = session.Account.Data.Player;
 			PlayerProto delta = PlayerDelta(player);
-			player.Xp = delta.Xp = (player.Xp ?? 0) + values[0];
+			player.Xp = delta.Xp = (player.Xp ?? 0) + xp;
 			return CheatAnswer(new DeltaUpdateProto { Players = new List<PlayerProto> { delta } });
 		}
 
 		/// <summary>
 		/// 1 marks the tutorial finished, 0 not.
 		/// </summary>
-		private IProtoBuf CheatSetTutorial(Session session, string parameters)
+		private IProtoBuf CheatSetTutorial(Session session, string[] args)
 		{
-			int[] values;
-			if (!TryParseNumbers(parameters, 1, out values) || values[0] < 0 || values[0] > 1)
+			int finished = args.Length == 1 ? int.Parse(args[0]) : -1;
+			if (finished < 0 || finished > 1)
 			{
 				return InvalidCheatParameters();
 			}
 
 			PlayerProto player = session.Account.Data.Player;
-			player.TutorialFinished = values[0] == 1;
+			player.TutorialFinished = finished == 1;
 			return CheatAnswer(new DeltaUpdateProto { Players = new List<PlayerProto> { PlayerDelta(player) } });
-		}
-
-		private static bool TryParseNumbers(string parameters, int count, out int[] values)
-		{
-			string[] parts = parameters.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			values = new int[parts.Length];
-			for (int i = 0; i < parts.Length; i++)
-			{
-				if (!int.TryParse(parts[i], out values[i]))
-				{
-					return false;
-				}
-			}
-			return parts.Length == count;
 		}
 
 		private static IProtoBuf CheatAnswer(DeltaUpdateProto deltas)

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Text.Json.Nodes;
 using Com.Elroria.Riftworlds.Data.Rewards;
 using Com.Elroria.Riftworlds.Protobuf;
 using Com.Elroria.Riftworlds.Protobuf.Basic;
@@ -391,7 +390,7 @@ namespace RiftWorlds.Server
 		}
 
 		/// <summary>
-		/// A completed quest becomes collected and pays the currencies of its configured reward.
+		/// A completed quest becomes collected and pays its configured reward.
 		/// </summary>
 		private IProtoBuf CollectQuestReward(Session session, byte[] payload)
 		{
@@ -410,15 +409,8 @@ namespace RiftWorlds.Server
 				return new CollectQuestRewardResponse { Error = Error(quest.State == QuestStates.Collected ? ErrorCodes.QuestAlreadyCollected : ErrorCodes.QuestNotCompleted) };
 			}
 			quest.State = QuestStates.Collected;
-			int rewardId = (int)BalancingRow("Quest/QuestConfiguration", "Quests", config => (int)config["Id"] == quest.QuestId)["RewardId"];
-			JsonArray rows = BalancingRow("Reward/RewardConfiguration", "Rewards", config => (int)config["Id"] == rewardId)["PossibleRewards"].AsArray();
-			RewardProto reward = new RewardProto
-			{
-				SoftCurrency = rows.Where(row => (string)row["RewardType"] == "SoftCurrency").Sum(row => (int)row["Min"]),
-				HardCurrency = rows.Where(row => (string)row["RewardType"] == "HardCurrency").Sum(row => (int)row["Min"])
-			};
-			PlayerProto player = PlayerDelta(session.Account.Data.Player);
-			Grant(session.Account.Data.Player, reward, player);
+			RewardProto reward = BalancingReward((int)BalancingRow("Quest/QuestConfiguration", "Quests", quest.QuestId)["RewardId"]);
+			PlayerProto player = Grant(session.Account.Data.Player, reward);
 			return new CollectQuestRewardResponse
 			{
 				Reward = reward,

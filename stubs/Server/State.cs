@@ -49,27 +49,6 @@ namespace RiftWorlds.Server
 	}
 
 	/// <summary>
-	/// The server's side of a PvE battle: what starting it costs and what winning it pays.
-	/// </summary>
-	public class PvEBattleData
-	{
-		public int Id { get; set; }
-		public int Energy { get; set; }
-		public RewardProto Reward { get; set; }
-	}
-
-	/// <summary>
-	/// A campaign zone or daily dungeon with its battles in the order they unlock.
-	/// </summary>
-	public class PvEZoneData
-	{
-		public int Id { get; set; }
-		public Worlds World { get; set; }
-		public PvEDifficulties Difficulty { get; set; }
-		public List<PvEBattleData> Battles { get; set; }
-	}
-
-	/// <summary>
 	/// A player that matchmaking can pick as the opponent: its rank, record, PvP team and heroes.
 	/// </summary>
 	public class PvPOpponent
@@ -114,7 +93,6 @@ namespace RiftWorlds.Server
 		public long FirstPlayerId { get; set; }
 		public List<Bundle> Bundles { get; set; }
 		public PlayerData Player { get; set; }
-		public List<PvEZoneData> PvEZones { get; set; }
 		public int PvPBattleConfigId { get; set; }
 		public int PvPEnergyCost { get; set; }
 		public int PvPHardCurrencyCost { get; set; }
