@@ -10,19 +10,9 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.Balancing
   {
     public const string GridConfigurationPath = "Configuration/Battle/GridConfiguration";
 
-    private BattleGridConfigurationVO grid;
-
     public BattleGridConfigurationVO BattleGridConfigurationVO
     {
-      get
-      {
-        // Loaded on first read and cached.
-        if(grid == null)
-        {
-          grid = ResourceManager.Get<GridConfigurationSO>(GridConfigurationPath).Grid;
-        }
-        return grid;
-      }
+      get { return ResourceManager.Get<GridConfigurationSO>(GridConfigurationPath).Grid; }
     }
   }
 }

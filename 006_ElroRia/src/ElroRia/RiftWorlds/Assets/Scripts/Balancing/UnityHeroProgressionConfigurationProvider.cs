@@ -12,12 +12,9 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.Balancing
   {
     public const string HeroProgressionPath = "Configuration/Hero/HeroProgression";
 
-    private HeroProgressionSO heroProgression;
-
-    // Loaded on first use and cached.
-    private HeroProgressionSO HeroProgression
+    private static HeroProgressionSO HeroProgression
     {
-      get { return heroProgression ?? (heroProgression = ResourceManager.Get<HeroProgressionSO>(HeroProgressionPath)); }
+      get { return ResourceManager.Get<HeroProgressionSO>(HeroProgressionPath); }
     }
 
     public CostVO GetEvolutionCost(int starLevel)
