@@ -136,6 +136,24 @@ namespace RiftWorlds.Server
 		}
 
 		/// <summary>
+		/// Energy below its limit gets the points due since its next regeneration time, one per
+		/// interval up to the limit, and that time moves on by each interval passed (as the client
+		/// counts them).
+		/// </summary>
+		private void Regenerate(PlayEnergyProto energy)
+		{
+			int seconds = state.Seed.EnergyRegenerationSeconds;
+			int passed = Now() - energy.TimestampNextRegen;
+			if (energy.TimestampNextRegen < 0 || energy.Amount >= energy.Limit || passed < 0)
+			{
+				return;
+			}
+			int due = passed / seconds + 1;
+			energy.Amount = Math.Min(energy.Amount + due, energy.Limit);
+			energy.TimestampNextRegen += due * seconds;
+		}
+
+		/// <summary>
 		/// Takes the amount when there is enough; energy that falls below its limit starts to
 		/// regenerate.
 		/// </summary>

@@ -116,7 +116,8 @@ namespace RiftWorlds.Server
 
 		/// <summary>
 		/// Requests of one connection arrive in order on its read thread; the state is shared with
-		/// the other connections and the HTTP side, so each answer holds its lock.
+		/// the other connections and the HTTP side, so each answer holds its lock. The energy due
+		/// is credited first, so every handler reads and sends the amount the client shows.
 		/// </summary>
 		private void Answer(SocketConnection connection, Session session, BinaryServerCommand request)
 		{
@@ -137,6 +138,11 @@ namespace RiftWorlds.Server
 				{
 					lock (state)
 					{
+						if (session.Account != null)
+						{
+							Regenerate(session.Account.Data.Player.PveEnergy);
+							Regenerate(session.Account.Data.Player.PvpEnergy);
+						}
 						reply = handler(session, request.Payload).ToBytes();
 					}
 					Console.WriteLine("game: " + id + " answered (" + reply.Length + " bytes)");

@@ -24,6 +24,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helper;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Services.External;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.BattleResults.Helpers.Context;
@@ -59,6 +60,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Resource.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Shop.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.Time.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Popup;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.Popup.Signals;
@@ -137,7 +139,7 @@ namespace RiftWorlds.Tests
 		public void PvEBattleLostPaysNothingAndWonUnlocksTheNextAndPaysItsReward()
 		{
 			PvEProgressService progress = ServiceRegistry.Get<PvEProgressService>();
-			IPvEBattleEntity battle = ServiceRegistry.Get<PvEWorldsService>().GetWorld(Worlds.Forest).GetZone(PvEDifficulties.Easy).Battles[2];
+			IPvEBattleEntity battle = ServiceRegistry.Get<PvEWorldsService>().GetWorld(Worlds.Forest).GetZone(PvEDifficulties.Normal).Battles[2];
 			var results = new List<PvEResultScreenContext>();
 			Action<SceneNames, TransitionContext> opened = (scene, context) =>
 			{
@@ -209,7 +211,7 @@ namespace RiftWorlds.Tests
 		[Fact]
 		public void PvEBattleStartedWithTooLittleEnergyEndsAtTheShopPromptAndSendsNothing()
 		{
-			IPvEBattleEntity battle = ServiceRegistry.Get<PvEWorldsService>().GetWorld(Worlds.Forest).GetZone(PvEDifficulties.Easy).Battles[0];
+			IPvEBattleEntity battle = ServiceRegistry.Get<PvEWorldsService>().GetWorld(Worlds.Forest).GetZone(PvEDifficulties.Normal).Battles[0];
 			int amount = 0;
 			ResourceTypes? missing = null;
 			Action<ResourceTypes, ShopSources> prompted = (type, source) => missing = type;
@@ -425,7 +427,7 @@ namespace RiftWorlds.Tests
 		[Fact]
 		public void CameraModeFastModeAndAutomaticUltimatesGoIntoTheBattleLog()
 		{
-			IPvEBattleEntity battle = ServiceRegistry.Get<PvEWorldsService>().GetWorld(Worlds.Forest).GetZone(PvEDifficulties.Easy).Battles[0];
+			IPvEBattleEntity battle = ServiceRegistry.Get<PvEWorldsService>().GetWorld(Worlds.Forest).GetZone(PvEDifficulties.Normal).Battles[0];
 			BattleTimeService time = ServiceRegistry.Get<BattleTimeService>();
 			CameraModel camera = ModelRegistry.Get<CameraModel>();
 			FillPvEEnergy();
@@ -444,6 +446,22 @@ namespace RiftWorlds.Tests
 				StartPvEBattleRequest request = StartPvEBattleRequest.Deserialize(client.Sent.Skip(sent).Last(c => c.CommandID == (int)GameCommands.StartPvEBattle).Payload);
 				Assert.Equal(CameraTypes.Strategic, request.CameraType);
 				Assert.Equal(PlayerControlTypes.Autoplay_Timecontrol_2x, request.ControlType);
+
+				// Fast mode and pause reach the engine's time scale and the delta the game updates with.
+				float delta = 0f;
+				Action<float, float> frame = (scaled, unscaled) => delta = scaled / unscaled;
+				SignalRegistry<float, float>.Get<GameDeltaUpdateSignal>().AddListener(frame);
+				Func<float> scale = () => { EngineLoop.Frame(1f / 30f); return delta; };
+				float fast = time.GetFastModeSpeedModifier();
+				Assert.True(fast > 1f);
+				Assert.Equal(fast, Time.timeScale);
+				Assert.Equal(fast, scale(), 3);
+				time.ToggleTimeScaleMultiplier();
+				Assert.Equal((1f, 1f), (Time.timeScale, scale()));
+				ExternalDependenciesRegistry.Get<ITimeScaleProvider>().SetPaused(true);
+				Assert.Equal((0f, 0f), (Time.timeScale, scale()));
+				ExternalDependenciesRegistry.Get<ITimeScaleProvider>().SetPaused(false);
+				SignalRegistry<float, float>.Get<GameDeltaUpdateSignal>().RemoveListener(frame);
 				SignalRegistry.Get<QuitPvEBattleSignal>().Dispatch();
 			}
 			finally

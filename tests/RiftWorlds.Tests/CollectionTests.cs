@@ -4,6 +4,7 @@ using System.Linq;
 using Com.Elroria.Riftworlds.Protobuf.Data.Currencies;
 using Com.Elroria.Riftworlds.Protobuf.Data.Entities;
 using Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
+using Com.Elroria.Riftworlds.Protobuf.Data.Pve;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Helpers;
 using ElroRia.RiftWorlds.Communication.Manage;
@@ -15,6 +16,8 @@ using ElroRia.RiftWorlds.MetaLoop.ResultScreen;
 using ElroRia.RiftWorlds.MetaLoop.TeamSelection;
 using ElroRia.RiftWorlds.MetaLoop.WM;
 using ElroRia.RiftWorlds.RiftWorldsClient.Account.Model;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.Battle.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Signals.Server;
@@ -27,6 +30,10 @@ using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.Signals.ErrorHandling;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Balancing;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Entities.api;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Signals.Flow;
 using ElroRia.RiftWorlds.RiftWorldsClient.Reward.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Balancing.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Model;
@@ -150,7 +157,7 @@ namespace RiftWorlds.Tests
 			SignalRegistry<int, RewardVO>.Get<PlayerLevelUpSignal>().AddListener(onLevelUp);
 			SignalRegistry.Get<SetPlayerNameErrorSignal>().AddListener(onRefused);
 			var nameSet = new Signal();
-			var (savedLevel, savedXp, hard) = (data.Player.Level, data.Player.Xp, data.Player.CurrencyHard.Value);
+			var (savedLevel, savedXp, hard, soft) = (data.Player.Level, data.Player.Xp, data.Player.CurrencyHard.Value, data.Player.CurrencySoft.Value);
 			// XP gained elsewhere (a battle) reaches level 4; the next player delta takes it.
 			data.Player.Xp = 200;
 
@@ -168,7 +175,14 @@ namespace RiftWorlds.Tests
 					levelUp.GetUIComponent<UnityEngine.UI.Button>("UICanvas/Background/CloseButton").onClick.Invoke();
 					Assert.False(levelUp.gameObject.activeSelf);
 					Assert.Equal(("Renamed", 4), (data.Player.Name, data.Player.Level.Value));
-					Assert.Equal(new[] { 4 }, levelUps);
+
+					// The next level-up reuses the popup, which shows that level's own reward.
+					data.Player.Xp = 300;
+					SetName("Renamed", nameSet);
+					Assert.Same(levelUp, UnityEngine.Object.FindObjectOfType<PlayerLevelUpDialog>());
+					Assert.Equal("500", Assert.Single(levelUp.GetUIComponent<RewardListController>("UICanvas/Background/RewardsList/Controller").GetComponentsInChildren<ScrollListRewardCellView>()).AmountLabel.Text);
+					levelUp.GetUIComponent<UnityEngine.UI.Button>("UICanvas/Background/CloseButton").onClick.Invoke();
+					Assert.Equal(new[] { 4, 5 }, levelUps);
 
 					ServiceRegistry.Get<PlayerService>().StartSetPlayerNameFlow(nameSet, false);
 					AwaitErrorPopup("NotAllowedName", () => Answer(messageBoxes.Last(), "Taken"));
@@ -180,25 +194,35 @@ namespace RiftWorlds.Tests
 				{
 					SignalRegistry<int, RewardVO>.Get<PlayerLevelUpSignal>().RemoveListener(onLevelUp);
 					SignalRegistry.Get<SetPlayerNameErrorSignal>().RemoveListener(onRefused);
-					(data.Player.Level, data.Player.Xp, data.Player.CurrencyHard) = (savedLevel, savedXp, hard);
+					(data.Player.Level, data.Player.Xp, data.Player.CurrencyHard, data.Player.CurrencySoft) = (savedLevel, savedXp, hard, soft);
 					SetName(name, nameSet);
 				}
 			});
 		}
 
 		[Fact]
-		public void PvEEnergyBelowItsLimitRegeneratesOnTheSystemUpdates()
+		public void PvEEnergyBelowItsLimitRegeneratesOnTheSystemUpdatesAndTheServerCountsTheSamePoints()
 		{
 			PlayerData data = client.ServerPlayer;
 			PlayEnergyProto full = data.Player.PveEnergy;
-			int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-			data.Player.PveEnergy = new PlayEnergyProto { Type = EnergyTypes.PvEEnergy, Amount = 20, Limit = 30, TimestampNextRegen = now - 100 };
+			IPvEBattleEntity battle = ServiceRegistry.Get<PvEWorldsService>().GetWorld(Worlds.Forest).GetZone(PvEDifficulties.Normal).Battles[0];
+			int next = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3;
+			var energy = new PlayEnergyProto { Type = EnergyTypes.PvEEnergy, Amount = battle.RequiredEnergy - 1, Limit = 30, TimestampNextRegen = next };
+			data.Player.PveEnergy = energy;
 			try
 			{
 				ClientFixture.ReloadPlayer();
-				// One point every 900 seconds: the point due 100 seconds ago is added.
-				ClientFixture.RunUntil(() => Player.PveEnergyVO.Amount == 21);
-				Assert.Equal(now + 800, Player.PveEnergyVO.TimestampNextRegen);
+				Assert.Equal(battle.RequiredEnergy - 1, Player.PveEnergyVO.Amount);
+				// One point every 900 seconds: the point due in 3 seconds is added.
+				ClientFixture.RunUntil(() => Player.PveEnergyVO.Amount == battle.RequiredEnergy);
+				Assert.Equal(next + 900, Player.PveEnergyVO.TimestampNextRegen);
+
+				// The server counts the same point, so it takes the battle the client allows.
+				SignalRegistry<IPvEBattleEntity>.Get<SetPvEBattleSignal>().Dispatch(battle);
+				SignalRegistry<int>.Get<StartPvEBattleSignal>().Dispatch(1);
+				ClientFixture.RunUntil(() => ModelRegistry.Get<BattleModel>().Phase == BattlePhases.Drop);
+				Assert.Equal((0, 0, next + 900), (Player.PveEnergyVO.Amount, energy.Amount, energy.TimestampNextRegen));
+				SignalRegistry.Get<QuitPvEBattleSignal>().Dispatch();
 			}
 			finally
 			{
@@ -309,11 +333,18 @@ namespace RiftWorlds.Tests
 			var assign = SignalRegistry<int, long>.Get<AssignHeroToTeamSignal>();
 			var remove = SignalRegistry<int, long>.Get<RemoveHeroFromTeamSignal>();
 			Action commit = () => Await(GameCommands.ChangeTeamSetup, SignalRegistry.Get<CommitTeamChangesSignal>().Dispatch);
+			HeroSortService sort = ServiceRegistry.Get<HeroSortService>();
+			bool ascending = sort.IsAscending;
 			WithPopups(() =>
 			{
 				try
 				{
-					// Team 2 is heroes 2 and 1, led by 2; without 2 the strongest left (1) leads.
+					// Team 2 is heroes 2 and 1, led by 2; without 2 the strongest left (1) leads,
+					// whatever the hero list's sort direction.
+					if (!sort.IsAscending)
+					{
+						sort.SwitchSortingDirection();
+					}
 					assign.Dispatch(2, 3);
 					remove.Dispatch(2, 2);
 					commit();
@@ -331,6 +362,10 @@ namespace RiftWorlds.Tests
 				}
 				finally
 				{
+					if (sort.IsAscending != ascending)
+					{
+						sort.SwitchSortingDirection();
+					}
 					assign.Dispatch(2, 2);
 					pending.AssignLeaderForTeam(2, 2);
 					remove.Dispatch(2, 3);

@@ -206,11 +206,11 @@ namespace RiftWorlds.Tests
 			{
 				OpenWindow(SceneStates.WorldMapLevelsListPopup, new WorldmapLevelSelectContext(Worlds.Forest, () => { }));
 				var levels = Top<WorldMapLevelsListPopupDialog>(SceneStates.WorldMapLevelsListPopup);
-				Assert.True(levels.GetUIComponent<CheckButton>("UICanvas/Background/DifficultyContainer/EasyButton").enabled);
-				Assert.False(levels.GetUIComponent<CheckButton>("UICanvas/Background/DifficultyContainer/HardButton").enabled);
-				// The seed's progress unlocks Easy only; the player picks it.
-				Press(levels, "UICanvas/Background/DifficultyContainer/EasyButton");
-				var zone = ServiceRegistry.Get<PvEWorldsService>().GetWorld(Worlds.Forest).GetZone(PvEDifficulties.Easy);
+				// It opens on the difficulty a first run starts on, the one the seed's progress unlocks.
+				Assert.Equal(PvEDifficulties.Normal, ServiceRegistry.Get<PvEProgressService>().GetCurrentDifficulty());
+				Assert.True(levels.GetUIComponent<CheckButton>("UICanvas/Background/DifficultyContainer/NormalButton").enabled);
+				Assert.False(levels.GetUIComponent<CheckButton>("UICanvas/Background/DifficultyContainer/EasyButton").enabled);
+				var zone = ServiceRegistry.Get<PvEWorldsService>().GetWorld(Worlds.Forest).GetZone(PvEDifficulties.Normal);
 				LevelListItemView[] rows = levels.GetUIComponent<LevelListController>("UICanvas/Background/LevelsScroll/ScrollRect/Controller").GetComponentsInChildren<LevelListItemView>().OrderBy(row => row.dataIndex).ToArray();
 				Assert.Equal(zone.Battles.Count, rows.Length);
 				int furthest = 0;

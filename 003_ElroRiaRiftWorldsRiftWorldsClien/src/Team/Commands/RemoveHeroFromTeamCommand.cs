@@ -23,7 +23,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Team.Commands {
 					var teamHeroes = ServiceRegistry.Get<HeroService>().GetCurrentPlayerHeroes(teamVO.HeroIds);
 					// Sorting by strength puts the strongest remaining hero first, and it becomes
 					// the new leader.
-					var sortedHero = ServiceRegistry.Get<HeroSortService>().SortHeroes(SortModes.Strength, teamHeroes, false);
+					var sortedHero = ServiceRegistry.Get<HeroSortService>().SortHeroes(SortModes.Strength, teamHeroes, true);
 					teamPendingChangesService.AssignLeaderForTeam(teamId, sortedHero[0].Id);
 				}
 				else

@@ -66,12 +66,8 @@ namespace ElroRia.RiftWorlds.MetaLoop.ResultScreen
 
             PlayerProgressBar.UpdatePlayer(playerVO);
 
-            // The item list is built only once per dialog instance, so later calls reuse it
-            // instead of rebuilding it from the context.
-            if (rewards == null)
-            {
-                rewards = RewardHelper.CreateRewardItemsListFromVO(playerLevelUpContext.Reward, true);
-            }
+            // The item list is built from each opening's context, as the cached dialog is reused.
+            rewards = RewardHelper.CreateRewardItemsListFromVO(playerLevelUpContext.Reward, true);
             RewardListController.UpdateData(rewards);
             // The list is laid out with 4 as the CenterElements argument.
             RewardListController.CenterElements(4);
