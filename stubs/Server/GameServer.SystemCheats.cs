@@ -216,7 +216,7 @@ namespace RiftWorlds.Server
 		}
 
 		/// <summary>
-		/// The stand-in keeps no player level table: the experience grows, the level stays.
+		/// The experience grows; a level it reaches is taken with the next player delta.
 		/// </summary>
 		private IProtoBuf CheatAddPlayerXp(Session session, string[] args)
 		{
