@@ -430,6 +430,8 @@ namespace RiftWorlds.Tests
 			IPvEBattleEntity battle = ServiceRegistry.Get<PvEWorldsService>().GetWorld(Worlds.Forest).GetZone(PvEDifficulties.Normal).Battles[0];
 			BattleTimeService time = ServiceRegistry.Get<BattleTimeService>();
 			CameraModel camera = ModelRegistry.Get<CameraModel>();
+			float delta = 0f;
+			Action<float, float> frame = (scaled, unscaled) => delta = scaled / unscaled;
 			FillPvEEnergy();
 			try
 			{
@@ -448,8 +450,6 @@ namespace RiftWorlds.Tests
 				Assert.Equal(PlayerControlTypes.Autoplay_Timecontrol_2x, request.ControlType);
 
 				// Fast mode and pause reach the engine's time scale and the delta the game updates with.
-				float delta = 0f;
-				Action<float, float> frame = (scaled, unscaled) => delta = scaled / unscaled;
 				SignalRegistry<float, float>.Get<GameDeltaUpdateSignal>().AddListener(frame);
 				Func<float> scale = () => { EngineLoop.Frame(1f / 30f); return delta; };
 				float fast = time.GetFastModeSpeedModifier();
@@ -460,12 +460,12 @@ namespace RiftWorlds.Tests
 				Assert.Equal((1f, 1f), (Time.timeScale, scale()));
 				ExternalDependenciesRegistry.Get<ITimeScaleProvider>().SetPaused(true);
 				Assert.Equal((0f, 0f), (Time.timeScale, scale()));
-				ExternalDependenciesRegistry.Get<ITimeScaleProvider>().SetPaused(false);
-				SignalRegistry<float, float>.Get<GameDeltaUpdateSignal>().RemoveListener(frame);
-				SignalRegistry.Get<QuitPvEBattleSignal>().Dispatch();
 			}
 			finally
 			{
+				SignalRegistry<float, float>.Get<GameDeltaUpdateSignal>().RemoveListener(frame);
+				// Stopping the battle unpauses.
+				SignalRegistry.Get<QuitPvEBattleSignal>().Dispatch();
 				SignalRegistry<CameraMode>.Get<ToggleCameraSignal>().Dispatch(CameraMode.Cinematic);
 				SignalRegistry<bool>.Get<SetAutomaticUltimateSkillUsageSignal>().Dispatch(false);
 				if (time.IsFastMode())

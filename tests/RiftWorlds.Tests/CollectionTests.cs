@@ -222,10 +222,10 @@ namespace RiftWorlds.Tests
 				SignalRegistry<int>.Get<StartPvEBattleSignal>().Dispatch(1);
 				ClientFixture.RunUntil(() => ModelRegistry.Get<BattleModel>().Phase == BattlePhases.Drop);
 				Assert.Equal((0, 0, next + 900), (Player.PveEnergyVO.Amount, energy.Amount, energy.TimestampNextRegen));
-				SignalRegistry.Get<QuitPvEBattleSignal>().Dispatch();
 			}
 			finally
 			{
+				SignalRegistry.Get<QuitPvEBattleSignal>().Dispatch();
 				data.Player.PveEnergy = full;
 				ClientFixture.ReloadPlayer();
 			}
