@@ -54,16 +54,16 @@ namespace ElroRia.RiftWorlds.Communication.Signals
             int listenerCount = listenerPairs.Count;
 
             // Type-keyed listeners run before the plain listeners.
-            for (listenerIndex = 0; listenerIndex < listenerCount; listenerIndex++)
+            for (listenerIndex = 0; listenerIndex < listenerCount && listenerIndex < listenerPairs.Count; listenerIndex++)
             {
                 listenerPairs[listenerIndex].Value(data1, data2, data3, data4);
             }
 
-			// The plain count is also fixed, though an AddListener call inside a listener can
-			// flush removals and shrink the list mid-loop.
+			// The plain count is also fixed; an AddListener call inside a listener can flush
+			// removals and shrink the list, so the loop also stops at its current end.
 			listenerCount = listenerList.Count;
 
-			for (listenerIndex = 0; listenerIndex < listenerCount; listenerIndex++)
+			for (listenerIndex = 0; listenerIndex < listenerCount && listenerIndex < listenerList.Count; listenerIndex++)
 			{
 				listenerList[listenerIndex](data1, data2, data3, data4);
 			}
