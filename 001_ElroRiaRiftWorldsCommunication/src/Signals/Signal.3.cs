@@ -51,21 +51,23 @@ namespace ElroRia.RiftWorlds.Communication.Signals
             int listenerIndex = 0;
             // The count is read once, so a listener added by a type during this broadcast is not
             // called until the next one.
-            int listenerCount = listenerPairs.Count;
+            KeyValuePair<Type, Action<T, U, V>>[] pairSnapshot = listenerPairs.ToArray();
+            int listenerCount = pairSnapshot.Length;
 
             // Type-keyed listeners are always called before the plain listeners.
             for (listenerIndex = 0; listenerIndex < listenerCount; listenerIndex++)
             {
-                listenerPairs[listenerIndex].Value(data1, data2, data3);
+                pairSnapshot[listenerIndex].Value(data1, data2, data3);
             }
 
-            // The plain list is counted once too; an AddListener call made by a listener applies
-            // queued removals and can shrink this list mid-loop.
-            listenerCount = listenerList.Count;
+            // The plain list is copied too; an AddListener call made by a listener applies
+            // queued removals to the list, not to this copy.
+            Action<T, U, V>[] listenerSnapshot = listenerList.ToArray();
+            listenerCount = listenerSnapshot.Length;
 
 			for (listenerIndex = 0; listenerIndex < listenerCount; listenerIndex++)
 			{
-				listenerList[listenerIndex](data1, data2, data3);
+				listenerSnapshot[listenerIndex](data1, data2, data3);
 			}
 		}
 
