@@ -62,6 +62,22 @@ namespace RiftWorlds.Tests
 			Assert.Equal(1, PingCommand.Runs);
 		}
 
+		[Fact]
+		public void AListenerThatRemovesTwoAndAddsOneDuringADispatchLetsItFinish()
+		{
+			var signal = new Signal();
+			var calls = new List<string>();
+			System.Action added = () => calls.Add("added"), last = () => calls.Add("last"), first = null;
+			first = () => { calls.Add("first"); signal.RemoveListener(first); signal.RemoveListener(last); signal.AddListener(added); };
+			signal.AddListener(first);
+			signal.AddListener(last);
+
+			signal.Dispatch();
+			signal.Dispatch();
+
+			Assert.Equal(new[] { "first", "added" }, calls);
+		}
+
 		class LonelySignal : Signal { }
 
 		[Fact]

@@ -55,17 +55,17 @@ namespace ElroRia.RiftWorlds.Communication.Signals
 
             // The count is captured up front, so a listener that adds another listener during
             // dispatch does not have that one called in this pass. Such an add also applies
-            // pending removals, which can shrink the list and make later indexes run past its end.
+            // pending removals, which can shrink the list, so the loops also stop at its current end.
             var listenersCount = listenerPairs.Count;
 
-            for (i = 0; i < listenersCount; i++)
+            for (i = 0; i < listenersCount && i < listenerPairs.Count; i++)
             {
                 listenerPairs[i].Value();
             }
 
             listenersCount = listenerList.Count;
 
-            for (i = 0; i < listenersCount; i++)
+            for (i = 0; i < listenersCount && i < listenerList.Count; i++)
             {
                 listenerList[i]();
             }
@@ -272,7 +272,7 @@ namespace ElroRia.RiftWorlds.Communication.Signals
 
             var listenersCount = listenerPairs.Count;
 
-            for (i = 0; i < listenersCount; i++)
+            for (i = 0; i < listenersCount && i < listenerPairs.Count; i++)
             {
                 var pair = listenerPairs[i];
 
@@ -282,7 +282,7 @@ namespace ElroRia.RiftWorlds.Communication.Signals
             listenersCount = listenerList.Count;
 
             // Type-keyed listeners always receive the payload before plain listeners do.
-            for (i = 0; i < listenersCount; i++)
+            for (i = 0; i < listenersCount && i < listenerList.Count; i++)
             {
                 listenerList[i](data1);
             }
@@ -484,7 +484,7 @@ namespace ElroRia.RiftWorlds.Communication.Signals
 
             var listenersCount = listenerPairs.Count;
 
-            for (i = 0; i < listenersCount; i++)
+            for (i = 0; i < listenersCount && i < listenerPairs.Count; i++)
             {
                 var pair = listenerPairs[i];
 
@@ -495,7 +495,7 @@ namespace ElroRia.RiftWorlds.Communication.Signals
 
             listenersCount = listenerList.Count;
 
-            for (i = 0; i < listenersCount; i++)
+            for (i = 0; i < listenersCount && i < listenerList.Count; i++)
             {
 				listenerList[i](data1, data2);
             }
