@@ -59,6 +59,7 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Collections.impl
 				}
 				else
 				{
+					value = DefaultValue;
 					Logging.Log.Warning(LogCategory.GENERAL_UTILITIES, 1, string.Format("[LookUpTable ({0}, {1}) = {2}] Row key '{3}' not found! (Column key: {4})", typeof(TColumnKeyType), typeof(TRowKeyType), typeof(TValueType), rowKey, columnKey));
 				}
 			}
