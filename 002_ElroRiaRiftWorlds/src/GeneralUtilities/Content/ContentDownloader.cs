@@ -200,6 +200,8 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Content
 
         private void CheckLocalContent()
         {
+            this.localContentList.Clear();
+            this.localPartialContentList.Clear();
             string[] infoFiles = Directory.GetFiles(this.contentPath, "*.info");
 
             for (int i = 0; i < infoFiles.Length; i++)
