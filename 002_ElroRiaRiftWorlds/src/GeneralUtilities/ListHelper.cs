@@ -15,7 +15,7 @@ namespace ElroRia.RiftWorlds.GeneralUtilities
 		public static T PrevOf<T>(this IList<T> list, T item)
 		{
 			int i = list.IndexOf(item);
-			i = (i - 1 < 0) ? 0 : i - 1;
+			i = (i - 1 < 0) ? (i == 0 ? list.Count - 1 : 0) : i - 1;
 			return list[i];
 		}
 
