@@ -177,9 +177,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
           int currentFails = 0;
 
           // Walks a square spiral: directions turn left after each run, and the run length grows
-          // every second turn, giving 1,1,2,2,3,3... steps. maxLength squared steps covers the
-          // team grid from any start inside it.
-          for (int i = 0; i < (maxLength * maxLength); i++)
+          // every second turn, giving 1,1,2,2,3,3... steps. (2 * maxLength) squared steps cover
+          // the team grid from any start inside it, a corner included.
+          for (int i = 0; i < (4 * maxLength * maxLength); i++)
           {
               // Spiral steps can leave the grid; those cells are skipped but still counted.
               if (!OutOfBounds(globalCell, 1, 1, team))
