@@ -137,7 +137,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
         {
             List<SpawnZoneVO> savedZones = LoadSavedSetup();
             InternalList<SpawnZoneVO> occupiedZones = ModelRegistry.Get<BattleFieldModel>().OccupiedZones[Teams.Team1];
-            if (savedZones.Count != occupiedZones.Count)
+            if (savedZones == null || savedZones.Count != occupiedZones.Count)
             {
                 return false;
             }

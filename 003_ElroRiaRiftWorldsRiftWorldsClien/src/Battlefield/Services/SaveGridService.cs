@@ -128,11 +128,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Services
         /// </summary>
         public bool IsSetupEqualToSaved()
         {
-            // Not null only because callers first check HasSavedData; called alone with nothing
-            // stored, the Count access throws.
             var spawnedZones = LoadSavedSetup();
             var occupiedGridZones = ModelRegistry.Get<BattleFieldModel>().OccupiedZones[Team.Enums.Teams.Team1];
-            if (spawnedZones.Count != occupiedGridZones.Count)
+            if (spawnedZones == null || spawnedZones.Count != occupiedGridZones.Count)
             {
                 return false;
             }
