@@ -27,10 +27,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.LocalNotifications.Commands
             {
                 EnergyConfigurationService energyConfigurationService = ServiceRegistry.Get<EnergyConfigurationService>();
                 int energyMissing = energy.Limit - energy.Amount;
-                // Converts the missing points into regeneration ticks, using integer division. For
+                // Converts the missing points into regeneration ticks, rounding up. For
                 // example, a limit of 10 and an amount of 4 leave 6 missing; with 2 points per
                 // tick that makes 3 ticks.
-                energyMissing /= energyConfigurationService.GetEnergyRegenerationAmount(energyType);
+                int energyRegenerationAmount = energyConfigurationService.GetEnergyRegenerationAmount(energyType);
+                energyMissing = (energyMissing + energyRegenerationAmount - 1) / energyRegenerationAmount;
                 // The next tick is counted through TimestampNextRegen below, so only the remaining
                 // ticks are multiplied by the rate. Continuing the example, (3 - 1) * 60 = 120
                 // seconds.
