@@ -143,13 +143,14 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services.WebRequestHelpers
         {
             RequestState requestState = new RequestState();
             requestState.request = request;
+            KeyValuePair<RequestState, byte[]> streamState = new KeyValuePair<RequestState, byte[]>(requestState, byteData);
 
             Thread getRequestThread = new Thread(() =>
             {
-                IAsyncResult result = request.BeginGetRequestStream(EndGetRequestStreamCallback, requestState);
+                IAsyncResult result = requestState.request.BeginGetRequestStream(EndGetRequestStreamCallback, streamState);
                 // Times out the wait for the request stream; the callback runs once (last argument
                 // true).
-                ThreadPool.RegisterWaitForSingleObject(result.AsyncWaitHandle, TimeoutCallback, request, DefaultTimeout, true);
+                ThreadPool.RegisterWaitForSingleObject(result.AsyncWaitHandle, TimeoutCallback, requestState.request, DefaultTimeout, true);
             });
 
             getRequestThread.IsBackground = true;
@@ -164,11 +165,14 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Network.Services.WebRequestHelpers
         {
             try
             {
+                KeyValuePair<RequestState, byte[]> streamState = (KeyValuePair<RequestState, byte[]>) asyncResult.AsyncState;
+                RequestState requestState = streamState.Key;
+                HttpWebRequest request = (HttpWebRequest) requestState.request;
+                byte[] byteData = streamState.Value;
+
                 // Get the request stream
                 Stream stream = request.EndGetRequestStream(asyncResult);
                 stream.Write(byteData, 0, byteData.Length);
-
-                RequestState requestState = (RequestState) asyncResult.AsyncState;
 
                 IAsyncResult result = request.BeginGetResponse(ResponseCallback, requestState);
                 // Second timeout, this one for waiting on the response.
