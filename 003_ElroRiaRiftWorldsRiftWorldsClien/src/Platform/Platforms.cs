@@ -13,7 +13,5 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Platform
         iOS,
         Windows32FacebookArcade,
         Last,
-        // Names used by code from other versions; an alias keeps the existing value.
-        Undefined = Unknown,
     }
 }

@@ -9,11 +9,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Platform.External
 		private Platforms currentPlatform;
 
 		/// <summary>
-		/// Detects the platform once and caches it; Undefined marks the not-yet-detected state.
+		/// Detects the platform once and caches it; Unknown marks the not-yet-detected state.
 		/// </summary>
 		public Platforms GetCurrentPlatform()
 		{
-			if (currentPlatform == Platforms.Undefined)
+			if (currentPlatform == Platforms.Unknown)
 			{
 				switch (Environment.OSVersion.Platform)
 				{
