@@ -146,8 +146,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs
             playerVO.HeroCollectionLimit = playerProto.HeroCollectionLimit;
             if (!playerProto.HeroIds.IsNullOrEmpty())
             {
-                // HeroIds and TeamIds stay null when the server sends none, and UpdateWithProto
-                // then adds into them without a null check.
+                // HeroIds and TeamIds stay null when the server sends none, until UpdateWithProto
+                // adds the first entry.
                 playerVO.HeroIds = new InternalList<long>(playerProto.HeroIds);
             }
             if (!playerProto.TeamIds.IsNullOrEmpty())
@@ -250,6 +250,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs
             num = 0;
             if (!proto.HeroIdsAdded.IsNullOrEmpty())
             {
+                if (HeroIds == null)
+                {
+                    HeroIds = new InternalList<long>();
+                }
                 for (num = 0; num < proto.HeroIdsAdded.Count; num++)
                 {
                     HeroIds.Add(proto.HeroIdsAdded[num]);
@@ -269,6 +273,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs
             }
             if (!proto.TeamIdsAdded.IsNullOrEmpty())
             {
+                if (TeamIds == null)
+                {
+                    TeamIds = new InternalList<int>();
+                }
                 for (num = 0; num < proto.TeamIdsAdded.Count; num++)
                 {
                     TeamIds.Add(proto.TeamIdsAdded[num]);
