@@ -116,8 +116,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvE.Entities.Factory
             if (previousZone != null)
             {
                 var battles = battlesByZone[previousZone];
-                // Throws if previousZone has no battles, because Count - 1 is then -1.
-                previousZoneLastBattle = battles[battles.Count - 1];
+                // A previousZone without battles leaves nothing to attach to.
+                if (battles.Count > 0)
+                {
+                    previousZoneLastBattle = battles[battles.Count - 1];
+                }
             }
             
             var battlesInCurrentZone = battlesByZone[zoneEntity];
