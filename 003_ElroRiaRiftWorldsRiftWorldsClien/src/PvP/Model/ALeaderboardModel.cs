@@ -70,8 +70,12 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvP.Model
                     // For example, if now is 1000, the board expires at 1030.
                     ExpirationTimestamp = now + defaultExpirationInterval;
 
-                    // Each time the board is marked fresh, a new recurring action is created and
-                    // replaces the stored reference; only the latest one is removed later.
+                    // Each time the board is marked fresh, any pending recurring action is removed
+                    // and a new one is created to replace the stored reference.
+                    if (maintainAction != null)
+                    {
+                        ServiceRegistry.Get<TimedActionService>().Remove(maintainAction);
+                    }
                     maintainAction = TimedActionHelper.RecurrentSystemAction(MaintainStateInternal,
                                                                              0f, maintainInterval);
                 }
