@@ -26,12 +26,12 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvP.Service
         }
 
         /// <summary>
-        /// Reads dailyRewards without building it, so GetDailyRewards must run first or this throws
-        /// on null.
+        /// Builds dailyRewards on first use if needed, then reads it.
         /// </summary>
         public int  GetPlayerRankIndex()
         {
             int playerRank = ServiceRegistry.Get<PvPLeaderboardService>().GetPlayerRank();
+            GetOrCreateDailyRewards();
             // The first matching range wins, so overlapping ranges resolve to the lower index.
             for (int i = 0; i < dailyRewards.Length; i++)
             {
