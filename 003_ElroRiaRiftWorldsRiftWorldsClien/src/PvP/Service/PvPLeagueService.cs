@@ -35,11 +35,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.PvP.Service
         }
 
         /// <summary>
-        /// Reads pvpLeagueList without building it, so it throws until GetLeagues or
-        /// GetLeagueEntity has run.
+        /// Builds pvpLeagueList if it is not yet cached, then reads it.
         /// </summary>
         public int GetLeagueIndex(PvPLeagues league)
         {
+            GetOrCreateLeagues();
             for (int i = 0; i < pvpLeagueList.Count; i++)
             {
                 if (pvpLeagueList[i].League == league)
