@@ -12,7 +12,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RewardInbox.Commands.Server
     class GetRewardInboxDataResponseCommand : AGameServerMessageCommand<GetRewardInboxDataResponse>
     {
         /// <summary>
-        /// The total is reset to zero before the full list is applied.
+        /// The total is reset to zero and then set from the full list once it is applied.
         /// </summary>
         public override void HandleResponse()
         {
@@ -27,6 +27,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RewardInbox.Commands.Server
             {
                 model.AddOrUpdateInboxEntry(rewards[i]);
             }
+            model.TotalInboxEntryCount = rewards.Count;
 
             // Marked current before the expiration times are recomputed and listeners are
             // notified.
