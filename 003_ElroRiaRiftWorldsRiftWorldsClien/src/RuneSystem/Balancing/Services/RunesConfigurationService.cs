@@ -36,8 +36,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Balancing.Services
 
         /// <summary>
         /// Unequip cost in soft currency for a rune with the given star count. An unknown star
-        /// count logs an error and falls back to the first table entry. An empty table throws on
-        /// that fallback.
+        /// count logs an error and falls back to the first table entry. An empty table falls back
+        /// to a cost of 0.
         /// </summary>
         public CostVO GetRuneUnequipCost(int runeStars)
         {
@@ -67,7 +67,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Balancing.Services
             {
                 Currency = new CurrencyVO
                 {
-                    SoftCurrencyAmount = runeUnequipCosts[0].Cost // Fallback return first entry instead of throwing exceptions
+                    SoftCurrencyAmount = runeUnequipCosts.Length > 0 ? runeUnequipCosts[0].Cost : 0 // Fallback return first entry instead of throwing exceptions
                 }
             };
         }
