@@ -6,6 +6,7 @@ using Com.Elroria.Riftworlds.Protobuf;
 using Com.Elroria.Riftworlds.Protobuf.Data.Entities;
 using Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
 using Com.Elroria.Riftworlds.Protobuf.Data.Quests;
+using Elroria.Core.Tracking;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.GeneralUtilities.Content;
@@ -183,6 +184,8 @@ namespace RiftWorlds.Tests
 			int sessions = ModelRegistry.Get<SessionModel>().SessionCount;
 			SignalRegistry.Get<UpdateSessionInfoSignal>().Dispatch();
 			Assert.Equal(sessions + 1, storage.GetInt("SessionCount"));
+			// The stored version date is this build's, so the start is a standard one.
+			Assert.Equal(SessionType.Standard, ModelRegistry.Get<SessionModel>().SessionType);
 
 			try
 			{

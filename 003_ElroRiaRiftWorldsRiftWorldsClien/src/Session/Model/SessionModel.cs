@@ -70,9 +70,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Session.Model
                 }
 
                 var currentVersionDate = ModelRegistry.Get<VersionInfoModel>().VersionDate;
-                // Equal dates yield Update and different dates yield Standard. LastVersionDate is
+                // Different dates yield Update and equal dates yield Standard. LastVersionDate is
                 // the value stored by the previous start.
-                if ( currentVersionDate == LastVersionDate )
+                if ( currentVersionDate != LastVersionDate )
                 {
                     return SessionType.Update;
                 }
