@@ -122,13 +122,12 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Team.Service
         /// <returns>Team if exists, if not a new empty team.</returns>
         public VOs.TeamVO GetPlayerTeam(long playerId, int teamId)
         {
-            // The indexer throws KeyNotFoundException for a player with no teams; only a missing
-            // team id is handled.
-            Dictionary<int, VOs.TeamVO> playerTeams = 
-                ModelRegistry.Get<TeamModel>().Teams[playerId];
+            // A player with no teams gets a new empty team too, as a missing team id does.
+            Dictionary<int, VOs.TeamVO> playerTeams = null;
+            ModelRegistry.Get<TeamModel>().Teams.TryGetValue(playerId, out playerTeams);
             
             VOs.TeamVO teamVO = null;
-            if (playerTeams.TryGetValue(teamId, out teamVO))
+            if (playerTeams != null && playerTeams.TryGetValue(teamId, out teamVO))
             {
                 return teamVO;
             }
@@ -166,8 +165,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Team.Service
 
             //if no hero is found in any team log a warning but anyway return first team
             Log.Warning(LogCategory.Battle, "No heroes in teams");
-            // Throws when the player has no teams, since the list is then empty.
-            return playerTeams[0].Id;
+            // When the player has no teams the selected battle team id is returned instead.
+            return playerTeams.Count > 0 ? playerTeams[0].Id : battleTeamId;
         }
         
         public bool IsCurrentPlayerHeroInTeam(long heroId, int teamId)
