@@ -18,11 +18,12 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient
         public GridCellVO[,] GridCells;
 
         /// <summary>
-        /// Only allocates the array; Width and Height stay 0 until set, and until then every
-        /// indexer read is treated as out of range.
+        /// Allocates the array and sets Width and Height to its dimensions.
         /// </summary>
         public TeamGridVO(int width, int height)
         {
+            Width = width;
+            Height = height;
             GridCells = new GridCellVO[width, height];
         }
 

@@ -104,8 +104,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Commands.Grid
             battleFieldModel.TeamsGrid[team] = new TeamGridVO(width, height);
 
             TeamGridVO teamGrid = battleFieldModel.TeamsGrid[team];
-            // Width and Height are set here because the constructor only allocates the array, and
-            // the indexer bounds checks read these fields.
+            // Width and Height are set again on the instance stored in the model; the indexer
+            // bounds checks read these fields.
             teamGrid.Width = width;
             teamGrid.Height = height;
 
