@@ -52,8 +52,8 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.ResultScreen
                 return new Reward( RewardTypes.HeroXpGain, possibleReward.Min );
             case ProtoRewardTypes.PlayerXpGain:
                 return new Reward( RewardTypes.PlayerXpGain, possibleReward.Min );
-            // A null here is still wrapped into a list entry by CreateRewardItemsListFromIds, and
-            // IsRewardActionEnabled would then dereference it.
+            // A null here is still wrapped into a list entry by CreateRewardItemsListFromIds, with
+            // its action disabled.
             default:
                 return null;
         }       
@@ -96,7 +96,7 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.MetaLoop.ResultScreen
             Reward possibleReward = GetRewardByPossibleReward(possibleRewards[j]);
             // The action button shows only if the caller allows it and the reward type supports an
             // action.
-            RewardListItem newRewardEntry = new RewardListItem( possibleReward, enableAction && IsRewardActionEnabled(possibleReward));
+            RewardListItem newRewardEntry = new RewardListItem( possibleReward, enableAction && possibleReward != null && IsRewardActionEnabled(possibleReward));
             rewardList.Add( newRewardEntry );
         }
       }
