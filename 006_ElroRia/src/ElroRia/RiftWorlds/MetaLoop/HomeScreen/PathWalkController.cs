@@ -94,6 +94,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.HomeScreen
             if (currentHeroConfigurator != null)
             {
                 currentHeroConfigurator.Recycle();
+                currentHeroConfigurator = null;
             }
         }
 
