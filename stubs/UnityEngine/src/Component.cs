@@ -100,6 +100,11 @@ namespace UnityEngine
             }
         }
 
+        public void StopAllCoroutines()
+        {
+            EngineLoop.StopCoroutines(this);
+        }
+
         internal override Component CloneFor(GameObject owner)
         {
             var copy = (MonoBehaviour)base.CloneFor(owner);

@@ -207,7 +207,7 @@ namespace UnityEngine
             coroutine.wait = current;
         }
 
-        private static void StopCoroutines(MonoBehaviour owner)
+        internal static void StopCoroutines(MonoBehaviour owner)
         {
             foreach (Coroutine coroutine in coroutines)
             {

@@ -31,6 +31,8 @@ namespace ElroRia.RiftWorlds.MetaLoop.ResultScreen
 
     public override void UpdateView( XpGain xpGain )
     {
+      StopAllCoroutines();
+
       // Returns the previous hero view to the pool before spawning a new one, otherwise reused
       // cells would pile up hero views.
       if ( currentHeroCell != null )
@@ -128,6 +130,8 @@ namespace ElroRia.RiftWorlds.MetaLoop.ResultScreen
       {
         if ( currentPercentage >= targetPercentage )
         {
+          UpdateXpBar( targetPercentage );
+
           if ( levelUp )
           {
             LevelUp.gameObject.SetActive( true );
