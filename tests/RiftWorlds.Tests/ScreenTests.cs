@@ -41,6 +41,8 @@ using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Services;
 using ElroRia.RiftWorlds.RiftWorldsClient.PvE.Signals.Flow;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Quest.Signals.Server;
+using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.UICommunication.WindowManager;
 using ElroRia.RiftWorlds.RiftWorldsClient.WindowManager.Signals;
 using ElroRia.RiftWorlds.UI;
@@ -182,6 +184,10 @@ namespace RiftWorlds.Tests
 				square.GetComponent<Button>().onClick.Invoke();
 				Assert.True(square.SelectedImage.activeSelf);
 				Assert.Equal(hero.EquippedRunes[0].RuneId, Assert.Single(runeInfos).RuneId);
+
+				// Powering up an equipped rune flashes its slot and then hands the screen back.
+				SignalRegistry<bool, RuneVO>.Get<RunePowerupResponseSignal>().Dispatch(true, hero.EquippedRunes[0]);
+				Assert.True(runes.GetComponent<CanvasGroup>().interactable);
 			}
 			finally
 			{

@@ -105,7 +105,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Runes
                 selectedHeroVO = ServiceRegistry.Get<HeroService>().GetCurrentPlayerHero(((HeroContext)base.Context).HeroId);
                 // Falls back to the first available hero when the context's hero can't be
                 // resolved. Context is not updated here, so it still holds the original hero id.
-                if (ServiceRegistry.Get<HeroService>().GetCurrentPlayerHero(selectedHeroVO.Id) == null)
+                if (selectedHeroVO == null || ServiceRegistry.Get<HeroService>().GetCurrentPlayerHero(selectedHeroVO.Id) == null)
                 {
                     selectedHeroVO = ServiceRegistry.Get<HeroService>().GetFirstAvailableHero();
                 }
@@ -351,7 +351,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Runes
 
         /// <summary>
         /// Runs whether or not isSuccess is true. When the rune is equipped, input is disabled here
-        /// and nothing in this method turns it back on.
+        /// until the slot's move-in animation calls OnFlashAnimationFinished.
         /// </summary>
         private void OnRunePowerUppedSuccess(bool isSuccess, RuneVO runePowerUpped)
         {
@@ -362,6 +362,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Runes
             {
                 heroEquipedRunesController.Select(runePowerUpped.Type);
                 SetUserInteractionEnabled(enabled: false);
+                heroEquipedRunesController.MoveInEquipedRune(runePowerUpped.Type, OnFlashAnimationFinished);
             }
         }
 
