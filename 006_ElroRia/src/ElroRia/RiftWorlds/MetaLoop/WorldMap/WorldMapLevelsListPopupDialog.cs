@@ -190,6 +190,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Worldmap
             currentZone = ServiceRegistry.Get<PvEWorldsService>().GetWorld(currentWorld).GetZone(currentDifficulty);
 
             var levelList = new List<WorldmapLevel>();
+            selectedWorldmapLevel = null;
             // Row numbers are one-based for display, e.g. index 2 becomes level 3, while BattleId
             // keeps the zero-based index.
             for (int i = 0; i < currentZone.Battles.Count; i++)
