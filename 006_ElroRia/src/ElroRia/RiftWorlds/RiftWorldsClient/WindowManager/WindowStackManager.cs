@@ -216,7 +216,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.WindowManager
                             return null;
                         }
 
-                        WindowStackEntry next = windowCache[descriptorId].Pop();
+                        windowCache[descriptorId].Pop();
+                        WindowStackEntry next = windowCache[descriptorId].Peek();
                         return next.Window;
                     }
                 }
