@@ -14,6 +14,9 @@ namespace React
         /// Static, so it is shared across every reactor using the same asset.
         /// </summary>
         static HashSet<ReactAsset> mutii = new HashSet<ReactAsset>();
+
+        [System.NonSerialized]
+        bool holdsLock;
         
         protected override NodeResult ExecuteStarting()
         {
@@ -26,6 +29,7 @@ namespace React
             }
 
             mutii.Add(Reactor.ReactAsset);
+            holdsLock = true;
             return base.ExecuteStarting();
         }
 
@@ -36,6 +40,7 @@ namespace React
                 {
                     // The lock is released once the child finishes with success or failure.
                     mutii.Remove(Reactor.ReactAsset);
+                    holdsLock = false;
                 }
 
             return result;
@@ -44,11 +49,12 @@ namespace React
         public override void Abort()
         {
            
-            // On abort the lock is freed as well, so waiting nodes can go ahead.
-            if (mutii.Contains(Reactor.ReactAsset))
+            // On abort the lock is freed as well if this node holds it, so waiting nodes can go ahead.
+            if (holdsLock && mutii.Contains(Reactor.ReactAsset))
             {
                 mutii.Remove(Reactor.ReactAsset);
             }
+            holdsLock = false;
             base.Abort();
         }
     }
