@@ -25,8 +25,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Session.Commands
             // When bootstrap was executed before there should be info about the session count in local preferences
             if ( localStorage.HasKey( SessionModel.SessionCountPreferenceKey ) )
             {
-                // The literal equals SessionCountPreferenceKey and must stay in step with it.
-                var previousSessionCount = localStorage.GetInt( "SessionCount", 0 );
+                var previousSessionCount = localStorage.GetInt( SessionModel.SessionCountPreferenceKey, 0 );
                 // Without a stored key the model keeps its default of 1, which marks the first
                 // session.
                 sessionModel.SessionCount = previousSessionCount + 1;

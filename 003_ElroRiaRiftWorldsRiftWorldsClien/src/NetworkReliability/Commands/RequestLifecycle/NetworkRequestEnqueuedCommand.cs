@@ -37,8 +37,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.NetworkReliability.Commands.Reques
 				lockObj = lockService.Add(LockTypes.Invisible, LockOwners.NetworkRequestSystem);
 				// The lock is stored on the request so whoever finishes the request can clear it.
 				networkRequest.Lock = lockObj;
-				// Same half-second delay as loadingOverlayActivationInterval.
-				TimedActionHelper.SystemActionIn(ActivateLoadingOverlay, 0.5f);
+				TimedActionHelper.SystemActionIn(ActivateLoadingOverlay, loadingOverlayActivationInterval);
 			}
 		}
 
