@@ -26,20 +26,20 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Commands
             {
                 int runeSet = (int)runeSetsEnum.GetValue(i);
                 // Set counters sit at 4000 + set value, for example set 7 maps to 4007.
-                notificationTagService.ResetValueForTag(4000 + runeSet);
+                notificationTagService.ResetValueForTag((int)Tags.RuneSets + runeSet);
             }
 
             Array runeTypesEnum = Enum.GetValues(typeof(RuneTypes));
             for (int i = 0; i < runeTypesEnum.Length; i++)
             {
                 int runeType = (int)runeTypesEnum.GetValue(i);
-                notificationTagService.ResetValueForTag(5000 + runeType);
+                notificationTagService.ResetValueForTag((int)Tags.RuneShapes + runeType);
             }
 
             // The total is cleared last, so the signal below reports 0.
-            notificationTagService.ResetValueForTag(3000);
+            notificationTagService.ResetValueForTag((int)Tags.Runes);
 
-            SignalRegistry<Tags, int>.Get<TagValueUpdatedSignal>().Dispatch(Tags.Runes, notificationTagService.GetValueForTag(3000));
+            SignalRegistry<Tags, int>.Get<TagValueUpdatedSignal>().Dispatch(Tags.Runes, notificationTagService.GetValueForTag((int)Tags.Runes));
         }
     }
 }

@@ -18,11 +18,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Commands
         {
             // Read the set count before the reset; reading it after would always give 0 and leave
             // the total unchanged.
-            int resetSetAmount = ServiceRegistry.Get<NotificationTagService>().GetValueForTag(4000 + set);
+            int resetSetAmount = ServiceRegistry.Get<NotificationTagService>().GetValueForTag((int)Tags.RuneSets + set);
             // The clamp in AddValueForTag keeps the total at 0 or more if it is smaller than the
             // set count, for example 2 - 5 gives 0.
-            ServiceRegistry.Get<NotificationTagService>().AddValueForTag(3000, -resetSetAmount);
-            ServiceRegistry.Get<NotificationTagService>().ResetValueForTag(4000 + set);
+            ServiceRegistry.Get<NotificationTagService>().AddValueForTag((int)Tags.Runes, -resetSetAmount);
+            ServiceRegistry.Get<NotificationTagService>().ResetValueForTag((int)Tags.RuneSets + set);
 
             HashSet<int> uniqueTypes = new HashSet<int>();
             for (int i = 0; i < runes.Count; i++)
@@ -31,11 +31,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Commands
                 // list share it. An empty list changes no type counters.
                 if(uniqueTypes.Add(runes[i].Type))
                 {
-                    ServiceRegistry.Get<NotificationTagService>().AddValueForTag(5000 + runes[i].Type, -1);
+                    ServiceRegistry.Get<NotificationTagService>().AddValueForTag((int)Tags.RuneShapes + runes[i].Type, -1);
                 }
             }
 
-            SignalRegistry<Tags, int>.Get<TagValueUpdatedSignal>().Dispatch(Tags.Runes, ServiceRegistry.Get<NotificationTagService>().GetValueForTag(3000));
+            SignalRegistry<Tags, int>.Get<TagValueUpdatedSignal>().Dispatch(Tags.Runes, ServiceRegistry.Get<NotificationTagService>().GetValueForTag((int)Tags.Runes));
         }
     }
 }

@@ -1,6 +1,7 @@
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Commands;
 using ElroRia.RiftWorlds.GeneralUtilities.Helpers;
+using ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Enums;
 using ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Service;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Commands
@@ -16,13 +17,13 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Commands
             switch (dialogName)
             {
                 case DialogNames.WaifuCollection:
-                    // Tag 1000 holds the waifu collection count.
-                    notificationTagService.ResetValueForTag(1000);
+                    // The Heroes tag holds the waifu collection count.
+                    notificationTagService.ResetValueForTag((int)Tags.Heroes);
                     break;
                 case DialogNames.EquipmentCollection:
-                    // Tag 2000 holds the equipment collection count. Other dialogs fall through
-                    // without changes.
-                    notificationTagService.ResetValueForTag(2000);
+                    // The Tickets tag holds the equipment collection count. Other dialogs fall
+                    // through without changes.
+                    notificationTagService.ResetValueForTag((int)Tags.Tickets);
                     break;
             }
         }

@@ -8,6 +8,7 @@ using ElroRia.RiftWorlds.GeneralUtilities.Logging;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Enums;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs
 {
@@ -257,9 +258,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs
                 for (num = 0; num < proto.HeroIdsAdded.Count; num++)
                 {
                     HeroIds.Add(proto.HeroIdsAdded[num]);
-                    // Each added hero raises notification tag 1000 by one, whether or not the id
-                    // was already in the list.
-                    SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch(1000, 1);
+                    // Each added hero raises the Heroes tag by one, whether or not the id was
+                    // already in the list.
+                    SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch((int)Tags.Heroes, 1);
                 }
             }
             if (!proto.HeroIdsRemoved.IsNullOrEmpty())
@@ -331,15 +332,15 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs
                     {
                         ticketVO = TicketVO.CreateWithProto(value3);
                         Tickets.Add(ticketVO.ConfigId, ticketVO);
-                        // Tag 2000 tracks ticket amounts, so a brand new type adds its whole
-                        // amount.
-                        SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch(2000, ticketVO.Amount);
+                        // The Tickets tag tracks ticket amounts, so a brand new type adds its
+                        // whole amount.
+                        SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch((int)Tags.Tickets, ticketVO.Amount);
                     }
                     else
                     {
                         // The tag gets only the difference, e.g. a stack going from 3 to 5 adds 2;
                         // this must run before UpdateWithProto overwrites the old amount.
-                        SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch(2000, value3.Amount - ticketVO.Amount);
+                        SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch((int)Tags.Tickets, value3.Amount - ticketVO.Amount);
                         Log.Warning(LogCategory.Gameplay, 3, "Updating Tickets: got new ticket type with id " + value3.ConfigId + " in TicketsAdded container, probably a backend error, adding a new type!");
                         ticketVO.UpdateWithProto(value3);
                     }
@@ -349,8 +350,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs
             {
                 for (num = 0; num < proto.TicketsRemoved.Count; num++)
                 {
-                    // Removing a ticket type does not lower tag 2000, unlike the additions and
-                    // modifications above.
+                    // Removing a ticket type does not lower the Tickets tag, unlike the
+                    // additions and modifications above.
                     Tickets.Remove(proto.TicketsRemoved[num].ConfigId);
                 }
             }
@@ -363,7 +364,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs
                     {
                         // Computed before the update for the same reason; a drop from 5 to 2
                         // dispatches -3.
-                        SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch(2000, additionalTicket.Amount - ticketVO2.Amount);
+                        SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch((int)Tags.Tickets, additionalTicket.Amount - ticketVO2.Amount);
                         ticketVO2.UpdateWithProto(additionalTicket);
                     }
                 }

@@ -7,6 +7,7 @@ using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Signals;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Signals;
+using ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Enums;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Commands.Server
 {
@@ -28,9 +29,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Commands.Server
 
             // Each tag counter is lowered by one: a fixed tag, one offset by set id, one offset by
             // rune type.
-            SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch(3000, -1);
-            SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch(4000 + runeSetId, -1);
-            SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch(5000 + runeType, -1);
+            SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch((int)Tags.Runes, -1);
+            SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch((int)Tags.RuneSets + runeSetId, -1);
+            SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch((int)Tags.RuneShapes + runeType, -1);
 
             SignalRegistry.Get<RuneInventoryModifiedSignal>().Dispatch();
         }

@@ -7,6 +7,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Enums;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Commands.Server
 {
@@ -31,9 +32,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Commands.Server
 			
 			// Mirrors the +1 dispatches in UpdateRuneInventoryCommand: one total tag, one per set
 			// (4000 + SetId) and one per type (5000 + Type). For example, SetId 7 gives tag 4007.
-			SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch(3000, -1);
-			SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch(4000 + rune.SetId, -1);
-			SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch(5000 + rune.Type, -1);
+			SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch((int)Tags.Runes, -1);
+			SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch((int)Tags.RuneSets + rune.SetId, -1);
+			SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch((int)Tags.RuneShapes + rune.Type, -1);
 			SignalRegistry<RuneVO>.Get<RuneUnequipResponseSignal>().Dispatch(rune);
 			// Fired after the typed response signal, so the unequip listeners run before inventory
 			// listeners.

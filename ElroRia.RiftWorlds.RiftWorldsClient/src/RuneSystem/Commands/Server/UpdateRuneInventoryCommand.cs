@@ -9,6 +9,7 @@ using ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.VOs;
+using ElroRia.RiftWorlds.RiftWorldsClient.NotificationTags.Enums;
 
 namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Commands.Server
 {
@@ -69,9 +70,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Commands.Server
 				// RuneUnequipResponseCommand.
 				if (!ServiceRegistry.Get<RuneService>().IsEquippedDuringCurrentPlaySession(rune.RuneId))
 				{
-					SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch(3000, 1);
-					SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch(4000 + rune.SetId, 1);
-					SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch(5000 + rune.Type, 1);
+					SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch((int)Tags.Runes, 1);
+					SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch((int)Tags.RuneSets + rune.SetId, 1);
+					SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch((int)Tags.RuneShapes + rune.Type, 1);
 				}
 			}
 		}
