@@ -49,8 +49,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services
 		public HeroConfigurationVO GetRandomHeroConfiguration()
 		{
 			// The upper bound is passed as the count, so the index must stay below it to be valid.
-			int num = RandomHelper.RandomInt(0, heroConfigs.Count);
-			return new List<HeroConfigurationVO>(heroConfigs.Values)[num];
+			int heroIndex = RandomHelper.RandomInt(0, heroConfigs.Count);
+			return new List<HeroConfigurationVO>(heroConfigs.Values)[heroIndex];
 		}
 
 		/// <summary>
@@ -60,12 +60,12 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services
 		public HeroConfigurationVO GetCurrentPlayerCurrentTeamLeaderHeroConfiguration()
 		{
 			long heroId = -1L;
-			int num = ModelRegistry.Get<BattleModel>().PlayerTeamId;
+			int teamId = ModelRegistry.Get<BattleModel>().PlayerTeamId;
 			// Zero means no team is set for the battle.
-			if (num == 0)
+			if (teamId == 0)
 			{
-				num = ServiceRegistry.Get<TeamService>().GetNonEmptyTeamId();
-				if (num == 0)
+				teamId = ServiceRegistry.Get<TeamService>().GetNonEmptyTeamId();
+				if (teamId == 0)
 				{
 					foreach (HeroVO item in ServiceRegistry.Get<HeroService>().GetCurrentPlayerHeroCollection())
 					{
@@ -76,9 +76,9 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Balancing.Services
 			}
 			// Runs for both the battle team and the fallback team; a team with no leader makes
 			// Value throw.
-			if (num != 0)
+			if (teamId != 0)
 			{
-				TeamVO currentPlayerTeam = ServiceRegistry.Get<TeamService>().GetCurrentPlayerTeam(num);
+				TeamVO currentPlayerTeam = ServiceRegistry.Get<TeamService>().GetCurrentPlayerTeam(teamId);
 				heroId = currentPlayerTeam.LeaderId.Value;
 			}
 			return GetCurrentPlayerHeroConfiguration(heroId);

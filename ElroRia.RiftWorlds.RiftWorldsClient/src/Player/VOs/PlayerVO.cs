@@ -117,10 +117,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs
             PlayerVO playerVO = new PlayerVO();
             playerVO.Id = playerProto.PlayerId;
             playerVO.Name = playerProto.Name;
-            int num;
-            WorldCurrencyProto value;
-            int num2;
-            TicketProto value2;
+            int i;
+            WorldCurrencyProto worldCurrency;
+            int j;
+            TicketProto ticket;
             if (playerProto.Level.HasValue)
             {
                 playerVO.Level = playerProto.Level.Value;
@@ -160,10 +160,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs
             {
                 // Dictionary.Add throws if two entries share a World, so duplicate worlds in one
                 // message abort construction.
-                for (num = 0; num < playerProto.WorldCurrencies.Count; num++)
+                for (i = 0; i < playerProto.WorldCurrencies.Count; i++)
                 {
-                    value = playerProto.WorldCurrencies[num];
-                    playerVO.WorldCurrencies.Add(value.World, WorldCurrencyVO.CreateWithProto(value));
+                    worldCurrency = playerProto.WorldCurrencies[i];
+                    playerVO.WorldCurrencies.Add(worldCurrency.World, WorldCurrencyVO.CreateWithProto(worldCurrency));
                 }
             }
             if (playerProto.PveEnergy != null)
@@ -181,10 +181,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs
             if (!playerProto.Tickets.IsNullOrEmpty())
             {
                 // Keyed by ConfigId; a repeated ConfigId in the message throws from Add.
-                for (num2 = 0; num2 < playerProto.Tickets.Count; num2++)
+                for (j = 0; j < playerProto.Tickets.Count; j++)
                 {
-                    value2 = playerProto.Tickets[num2];
-                    playerVO.Tickets.Add(value2.ConfigId, TicketVO.CreateWithProto(value2));
+                    ticket = playerProto.Tickets[j];
+                    playerVO.Tickets.Add(ticket.ConfigId, TicketVO.CreateWithProto(ticket));
                 }
             }
             return playerVO;
@@ -196,15 +196,15 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs
         /// </summary>
         internal void UpdateWithProto(PlayerProto proto)
         {
-            int num;
-            WorldCurrencyVO value;
-            WorldCurrencyProto value2;
+            int i;
+            WorldCurrencyVO addedWorldCurrency;
+            WorldCurrencyProto removedWorldCurrency;
             WorldCurrencyProto worldCurrencyProto;
             WorldCurrencyVO oldVO;
-            TicketProto value3;
+            TicketProto addedTicket;
             TicketVO ticketVO;
-            TicketProto additionalTicket;
-            TicketVO ticketVO2;
+            TicketProto modifiedTicket;
+            TicketVO oldTicketVO;
             if (proto.StageInfo.HasValue)
             {
                 StageInfo = proto.StageInfo.Value;
@@ -248,16 +248,16 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs
                 Log.Info(LogCategory.Gameplay, 1, "PvP energy update arrived: " + proto.PvpEnergy);
                 PvpEnergyVO = EnergyVO.CreateWithProto(proto.PvpEnergy);
             }
-            num = 0;
+            i = 0;
             if (!proto.HeroIdsAdded.IsNullOrEmpty())
             {
                 if (HeroIds == null)
                 {
                     HeroIds = new InternalList<long>();
                 }
-                for (num = 0; num < proto.HeroIdsAdded.Count; num++)
+                for (i = 0; i < proto.HeroIdsAdded.Count; i++)
                 {
-                    HeroIds.Add(proto.HeroIdsAdded[num]);
+                    HeroIds.Add(proto.HeroIdsAdded[i]);
                     // Each added hero raises the Heroes tag by one, whether or not the id was
                     // already in the list.
                     SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch((int)Tags.Heroes, 1);
@@ -265,11 +265,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs
             }
             if (!proto.HeroIdsRemoved.IsNullOrEmpty())
             {
-                for (num = 0; num < proto.HeroIdsRemoved.Count; num++)
+                for (i = 0; i < proto.HeroIdsRemoved.Count; i++)
                 {
                     // Removal runs after the additions, so an id present in both lists in one
                     // delta ends up removed.
-                    HeroIds.Remove(proto.HeroIdsRemoved[num]);
+                    HeroIds.Remove(proto.HeroIdsRemoved[i]);
                 }
             }
             if (!proto.TeamIdsAdded.IsNullOrEmpty())
@@ -278,41 +278,41 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs
                 {
                     TeamIds = new InternalList<int>();
                 }
-                for (num = 0; num < proto.TeamIdsAdded.Count; num++)
+                for (i = 0; i < proto.TeamIdsAdded.Count; i++)
                 {
-                    TeamIds.Add(proto.TeamIdsAdded[num]);
+                    TeamIds.Add(proto.TeamIdsAdded[i]);
                 }
             }
             if (!proto.TeamIdsRemoved.IsNullOrEmpty())
             {
-                for (num = 0; num < proto.TeamIdsRemoved.Count; num++)
+                for (i = 0; i < proto.TeamIdsRemoved.Count; i++)
                 {
-                    TeamIds.Remove(proto.TeamIdsRemoved[num]);
+                    TeamIds.Remove(proto.TeamIdsRemoved[i]);
                 }
             }
             if (!proto.WorldCurrenciesAdded.IsNullOrEmpty())
             {
-                for (num = 0; num < proto.WorldCurrenciesAdded.Count; num++)
+                for (i = 0; i < proto.WorldCurrenciesAdded.Count; i++)
                 {
-                    value = WorldCurrencyVO.CreateWithProto(proto.WorldCurrenciesAdded[num]);
+                    addedWorldCurrency = WorldCurrencyVO.CreateWithProto(proto.WorldCurrenciesAdded[i]);
                     // Add throws if the world already has a currency entry; only the Modified list
                     // updates existing ones.
-                    WorldCurrencies.Add(value.World, value);
+                    WorldCurrencies.Add(addedWorldCurrency.World, addedWorldCurrency);
                 }
             }
             if (!proto.WorldCurrenciesRemoved.IsNullOrEmpty())
             {
-                for (num = 0; num < proto.WorldCurrenciesRemoved.Count; num++)
+                for (i = 0; i < proto.WorldCurrenciesRemoved.Count; i++)
                 {
-                    value2 = proto.WorldCurrenciesRemoved[num];
-                    WorldCurrencies.Remove(value2.World);
+                    removedWorldCurrency = proto.WorldCurrenciesRemoved[i];
+                    WorldCurrencies.Remove(removedWorldCurrency.World);
                 }
             }
             if (!proto.WorldCurrenciesModifed.IsNullOrEmpty())
             {
-                for (num = 0; num < proto.WorldCurrenciesModifed.Count; num++)
+                for (i = 0; i < proto.WorldCurrenciesModifed.Count; i++)
                 {
-                    worldCurrencyProto = proto.WorldCurrenciesModifed[num];
+                    worldCurrencyProto = proto.WorldCurrenciesModifed[i];
                     // Modifications for worlds not yet known are ignored rather than created.
                     if (WorldCurrencies.TryGetValue(worldCurrencyProto.World, out oldVO))
                     {
@@ -322,15 +322,15 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs
             }
             if (!proto.TicketsAdded.IsNullOrEmpty())
             {
-                for (num = 0; num < proto.TicketsAdded.Count; num++)
+                for (i = 0; i < proto.TicketsAdded.Count; i++)
                 {
-                    value3 = proto.TicketsAdded[num];
+                    addedTicket = proto.TicketsAdded[i];
                     ticketVO = null;
                     // A ticket type arriving as "added" that already exists is treated as an
                     // update, so the count stays right.
-                    if (!Tickets.TryGetValue(value3.ConfigId, out ticketVO))
+                    if (!Tickets.TryGetValue(addedTicket.ConfigId, out ticketVO))
                     {
-                        ticketVO = TicketVO.CreateWithProto(value3);
+                        ticketVO = TicketVO.CreateWithProto(addedTicket);
                         Tickets.Add(ticketVO.ConfigId, ticketVO);
                         // The Tickets tag tracks ticket amounts, so a brand new type adds its
                         // whole amount.
@@ -340,32 +340,32 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs
                     {
                         // The tag gets only the difference, e.g. a stack going from 3 to 5 adds 2;
                         // this must run before UpdateWithProto overwrites the old amount.
-                        SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch((int)Tags.Tickets, value3.Amount - ticketVO.Amount);
-                        Log.Warning(LogCategory.Gameplay, 3, "Updating Tickets: got new ticket type with id " + value3.ConfigId + " in TicketsAdded container, probably a backend error, adding a new type!");
-                        ticketVO.UpdateWithProto(value3);
+                        SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch((int)Tags.Tickets, addedTicket.Amount - ticketVO.Amount);
+                        Log.Warning(LogCategory.Gameplay, 3, "Updating Tickets: got new ticket type with id " + addedTicket.ConfigId + " in TicketsAdded container, probably a backend error, adding a new type!");
+                        ticketVO.UpdateWithProto(addedTicket);
                     }
                 }
             }
             if (!proto.TicketsRemoved.IsNullOrEmpty())
             {
-                for (num = 0; num < proto.TicketsRemoved.Count; num++)
+                for (i = 0; i < proto.TicketsRemoved.Count; i++)
                 {
                     // Removing a ticket type does not lower the Tickets tag, unlike the
                     // additions and modifications above.
-                    Tickets.Remove(proto.TicketsRemoved[num].ConfigId);
+                    Tickets.Remove(proto.TicketsRemoved[i].ConfigId);
                 }
             }
             if (!proto.TicketsModified.IsNullOrEmpty())
             {
-                for (num = 0; num < proto.TicketsModified.Count; num++)
+                for (i = 0; i < proto.TicketsModified.Count; i++)
                 {
-                    additionalTicket = proto.TicketsModified[num];
-                    if (Tickets.TryGetValue(additionalTicket.ConfigId, out ticketVO2))
+                    modifiedTicket = proto.TicketsModified[i];
+                    if (Tickets.TryGetValue(modifiedTicket.ConfigId, out oldTicketVO))
                     {
                         // Computed before the update for the same reason; a drop from 5 to 2
                         // dispatches -3.
-                        SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch((int)Tags.Tickets, additionalTicket.Amount - ticketVO2.Amount);
-                        ticketVO2.UpdateWithProto(additionalTicket);
+                        SignalRegistry<int, int>.Get<AddValueForTagSignal>().Dispatch((int)Tags.Tickets, modifiedTicket.Amount - oldTicketVO.Amount);
+                        oldTicketVO.UpdateWithProto(modifiedTicket);
                     }
                 }
             }
@@ -380,12 +380,12 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Player.VOs
             {
                 return 0;
             }
-            int num = 0;
+            int totalAmount = 0;
             foreach (KeyValuePair<int, TicketVO> ticket in Tickets)
             {
-                num += ticket.Value.Amount;
+                totalAmount += ticket.Value.Amount;
             }
-            return num;
+            return totalAmount;
         }
 
         public override string ToString()

@@ -34,21 +34,21 @@ namespace ElroRia.RiftWorlds.GeneralUtilities.Content
                 return;
             }
 
-            string val1 = reader.ReadLine();
-            if (val1.StartsWith("//"))
+            string firstLine = reader.ReadLine();
+            if (firstLine.StartsWith("//"))
             {
                 return;
             }
 
             string[] splits = null;
-            splits = val1.Split(ColumnSeparator);
+            splits = firstLine.Split(ColumnSeparator);
 
             if (splits.Length == 1)
             {
                 int ver = 1;
                 if (!int.TryParse(splits[0], out ver))
                 {
-                    Log.Warning(LogCategory.Content, 1, "Invalid line in version file (fileversion): " + val1);
+                    Log.Warning(LogCategory.Content, 1, "Invalid line in version file (fileversion): " + firstLine);
                     return;
                 }
 

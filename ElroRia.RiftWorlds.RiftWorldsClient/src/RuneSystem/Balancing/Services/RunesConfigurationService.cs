@@ -199,14 +199,14 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RuneSystem.Balancing.Services
 
             // Price = set base * position * grade + set1 base * position * grade * status. For
             // example 100*2*1.5 + 50*2*1.5*0.5 = 300 + 75 = 375.
-            float tmp1 = baseValueSet * factorPosition * factorGrade;
-            tmp1 = tmp1 + (baseValueSet1 * factorPosition * factorGrade * factorStatus);
+            float price = baseValueSet * factorPosition * factorGrade;
+            price = price + (baseValueSet1 * factorPosition * factorGrade * factorStatus);
 
             var cost = new CostVO
             {
                 Currency = new CurrencyVO
                 {
-                    SoftCurrencyAmount = (int)tmp1
+                    SoftCurrencyAmount = (int)price
                 }
             };
 

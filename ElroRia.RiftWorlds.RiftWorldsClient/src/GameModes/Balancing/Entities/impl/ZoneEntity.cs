@@ -54,10 +54,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.GameModes.Balancing.Entities.impl
 
 			// Keeps the configured order and any duplicate ids; each entry is whatever GetBattle
 			// returns for that id.
-			for (var array = 0; array < battles.Length; array++)
+			for (var i = 0; i < battles.Length; i++)
 			{
-				var entity = battleEntityService.GetBattle(battles[array]);
-				entities[array] = entity;
+				var entity = battleEntityService.GetBattle(battles[i]);
+				entities[i] = entity;
 			}
 
 			Battles = entities.AsReadOnly();
