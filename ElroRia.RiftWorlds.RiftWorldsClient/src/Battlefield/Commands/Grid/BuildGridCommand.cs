@@ -104,10 +104,6 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battlefield.Commands.Grid
             battleFieldModel.TeamsGrid[team] = new TeamGridVO(width, height);
 
             TeamGridVO teamGrid = battleFieldModel.TeamsGrid[team];
-            // Width and Height are set again on the instance stored in the model; the indexer
-            // bounds checks read these fields.
-            teamGrid.Width = width;
-            teamGrid.Height = height;
 
             // Team cell (i, j) is battlefield cell (i + startX, j + startY); with start (5, 0) and
             // width 3 it covers columns 5 to 7. The zone must fit inside GridSize, or the array

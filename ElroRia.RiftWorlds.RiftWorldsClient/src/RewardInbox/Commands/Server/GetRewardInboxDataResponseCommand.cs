@@ -12,12 +12,11 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.RewardInbox.Commands.Server
     class GetRewardInboxDataResponseCommand : AGameServerMessageCommand<GetRewardInboxDataResponse>
     {
         /// <summary>
-        /// The total is reset to zero and then set from the full list once it is applied.
+        /// The total is set from the full list once it is applied.
         /// </summary>
         public override void HandleResponse()
         {
             var model = ModelRegistry.Get<RewardInboxModel>();
-            model.TotalInboxEntryCount = 0;
 
             var rewards = MessageObject.RewardInbox.Rewards;
 
