@@ -154,6 +154,26 @@ namespace RiftWorlds.Server
 			return data.Heroes.FirstOrDefault(h => h.HeroId == heroId);
 		}
 
+		/// <summary>
+		/// A new level 1 hero under the next free id, in the player's collection.
+		/// </summary>
+		private static HeroProto AddHero(PlayerData data, int configId, int stars)
+		{
+			HeroProto hero = new HeroProto
+			{
+				HeroId = data.Heroes.Max(h => h.HeroId) + 1,
+				PlayerId = data.Player.PlayerId,
+				ConfigId = configId,
+				Level = 1,
+				StarValue = stars,
+				Xp = 0,
+				Favorite = false
+			};
+			data.Heroes.Add(hero);
+			data.Player.HeroIds.Add(hero.HeroId);
+			return hero;
+		}
+
 		private IProtoBuf SetHeroAsFavorite(Session session, byte[] payload)
 		{
 			if (session.Account == null)

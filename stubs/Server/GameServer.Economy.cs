@@ -28,7 +28,6 @@ namespace RiftWorlds.Server
 		private const string ChestConfiguration = "Chest/ChestConfiguration";
 		private const string InGameStoreConfiguration = "InGameStore/InGameStoreConfiguration";
 
-		private static readonly Random random = new Random();
 
 		/// <summary>
 		/// The point events run from the server's start.
@@ -81,20 +80,29 @@ namespace RiftWorlds.Server
 			delta.CurrencyHard = player.CurrencyHard;
 			foreach (TicketProto ticket in reward.Tickets ?? new List<TicketProto>())
 			{
-				TicketProto owned = player.Tickets.FirstOrDefault(t => t.ConfigId == ticket.ConfigId);
-				if (owned == null)
-				{
-					owned = new TicketProto { ConfigId = ticket.ConfigId };
-					player.Tickets.Add(owned);
-					delta.TicketsAdded.Add(owned);
-				}
-				else
-				{
-					delta.TicketsModified.Add(owned);
-				}
-				owned.Amount += ticket.Amount;
+				OwnedTicket(player, ticket.ConfigId, delta).Amount += ticket.Amount;
 			}
 			return delta;
+		}
+
+		/// <summary>
+		/// The player's ticket of the kind, added at 0 when there is none; the delta carries it as
+		/// added or modified.
+		/// </summary>
+		private static TicketProto OwnedTicket(PlayerProto player, int configId, PlayerProto delta)
+		{
+			TicketProto owned = player.Tickets.FirstOrDefault(t => t.ConfigId == configId);
+			if (owned == null)
+			{
+				owned = new TicketProto { ConfigId = configId };
+				player.Tickets.Add(owned);
+				delta.TicketsAdded.Add(owned);
+			}
+			else
+			{
+				delta.TicketsModified.Add(owned);
+			}
+			return owned;
 		}
 
 		/// <summary>
@@ -334,18 +342,7 @@ namespace RiftWorlds.Server
 			}
 
 			owned.Amount--;
-			HeroProto hero = new HeroProto
-			{
-				HeroId = data.Heroes.Max(h => h.HeroId) + 1,
-				PlayerId = player.PlayerId,
-				ConfigId = config.HeroConfigIds[random.Next(config.HeroConfigIds.Count)],
-				Level = 1,
-				StarValue = (int)ticket["MinStars"],
-				Xp = 0,
-				Favorite = false
-			};
-			data.Heroes.Add(hero);
-			player.HeroIds.Add(hero.HeroId);
+			HeroProto hero = AddHero(data, config.HeroConfigIds[Random.Shared.Next(config.HeroConfigIds.Count)], (int)ticket["MinStars"]);
 
 			PlayerProto delta = PlayerDelta(player);
 			delta.HeroIdsAdded.Add(hero.HeroId);
@@ -390,7 +387,7 @@ namespace RiftWorlds.Server
 		/// </summary>
 		private IngameStoreItemProto StoreItem(int slot)
 		{
-			IngameStoreItemProto offer = Economy.StoreOffers[random.Next(Economy.StoreOffers.Count)];
+			IngameStoreItemProto offer = Economy.StoreOffers[Random.Shared.Next(Economy.StoreOffers.Count)];
 			return new IngameStoreItemProto { SlotNo = slot, Price = offer.Price, CurrencyType = offer.CurrencyType, Sold = false, Reward = offer.Reward };
 		}
 
@@ -627,7 +624,7 @@ namespace RiftWorlds.Server
 				BriefMonthly = Completed(quests, QuestTypes.Monthly),
 				BriefEpic = Completed(quests, QuestTypes.Epic),
 				BriefGuide = Completed(quests, QuestTypes.Guide),
-				DailyQuestRefreshTimestamp = new DateTimeOffset(DateTime.UtcNow.Date.AddDays(1)).ToUnixTimeSeconds()
+				DailyQuestRefreshTimestamp = NextMidnight()
 			};
 		}
 

@@ -83,17 +83,7 @@ namespace RiftWorlds.Server
 
 			PlayerProto player = session.Account.Data.Player;
 			PlayerProto delta = PlayerDelta(player);
-			TicketProto ticket = player.Tickets.FirstOrDefault(t => t.ConfigId == configId);
-			if (ticket == null)
-			{
-				ticket = new TicketProto { ConfigId = configId };
-				player.Tickets.Add(ticket);
-				delta.TicketsAdded = new List<TicketProto> { ticket };
-			}
-			else
-			{
-				delta.TicketsModified = new List<TicketProto> { ticket };
-			}
+			TicketProto ticket = OwnedTicket(player, configId, delta);
 			ticket.Amount = Math.Max(0, (add ? ticket.Amount : 0) + amount);
 			return CheatAnswer(new DeltaUpdateProto { Players = new List<PlayerProto> { delta } });
 		}
@@ -143,18 +133,7 @@ namespace RiftWorlds.Server
 				return new SendCheatResponse { Error = Error(ErrorCodes.ReachedHeroLimit) };
 			}
 
-			HeroProto hero = new HeroProto
-			{
-				HeroId = data.Heroes.Max(h => h.HeroId) + 1,
-				PlayerId = data.Player.PlayerId,
-				ConfigId = configId,
-				Level = 1,
-				StarValue = 1,
-				Xp = 0,
-				Favorite = false
-			};
-			data.Heroes.Add(hero);
-			data.Player.HeroIds.Add(hero.HeroId);
+			HeroProto hero = AddHero(data, configId, 1);
 
 			PlayerProto delta = PlayerDelta(data.Player);
 			delta.HeroIdsAdded = new List<long> { hero.HeroId };
@@ -206,7 +185,7 @@ namespace RiftWorlds.Server
 			}
 			int heroId = int.Parse(args[0]), value = int.Parse(args[1]);
 
-			HeroProto hero = session.Account.Data.Heroes.FirstOrDefault(h => h.HeroId == heroId);
+			HeroProto hero = FindHero(session.Account.Data, heroId);
 			if (hero == null)
 			{
 				return new SendCheatResponse { Error = Error(ErrorCodes.NoHero) };

@@ -162,6 +162,11 @@ namespace RiftWorlds.Server
 			return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 		}
 
+		private static long NextMidnight()
+		{
+			return new DateTimeOffset(DateTime.UtcNow.Date.AddDays(1)).ToUnixTimeSeconds();
+		}
+
 		/// <summary>
 		/// The entries whose ids the request names; no ids means all.
 		/// </summary>
@@ -369,7 +374,7 @@ namespace RiftWorlds.Server
 			PlayerData data = session.Account.Data;
 			if (data.DungeonExpires <= Now())
 			{
-				data.DungeonExpires = new DateTimeOffset(DateTime.UtcNow.Date.AddDays(1)).ToUnixTimeSeconds();
+				data.DungeonExpires = NextMidnight();
 			}
 			return new GetDailyDungeonProgressDataResponse { ExpireTimeStamp = data.DungeonExpires, Zone = data.Dungeon };
 		}
