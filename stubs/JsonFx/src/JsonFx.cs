@@ -9,9 +9,11 @@ namespace Pathfinding.Serialization.JsonFx
 {
     public static class JsonReader
     {
+        private static readonly JsonSerializerSettings settings = new JsonSerializerSettings { ContractResolver = new SetterResolver() };
+
         public static T Deserialize<T>(string value)
         {
-            return JsonConvert.DeserializeObject<T>(value, new JsonSerializerSettings { ContractResolver = new SetterResolver() });
+            return JsonConvert.DeserializeObject<T>(value, settings);
         }
 
         private class SetterResolver : DefaultContractResolver

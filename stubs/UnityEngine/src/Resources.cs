@@ -43,26 +43,26 @@ namespace UnityEngine
         public static T Load<T>(string path) where T : Object
         {
             string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json");
-            Object asset;
-            if (!File.Exists(file))
-            {
-                return null;
-            }
             if (typeof(T) == typeof(GameObject))
             {
-                return (T)(Object)Prefab(path, JObject.Parse(File.ReadAllText(file)), null);
+                return File.Exists(file) ? (T)(Object)Prefab(path, JObject.Parse(File.ReadAllText(file)), null) : null;
             }
             lock (loaded)
             {
+                Object asset;
                 if (!loaded.TryGetValue(path, out asset))
                 {
+                    if (!File.Exists(file))
+                    {
+                        return null;
+                    }
                     asset = (T)Activator.CreateInstance(typeof(T));
                     asset.name = path;
                     JsonConvert.PopulateObject(File.ReadAllText(file), asset, settings);
                     loaded[path] = asset;
                 }
+                return (T)asset;
             }
-            return (T)asset;
         }
 
         /// <summary>
