@@ -50,11 +50,11 @@ namespace React
         {
            
             // On abort the lock is freed as well if this node holds it, so waiting nodes can go ahead.
-            if (holdsLock && mutii.Contains(Reactor.ReactAsset))
+            if (holdsLock)
             {
                 mutii.Remove(Reactor.ReactAsset);
+                holdsLock = false;
             }
-            holdsLock = false;
             base.Abort();
         }
     }

@@ -22,8 +22,6 @@ namespace ElroRia.RiftWorlds.MetaLoop.ResultScreen
         private RewardListController RewardListController;
 		private PlayerXpProgressBar PlayerProgressBar;
 
-        private List<Assets.Scripts.MetaLoop.ResultScreen.RewardListItem> rewards;
-
         protected override void SetupDialog()
         {
             base.SetupDialog();
@@ -67,8 +65,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.ResultScreen
             PlayerProgressBar.UpdatePlayer(playerVO);
 
             // The item list is built from each opening's context, as the cached dialog is reused.
-            rewards = RewardHelper.CreateRewardItemsListFromVO(playerLevelUpContext.Reward, true);
-            RewardListController.UpdateData(rewards);
+            RewardListController.UpdateData(RewardHelper.CreateRewardItemsListFromVO(playerLevelUpContext.Reward, true));
             // The list is laid out with 4 as the CenterElements argument.
             RewardListController.CenterElements(4);
         }

@@ -297,10 +297,15 @@ namespace ElroRia.RiftWorlds.MetaLoop.Runes
         {
             Log.Info(LogCategory.UI, $"OnRuneEquippedSuccess, id={rune.RuneId}, type={rune.Type}");
             UpdateRunesAfterManipulation(reload: true);
-            heroEquipedRunesController.Select(rune.Type);
+            FlashEquippedRune(rune.Type);
+        }
+
+        private void FlashEquippedRune(int runeType)
+        {
+            heroEquipedRunesController.Select(runeType);
             // Input stays off until the slot's move-in animation calls OnFlashAnimationFinished.
             SetUserInteractionEnabled(enabled: false);
-            heroEquipedRunesController.MoveInEquipedRune(rune.Type, OnFlashAnimationFinished);
+            heroEquipedRunesController.MoveInEquipedRune(runeType, OnFlashAnimationFinished);
         }
 
         private void OnFlashAnimationFinished()
@@ -360,9 +365,7 @@ namespace ElroRia.RiftWorlds.MetaLoop.Runes
             HeroContext heroContext = (HeroContext)base.Context;
             if (ServiceRegistry.Get<RuneService>().IsRuneEquiped(heroContext.HeroId, runePowerUpped.RuneId))
             {
-                heroEquipedRunesController.Select(runePowerUpped.Type);
-                SetUserInteractionEnabled(enabled: false);
-                heroEquipedRunesController.MoveInEquipedRune(runePowerUpped.Type, OnFlashAnimationFinished);
+                FlashEquippedRune(runePowerUpped.Type);
             }
         }
 

@@ -10,20 +10,13 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.Balancing
   {
     public const string ContentGateConfigurationPath = "Configuration/ContentGate/ContentGateConfiguration";
 
-    private ContentGateVO[] contentGates;
-
     public ContentGateVO[] GetContentGates()
     {
-      if (contentGates == null)
-      {
-        contentGates = ResourceManager.Get<ContentGatesSO>(ContentGateConfigurationPath).ContentGates;
-      }
-      return contentGates;
+      return ResourceManager.Get<ContentGatesSO>(ContentGateConfigurationPath).ContentGates;
     }
 
     public void UnloadConfiguration()
     {
-      contentGates = null;
     }
   }
 }

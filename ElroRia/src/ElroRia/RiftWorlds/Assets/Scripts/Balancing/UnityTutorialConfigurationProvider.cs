@@ -10,21 +10,13 @@ namespace ElroRia.RiftWorlds.Assets.Scripts.Balancing
   {
     public const string TutorialConfigurationPath = "Configuration/Tutorial/TutorialConfiguration";
 
-    private TutorialConfigurationVO configuration;
-
     public TutorialConfigurationVO GetTutorialConfiguration()
     {
-      // Loaded on first call and kept until unloaded.
-      if (configuration == null)
-      {
-        configuration = ResourceManager.Get<TutorialConfigurationSO>(TutorialConfigurationPath).Configuration;
-      }
-      return configuration;
+      return ResourceManager.Get<TutorialConfigurationSO>(TutorialConfigurationPath).Configuration;
     }
 
     public void UnloadConfiguration()
     {
-      configuration = null;
     }
   }
 }
