@@ -189,23 +189,11 @@ namespace RiftWorlds.Tests
 		}
 
 		/// <summary>
-		/// Sets the server's player data, then loads the player as the client does.
-		/// </summary>
-		private void ReloadPlayer(Action<PlayerData> change)
-		{
-			lock (client.Server)
-			{
-				change(client.ServerPlayer);
-			}
-			ClientFixture.ReloadPlayer();
-		}
-
-		/// <summary>
 		/// Other tests start battles too: a test that needs energy starts with full energy.
 		/// </summary>
 		private void FillPvEEnergy()
 		{
-			ReloadPlayer(data => data.Player.PveEnergy.Amount = data.Player.PveEnergy.Limit);
+			client.ReloadPlayer(data => data.Player.PveEnergy.Amount = data.Player.PveEnergy.Limit);
 		}
 
 		[Fact]
@@ -216,7 +204,7 @@ namespace RiftWorlds.Tests
 			ResourceTypes? missing = null;
 			Action<ResourceTypes, ShopSources> prompted = (type, source) => missing = type;
 			SignalRegistry<ResourceTypes, ShopSources>.Get<ShowNotEnoughCurrencySignal>().AddListener(prompted);
-			ReloadPlayer(data =>
+			client.ReloadPlayer(data =>
 			{
 				amount = data.Player.PveEnergy.Amount;
 				data.Player.PveEnergy.Amount = battle.RequiredEnergy - 1;
@@ -235,7 +223,7 @@ namespace RiftWorlds.Tests
 			finally
 			{
 				SignalRegistry<ResourceTypes, ShopSources>.Get<ShowNotEnoughCurrencySignal>().RemoveListener(prompted);
-				ReloadPlayer(data => data.Player.PveEnergy.Amount = amount);
+				client.ReloadPlayer(data => data.Player.PveEnergy.Amount = amount);
 			}
 		}
 
@@ -321,7 +309,6 @@ namespace RiftWorlds.Tests
 				SignalRegistry<PvPLeaderBoardType>.Get<PvPGetLeaderboardDataSignal>().Dispatch(PvPLeaderBoardType.Global);
 				ClientFixture.RunUntil(() => loaded != null);
 				SignalRegistry<PvPLeaderBoardType>.Get<PvPLeaderboardDataLoadedSignal>().RemoveListener(board);
-				ALeaderboardModel leaderboard = ServiceRegistry.Get<PvPLeaderboardService>().GetLeaderboardModel(PvPLeaderBoardType.Global);
 
 				PvPRecordVO record = null;
 				Action<PvPLeaderBoardType, PvPRecordVO> recorded = (type, vo) => record = vo;
@@ -342,7 +329,7 @@ namespace RiftWorlds.Tests
 		public void PvPMatchmakingWithNoNameSetAsksForTheNameAndSendsNothing()
 		{
 			string name = null;
-			ReloadPlayer(data =>
+			client.ReloadPlayer(data =>
 			{
 				name = data.Player.Name;
 				data.Player.Name = string.Empty;
@@ -361,7 +348,7 @@ namespace RiftWorlds.Tests
 			finally
 			{
 				SignalRegistry<PopupNames, TransitionContext>.Get<OpenPopupSignal>().RemoveListener(opened);
-				ReloadPlayer(data => data.Player.Name = name);
+				client.ReloadPlayer(data => data.Player.Name = name);
 			}
 		}
 

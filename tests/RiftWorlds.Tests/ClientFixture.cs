@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -113,6 +114,36 @@ namespace RiftWorlds.Tests
 			SignalRegistry.Get<PlayerDataRequestSignal>().Dispatch();
 			RunUntil(() => received);
 			SignalRegistry.Get<PlayerDataReceivedSignal>().RemoveListener(done);
+		}
+
+		/// <summary>
+		/// Sets the server's player data, then loads the player as the client does.
+		/// </summary>
+		public void ReloadPlayer(Action<PlayerData> change)
+		{
+			lock (Server)
+			{
+				change(ServerPlayer);
+			}
+			ReloadPlayer();
+		}
+
+		/// <summary>
+		/// Takes the heroes beyond the seed's from the server and the client, by the cheat, for
+		/// the tests that count the heroes.
+		/// </summary>
+		public void RemoveHeroesBeyondSeed()
+		{
+			long seedHeroes = Server.Seed.Player.Heroes.Max(hero => hero.HeroId);
+			List<long> added;
+			lock (Server)
+			{
+				added = ServerPlayer.Player.HeroIds.Where(id => id > seedHeroes).ToList();
+			}
+			if (added.Count > 0)
+			{
+				Cheat(CheatCommands.RemoveHeroes, string.Join(" ", added));
+			}
 		}
 
 		/// <summary>

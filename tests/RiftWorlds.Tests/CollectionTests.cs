@@ -208,10 +208,9 @@ namespace RiftWorlds.Tests
 			IPvEBattleEntity battle = ServiceRegistry.Get<PvEWorldsService>().GetWorld(Worlds.Forest).GetZone(PvEDifficulties.Normal).Battles[0];
 			int next = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3;
 			var energy = new PlayEnergyProto { Type = EnergyTypes.PvEEnergy, Amount = battle.RequiredEnergy - 1, Limit = 30, TimestampNextRegen = next };
-			data.Player.PveEnergy = energy;
 			try
 			{
-				ClientFixture.ReloadPlayer();
+				client.ReloadPlayer(player => player.Player.PveEnergy = energy);
 				Assert.Equal(battle.RequiredEnergy - 1, Player.PveEnergyVO.Amount);
 				// One point every 900 seconds: the point due in 3 seconds is added.
 				ClientFixture.RunUntil(() => Player.PveEnergyVO.Amount == battle.RequiredEnergy);
@@ -226,8 +225,7 @@ namespace RiftWorlds.Tests
 			finally
 			{
 				SignalRegistry.Get<QuitPvEBattleSignal>().Dispatch();
-				data.Player.PveEnergy = full;
-				ClientFixture.ReloadPlayer();
+				client.ReloadPlayer(player => player.Player.PveEnergy = full);
 			}
 		}
 

@@ -18,7 +18,6 @@ using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Models;
 using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.ChestSystem.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Console.Signals.Server;
-using ElroRia.RiftWorlds.RiftWorldsClient.EntitiesUpdate.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.Signals;
 using ElroRia.RiftWorlds.RiftWorldsClient.Gacha.VOs;
 using ElroRia.RiftWorlds.RiftWorldsClient.Hero.Service;
@@ -154,28 +153,6 @@ namespace RiftWorlds.Tests
 			Assert.True(chests.CrownChestInventory.IsCrownChestOnCooldown);
 		}
 
-		/// <summary>
-		/// Takes the heroes beyond the seed's from the server and, by the hero and player
-		/// deltas the server would send, from the client, for the tests that count the heroes.
-		/// </summary>
-		private void RemoveRedeemedHeroes()
-		{
-			List<HeroProto> redeemed;
-			long seedHeroes = client.Server.Seed.Player.Heroes.Max(hero => hero.HeroId);
-			lock (client.Server)
-			{
-				redeemed = client.ServerPlayer.Heroes.Where(hero => hero.HeroId > seedHeroes).ToList();
-				client.ServerPlayer.Heroes.RemoveAll(redeemed.Contains);
-				client.ServerPlayer.Player.HeroIds.RemoveAll(id => id > seedHeroes);
-			}
-			var delta = new DeltaUpdateProto
-			{
-				Heroes = new HeroesDeltaProto { HeroesRemoved = redeemed },
-				Players = new List<PlayerProto> { new PlayerProto { PlayerId = Player.Id, TutorialFinished = Player.TutorialFinished, HeroIdsRemoved = redeemed.Select(hero => hero.HeroId).ToList() } }
-			};
-			SignalRegistry<DeltaUpdateProto>.Get<UpdateEntitiesSignal>().Dispatch(DeltaUpdateProto.Deserialize(delta.ToBytes()));
-		}
-
 		[Fact]
 		public void RedeemingAHeroTicketGivesAHeroAndTooLittleSoftCurrencyOffersTheShop()
 		{
@@ -196,7 +173,7 @@ namespace RiftWorlds.Tests
 			}
 			finally
 			{
-				RemoveRedeemedHeroes();
+				client.RemoveHeroesBeyondSeed();
 			}
 
 			SignalRegistry<TicketVO>.Get<RedeemHeroTicketSignal>().Dispatch(Player.Tickets[2]);

@@ -239,12 +239,7 @@ namespace RiftWorlds.Tests
 			{
 				SignalRegistry.Get<QuitPvEBattleSignal>().Dispatch();
 				// The energy the battle took goes back.
-				lock (client.Server)
-				{
-					energy.Amount = amount;
-				}
-				SignalRegistry.Get<PlayerDataRequestSignal>().Dispatch();
-				ClientFixture.RunUntil(() => ServiceRegistry.Get<PlayerService>().GetCurrentPlayer().PveEnergyVO.Amount == amount);
+				client.ReloadPlayer(data => energy.Amount = amount);
 			}
 		}
 

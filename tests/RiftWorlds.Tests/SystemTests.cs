@@ -264,20 +264,12 @@ namespace RiftWorlds.Tests
 
 			try
 			{
-				lock (client.Server)
-				{
-					client.ServerPlayer.Player.Level = 5;
-				}
-				ClientFixture.ReloadPlayer();
+				client.ReloadPlayer(data => data.Player.Level = 5);
 				Assert.True(gates.IsContentUnlocked(ContentGateTypes.PvP));
 			}
 			finally
 			{
-				lock (client.Server)
-				{
-					client.ServerPlayer.Player.Level = 3;
-				}
-				ClientFixture.ReloadPlayer();
+				client.ReloadPlayer(data => data.Player.Level = 3);
 			}
 		}
 
@@ -307,7 +299,7 @@ namespace RiftWorlds.Tests
 			finally
 			{
 				SignalRegistry<Tags, int>.Get<TagValueUpdatedSignal>().RemoveListener(updated);
-				ClientFixture.Cheat(CheatCommands.RemoveHeroes, string.Join(" ", player.HeroIds.Where(id => id > seedHeroes.Max(hero => hero.HeroId))));
+				client.RemoveHeroesBeyondSeed();
 			}
 			Assert.Equal(seedHeroes.Count, player.HeroIds.Count);
 		}
@@ -361,11 +353,7 @@ namespace RiftWorlds.Tests
 			var openQuest = new QuestProto { QuestId = 9001, Type = QuestTypes.Daily, State = QuestStates.Started, Progress = 0 };
 			try
 			{
-				lock (client.Server)
-				{
-					client.ServerPlayer.IsRatingEnabled = true;
-				}
-				ClientFixture.ReloadPlayer();
+				client.ReloadPlayer(data => data.IsRatingEnabled = true);
 				// As the quest log reply sets it: the daily quests refresh in half a day.
 				quests.DailyQuestRefreshTimestamp = DateTimeOffset.UtcNow.AddHours(12).ToUnixTimeSeconds();
 
@@ -511,11 +499,7 @@ namespace RiftWorlds.Tests
 			try
 			{
 				// A new player: not finished in the server's data, at the first step on the device.
-				lock (client.Server)
-				{
-					client.ServerPlayer.Player.TutorialFinished = false;
-				}
-				ClientFixture.ReloadPlayer();
+				client.ReloadPlayer(data => data.Player.TutorialFinished = false);
 				SignalRegistry<TutorialGroups, int>.Get<SetTutorialStepSignal>().Dispatch(TutorialGroups.InitialTutorial, 0);
 				Assert.False(tutorial.IsTutorialFinished(TutorialGroups.InitialTutorial));
 				Assert.Equal(0, storage.GetInt("tutorial_InitialTutorial_step", -1));
@@ -551,11 +535,7 @@ namespace RiftWorlds.Tests
 			}
 			finally
 			{
-				lock (client.Server)
-				{
-					client.ServerPlayer.Player.TutorialFinished = true;
-				}
-				ClientFixture.ReloadPlayer();
+				client.ReloadPlayer(data => data.Player.TutorialFinished = true);
 			}
 		}
 
