@@ -156,6 +156,8 @@ namespace RiftWorlds.Tests
 				Assert.Equal(Teams.Team2, PlayBattle(Teams.Team1));
 				ClientFixture.RunUntil(() => results.Count == 1);
 				Assert.False(results[0].HasPlayerWon);
+				// The team was auto-dropped, and the battle log sent with the result says so.
+				Assert.Equal(AutoPlaceTypes.Auto, FinishPvEBattleRequest.Deserialize(client.Sent.Last(c => c.CommandID == (int)GameCommands.FinishPvEBattle).Payload).BattleLog.AutoPlaceType);
 				Assert.Equal(soft, player.CurrencySoft);
 				Assert.Equal(energy - battle.RequiredEnergy, player.PveEnergyVO.Amount);
 				Assert.Equal(PvEBattleProgress.Locked, progress.GetBattleProgressByBattleId(battle.Next.Id));

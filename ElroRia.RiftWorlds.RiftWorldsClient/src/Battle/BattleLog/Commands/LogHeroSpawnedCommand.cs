@@ -34,8 +34,7 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Battle.BattleLog.Commands
             var battleLogModel = ModelRegistry.Get<BattleLogModel>();
             battleLogModel.GetTeamLog(team).AddOrUpdateHeroLog(heroLog);
 
-            // Always reports Manual, whatever value usedAutoPlace has.
-            SignalRegistry<AutoPlaceTypes>.Get<LogAutoPlaceTypeSignal>().Dispatch(AutoPlaceTypes.Manual);
+            SignalRegistry<AutoPlaceTypes>.Get<LogAutoPlaceTypeSignal>().Dispatch(usedAutoPlace ? AutoPlaceTypes.Auto : AutoPlaceTypes.Manual);
         }
     }
 }
