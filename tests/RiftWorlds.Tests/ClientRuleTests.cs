@@ -1,10 +1,18 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Com.Elroria.Riftworlds.Protobuf.Data.Entities;
 using Com.Elroria.Riftworlds.Protobuf.Data.Gamedata;
 using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.BattleLog.Commands;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.BattleLog.Models;
+using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.Commands;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Service;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.Signals.Server;
+using ElroRia.RiftWorlds.RiftWorldsClient.Team.VOs;
 using Xunit;
 
 namespace RiftWorlds.Tests
@@ -37,6 +45,35 @@ namespace RiftWorlds.Tests
 
 			Assert.Equal(new long[] { 1, 2 }, pendingChanges.GetModifiedTeam().HeroIds);
 			Assert.Equal(new long[] { 1, 2, 3 }, ServiceRegistry.Get<TeamService>().GetCurrentPlayerTeam(1).HeroIds);
+		}
+
+		[Fact]
+		public void TeamsLoadedAgainReplaceTheModelsAndADeltaWithANewTeamIdAddsTheTeam()
+		{
+			TeamModel teams = ModelRegistry.Get<TeamModel>();
+			long player = ServiceRegistry.Get<PlayerService>().GetCurrentPlayer().Id;
+			bool received = false;
+			Action loaded = () => received = true;
+			SignalRegistry.Get<TeamDataReceivedSignal>().AddListener(loaded);
+			try
+			{
+				SignalRegistry.Get<TeamDataRequestSignal>().Dispatch();
+				ClientFixture.RunUntil(() => received);
+
+				TeamVO other = teams.Get(player, 9);
+				long[] heroes = other.HeroIds.ToArray();
+				new UpdateTeamEntitiesCommand().Execute(new DeltaUpdateProto { Teams = new List<TeamProto> { new TeamProto
+				{
+					TeamId = 9, PlayerId = player, Name = "New", HeroIds = new List<long> { 5 }, HeroIdsAdded = new List<long> { 5 }, HeroIdsRemoved = new List<long>()
+				} } });
+				Assert.Equal(new long[] { 5 }, teams.Get(player, 9).HeroIds);
+				Assert.Equal(heroes, other.HeroIds);
+			}
+			finally
+			{
+				SignalRegistry.Get<TeamDataReceivedSignal>().RemoveListener(loaded);
+				teams.Teams[player].Remove(9);
+			}
 		}
 	}
 }

@@ -25,9 +25,10 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Team.Commands {
 		{
 			var teamModel = ModelRegistry.Get<TeamModel>();
 			// Teams are keyed by player id and team id together; an existing entry is updated in
-			// place so references to it stay valid.
+			// place so references to it stay valid. Get falls back to another team of the player
+			// for an unknown id, so a new team id is added.
 			var teamVo = teamModel.Get(teamProto.PlayerId, teamProto.TeamId);
-			if(teamVo != null)
+			if(teamVo != null && teamVo.Id == teamProto.TeamId)
 			{
 				teamVo.UpdateWithProto(teamProto);
 			}

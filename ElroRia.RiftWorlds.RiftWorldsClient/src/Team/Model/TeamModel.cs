@@ -22,14 +22,13 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Team.Model
 		}
 		
 		/// <summary>
-		/// Throws if the player already has a team with this id, because Dictionary.Add rejects
-		/// duplicate keys.
+		/// Replaces a team the player already has under this id.
 		/// </summary>
 		internal void Add(TeamVO team)
 		{
 			if (Teams.TryGetValue(team.PlayerId, out Dictionary<int, TeamVO> playerTeams))
 			{
-				playerTeams.Add(team.Id, team);
+				playerTeams[team.Id] = team;
 			}
 			else
 			{

@@ -21,8 +21,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Team.Commands.Server {
 				for(int i = 0; i < MessageObject.Teams.Count; i++) 
 				{
 					var teamVo = TeamVO.CreateWithProto(MessageObject.Teams[i]);
-					// Adds every team without checking for an existing one, unlike the delta
-					// update path.
+					// A team the model already holds is replaced, not updated in place as on
+					// the delta update path.
 					teamModel.Add(teamVo);
 				}
 			}
