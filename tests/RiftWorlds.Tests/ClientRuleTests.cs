@@ -7,12 +7,14 @@ using ElroRia.RiftWorlds.Communication;
 using ElroRia.RiftWorlds.Communication.Manage;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.BattleLog.Commands;
 using ElroRia.RiftWorlds.RiftWorldsClient.Battle.BattleLog.Models;
+using ElroRia.RiftWorlds.RiftWorldsClient.Helpers;
 using ElroRia.RiftWorlds.RiftWorldsClient.Player.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Commands;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Model;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Service;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.Signals.Server;
 using ElroRia.RiftWorlds.RiftWorldsClient.Team.VOs;
+using UnityEngine;
 using Xunit;
 
 namespace RiftWorlds.Tests
@@ -74,6 +76,19 @@ namespace RiftWorlds.Tests
 				SignalRegistry.Get<TeamDataReceivedSignal>().RemoveListener(loaded);
 				teams.Teams[player].Remove(9);
 			}
+		}
+
+		[Fact]
+		public void ATimestampAlreadyPastExpiresOnTheNextFrameAlsoWhenItReplacesALaterOne()
+		{
+			long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+			int expired = 0;
+			var past = new TimestampHandler(now - 5, () => expired++);
+			var later = new TimestampHandler(now + 100, () => expired++, 1f, () => { });
+			later.Update(now - 5);
+			EngineLoop.Frame(1f / 30f);
+			Assert.Equal(2, expired);
+			Assert.True(past.Expired && later.Expired);
 		}
 	}
 }

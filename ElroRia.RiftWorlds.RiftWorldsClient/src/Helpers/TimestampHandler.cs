@@ -58,8 +58,8 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Helpers
 		}
 
 		/// <summary>
-		/// Rescheduling with a new timestamp; if it is already past, nothing is scheduled and
-		/// secondsTillExpire goes zero or negative.
+		/// Rescheduling with a new timestamp; if it is already past, the expiry runs on the next
+		/// update of the timed actions.
 		/// </summary>
 		internal void Update(long newExpirationTimestamp)
 		{
@@ -73,14 +73,14 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Helpers
 		}
 			
 		/// <summary>
-		/// A timestamp already in the past schedules nothing, so expireAction never fires and
-		/// Expired stays false.
+		/// A timestamp already in the past counts as zero seconds left, so expireAction fires on
+		/// the next update of the timed actions, not inside the caller.
 		/// </summary>
 		private void SetupInternals()
 		{
 			secondsTillExpire = expirationTimestamp - this.CurrentUnixTime;
 			if (secondsTillExpire <= 0.0f) {
-				return;
+				secondsTillExpire = 0.0f;
 			}
 
 			// Previous timed actions are removed before scheduling, so an Update never leaves two
