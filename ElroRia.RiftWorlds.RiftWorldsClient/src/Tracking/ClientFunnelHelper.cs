@@ -145,17 +145,15 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Tracking
 
                         break;
                     }
-                // Hero loading sends the same names as player data loading, so the two cannot be
-                // told apart in the funnel.
                 case InitializationStates.LoadingHeroData:
                     {
                         if (eventFinished)
                         {
-                            TrackClientFunnel("LOAD_PLAYER_DATA_END");
+                            TrackClientFunnel("LOAD_PLAYER_HERO_COLLECTION_END");
                         }
                         else
                         {
-                            TrackClientFunnel("LOAD_PLAYER_DATA_START");
+                            TrackClientFunnel("LOAD_PLAYER_HERO_COLLECTION_START");
                         }
 
                         break;
