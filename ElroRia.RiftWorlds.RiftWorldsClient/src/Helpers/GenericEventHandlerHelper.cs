@@ -94,24 +94,22 @@ namespace ElroRia.RiftWorlds.RiftWorldsClient.Helpers
 
 		// Not possible to unsubscribe everything in a neat way: http://msdn.microsoft.com/en-us/library/aa645136(v=vs.71).aspx
 		// Solution: But we are not unsubscribing, but setting the action to null. Not cool, but necessary because of Action limitations.
-		public static void RemoveAllListeners(this GenericAction genericActionToUnsubscribe)
-		{
-			// The delegate is passed by value, so this assignment changes only the local
-			// parameter; the caller's field keeps its subscribers.
-			genericActionToUnsubscribe = null;
-		}
-
-		public static void RemoveAllListeners<T>(this GenericAction<T> genericActionToUnsubscribe)
+		public static void RemoveAllListeners(ref GenericAction genericActionToUnsubscribe)
 		{
 			genericActionToUnsubscribe = null;
 		}
 
-		public static void RemoveAllListeners<T, U>(this GenericAction<T, U> genericActionToUnsubscribe)
+		public static void RemoveAllListeners<T>(ref GenericAction<T> genericActionToUnsubscribe)
 		{
 			genericActionToUnsubscribe = null;
 		}
 
-		public static void RemoveAllListeners<T, U, V>(this GenericAction<T, U, V> genericActionToUnsubscribe)
+		public static void RemoveAllListeners<T, U>(ref GenericAction<T, U> genericActionToUnsubscribe)
+		{
+			genericActionToUnsubscribe = null;
+		}
+
+		public static void RemoveAllListeners<T, U, V>(ref GenericAction<T, U, V> genericActionToUnsubscribe)
 		{
 			genericActionToUnsubscribe = null;
 		}
